@@ -1,0 +1,43 @@
+using System;
+using com.ms.vjsharp.lang;
+using com.ms.vjsharp.cor;
+using com.peltevik.util;
+using java.lang;
+using java.io;
+using java.util;
+
+namespace com.peltevik.api
+{
+    [JavaInterfaces("1;java/io/FilenameFilter;"), JavaFlags(32)]
+	public class ArchiveFilter : FilenameFilter
+	{
+        public virtual bool accept(File dir, string name)
+        {
+            string text = name.ToLower();
+            if (text.EndsWith(".zip"))
+            {
+                return true;
+            }
+            if (text.EndsWith(".jar"))
+            {
+                return true;
+            }
+            return false;
+        }
+        [JavaFlags(0)]
+        public ArchiveFilter()
+        {
+        }
+        [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(4227076)]
+        public new virtual object MemberwiseClone()
+        {
+            ObjectImpl.clone(this);
+            return base.MemberwiseClone();
+        }
+        [JavaFlags(4227073)]
+        public override string ToString()
+        {
+            return ObjectImpl.jloToString(this);
+        }
+    }
+}
