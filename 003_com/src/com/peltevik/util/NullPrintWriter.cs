@@ -63,6 +63,9 @@ namespace com.peltevik.util
 		public override void  print(object o)
 		{
 		}
+		public override void  println()
+		{
+		}
 		public override void  println(bool b)
 		{
 		}

@@ -15,6 +15,11 @@ namespace com.peltevik.util
 		
 		[com.ms.vjsharp.cor.JavaFlags(12)]
 		public static string prefFile;
+		static PeltevikPrefs()
+		{
+			__ClassInfo = java.lang.Class.FromType(typeof(PeltevikPrefs));
+			prefFile = "[motiveroot]/etc/motprefs";
+		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public PeltevikPrefs(bool flag)
 		{
@@ -82,7 +87,7 @@ namespace com.peltevik.util
 						string skey = section + '.' + key;
 						if (count > 1)
 						{
-							string val = st.nextToken();
+							string val = com.ms.vjsharp.lang.StringImpl.substring(inbuf, com.ms.vjsharp.lang.StringImpl.indexOf(inbuf, '=') + 1);
 							props.put(com.ms.vjsharp.lang.StringImpl.toLowerCase(skey), val);
 						}
 						else

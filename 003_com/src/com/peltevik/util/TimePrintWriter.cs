@@ -39,7 +39,7 @@ namespace com.peltevik.util
 		}
 		public override void  write(string s, int off, int len)
 		{
-			java.lang.System.@out.print(com.ms.vjsharp.lang.StringImpl.substring(s, off, len));
+			java.lang.System.@out.print(com.ms.vjsharp.lang.StringImpl.substring(s, off, off + len));
 		}
 		public override void  write(string buf)
 		{
@@ -86,6 +86,15 @@ namespace com.peltevik.util
 		{
 			java.util.Date d = new java.util.Date();
 			java.lang.System.@out.print(format.format(d));
+		}
+		static TimePrintWriter()
+		{
+			format = new java.text.SimpleDateFormat("yyyy-MM-dd HH:mm:ss ");
+		}
+		public override void  println()
+		{
+			TimePrintWriter.printTime();
+			java.lang.System.@out.println();
 		}
 		public override void  println(bool b)
 		{

@@ -9,6 +9,10 @@ namespace com.peltevik.util
 		public new static PeltevikPrefs prefs;
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		public string vendor;
+		static VendorPrefs()
+		{
+			prefFile = "[motiveroot]/vendors/[vendor]/vendor.prefs";
+		}
 		public VendorPrefs(string vendor):base(false)
 		{
 			this.vendor = vendor;
