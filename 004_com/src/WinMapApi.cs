@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
-using com.peltevik.asm;
 
 namespace com.peltevik.api
 {
@@ -212,6 +211,29 @@ public class WinMapApi : MapApi
 		}
 		EngineStarted = false;
     }
+
+    /**
+     * Call native code (motivede.dll) to start the Peltevik Engine for this subframe, with the
+     * work directory and the map runner's registry key; a test run shows no progress.
+     * @return non-zero when the engine started.
+     */
+	public override int StartEngine( bool test ) {
+		int subId = 0;
+		try {
+			subId = java.lang.Integer.parseInt( GetSubFrameId() );
+		}
+		catch( java.lang.NumberFormatException ) {
+		}
+		bool progress = showProgress && !test;
+		string path = ( tmpDir != null ) ? tmpDir : "";
+		string asmName = GetMotpref( "GlobalSettings", "APPKEY" );
+		string regpath = ( asmName != null && asmName.Length > 0 ) ? "HKLM\\SOFTWARE\\Peltevik\\Asst\\" + asmName : "";
+		int rc = mdl_StartEngine( GetHostId(), GetMetaFrameId(), subId, progress, path, path.Length, regpath, regpath.Length, mrunmode );
+		EngineStarted = ( rc != 0 );
+		if( EngineStarted )
+			enableMessages( progress );
+		return rc;
+	}
 
 	/*	*************************
 		Map Host System Functions

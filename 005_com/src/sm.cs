@@ -22,9 +22,9 @@ namespace com.peltevik.JSInterp
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public MotSecPolicy crtpolicy;
 
-        public override void dump() => crtpolicy.dumpPolicy();
+        public virtual void dump() => crtpolicy.dumpPolicy();
 
-        public override string getExList()
+        public virtual string getExList()
         {
             java.lang.StringBuffer sb = new java.lang.StringBuffer();
             for (int i = 0; i < xlist.Length; i++)
@@ -35,7 +35,7 @@ namespace com.peltevik.JSInterp
             return sb.ToString();
         }
 
-        public override int getExListlength() => xlist.Length;
+        public virtual int getExListlength() => xlist.Length;
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
         private string getValidPath(string filename)
@@ -264,50 +264,50 @@ namespace com.peltevik.JSInterp
 
         public override void checkSecurityAccess(string provider) => SMLog.log.println(new java.lang.StringBuffer().append("checkSecurityAccess: ").append(provider).ToString());
 
-        public override bool get_is_native_classes()
+        public virtual bool get_is_native_classes()
         {
             if (!crtpolicy.JDirect)
                 return false;
             return true;
         }
 
-        public override void checkNonSystemClass(string className)
+        public virtual void checkNonSystemClass(string className)
         {
             if (!crtpolicy.ExternalClasses)
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("no non-system Java access: ").append(className).ToString());
         }
 
-        public override void checkNativeClass(string className)
+        public virtual void checkNativeClass(string className)
         {
             if (!crtpolicy.JDirect)
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("Only fully trusted classes can have native methods: ").append(className).ToString());
         }
 
-        public override bool checkGUIAccess() => crtpolicy.GlobalUI;
+        public virtual bool checkGUIAccess() => crtpolicy.GlobalUI;
 
-        public override bool checkDialogAccess() => crtpolicy.GlobalDialog;
+        public virtual bool checkDialogAccess() => crtpolicy.GlobalDialog;
 
-        public override bool checkActiveXScripting() => crtpolicy.ActiveXScripting;
+        public virtual bool checkActiveXScripting() => crtpolicy.ActiveXScripting;
 
-        public override bool checkGlobalRead() => crtpolicy.GlobalRead;
+        public virtual bool checkGlobalRead() => crtpolicy.GlobalRead;
 
-        public override bool checkGlobalWrite() => crtpolicy.GlobalWrite;
+        public virtual bool checkGlobalWrite() => crtpolicy.GlobalWrite;
 
-        public override bool checkGlobalDelete() => crtpolicy.GlobalDelete;
+        public virtual bool checkGlobalDelete() => crtpolicy.GlobalDelete;
 
-        public override bool checkGlobalExec() => crtpolicy.GlobalExec;
+        public virtual bool checkGlobalExec() => crtpolicy.GlobalExec;
 
-        public override bool checkNetAccess() => crtpolicy.GlobalNet;
+        public virtual bool checkNetAccess() => crtpolicy.GlobalNet;
 
-        public override bool checkRegGlobalRead() => crtpolicy.RegGlobalRead;
+        public virtual bool checkRegGlobalRead() => crtpolicy.RegGlobalRead;
 
-        public override bool checkRegGlobalWrite() => crtpolicy.RegGlobalWrite;
+        public virtual bool checkRegGlobalWrite() => crtpolicy.RegGlobalWrite;
 
-        public override bool checkRegGlobalDelete() => crtpolicy.RegGlobalDelete;
+        public virtual bool checkRegGlobalDelete() => crtpolicy.RegGlobalDelete;
 
-        public override bool checkNativeAccess() => crtpolicy.JDirect;
+        public virtual bool checkNativeAccess() => crtpolicy.JDirect;
 
-        public override bool checkClassAccess() => crtpolicy.ExternalClasses;
+        public virtual bool checkClassAccess() => crtpolicy.ExternalClasses;
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -29,7 +29,7 @@ namespace com.peltevik.JSInterp {
 			runmap = j;
 			rmapmode = rmap;
 		}
-		public override void  die()
+		public virtual void  die()
 		{
 			harikari = true;
 		}

@@ -1107,6 +1107,33 @@ namespace com.peltevik.api
 			return MotEntity.Create(entity, "GetShortcutProperties", MapError.mc.bind("checkDesktopShortcutLinks", "Shortcut property check"));
 		}
 
+		public override XMLEntity resolvePath(int DIRID, string path, char typeAccess, string apiName)
+		{
+			return this.GetFullPath(DIRID, path, typeAccess, apiName);
+		}
+
+		public virtual bool IsProcessRunning(string processName)
+		{
+			if (processName == null || processName.Length == 0)
+			{
+				return false;
+			}
+			return FileApi.mdl_IsProcessRunning(processName) == 1;
+		}
+
+		public virtual XMLEntity GetSystemDllInfo()
+		{
+			int entity = FileApi.mdl_GetSysDllVersionInfo();
+			XMLEntity dlls = MotEntity.Create(entity);
+			dlls.SetName("SystemDllInfo");
+			if (dlls.isInteresting)
+			{
+				dlls.SetReturnCode(19);
+			}
+			AuditLog.write(MapError.mc.bind("getSystemDLLsInfo", "Retrieved version information for system DLLs"));
+			return dlls;
+		}
+
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public virtual string trimDirectory(string path)
 		{

@@ -175,6 +175,17 @@ namespace com.peltevik.api
             return null;
         }
 
+        // The attribute as an Integer; null when it is absent or not a number.
+        public virtual java.lang.Integer AttributeToInt(string name) {
+            string a = GetAttribute(name);
+            if (a == null) return null;
+            try {
+                return new java.lang.Integer(java.lang.Integer.parseInt(com.ms.vjsharp.lang.StringImpl.trim(a)));
+            } catch (java.lang.NumberFormatException) {
+                return null;
+            }
+        }
+
         public virtual Enumeration GetEntities() {return entities.elements();}
 
         // Get the names of the attributes

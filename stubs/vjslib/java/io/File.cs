@@ -62,6 +62,9 @@ namespace java.io
             return path.Substring(0, i);
         }
 
+        public File getParentFile() { string p = getParent(); return p == null ? null : new File(p); }
+        public File getAbsoluteFile() => new File(getAbsolutePath());
+
         public string getCanonicalPath()
         {
             try

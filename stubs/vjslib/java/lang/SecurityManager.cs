@@ -5,7 +5,7 @@ namespace java.lang
     public partial class SecurityManager
     {
         protected bool inCheck;
-        public SecurityManager() { System.getSecurityManager()?.checkCreateClassLoader(); }
+        public SecurityManager() { }
 
         public virtual bool getInCheck() => inCheck;
         public virtual object getSecurityContext() => null;

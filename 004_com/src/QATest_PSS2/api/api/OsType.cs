@@ -12,6 +12,38 @@ namespace com.peltevik.api
 		public static readonly System.String osVersion;
 		[com.ms.vjsharp.cor.JavaFlags(0x000018)]
 		public static readonly System.String osClass;
+
+		// Windows: class "win32", interp from os.name (the manifest keys api.<name>.win32 / api.<name>.winNt ...);
+		// elsewhere: class "Unix", interp the lower-cased os.name without blanks (e.g. "linux").
+		static OsType()
+		{
+			osName = java.lang.System.getProperty("os.name");
+			osVersion = java.lang.System.getProperty("os.version");
+			System.String n = (osName == null) ? "" : com.ms.vjsharp.lang.StringImpl.toLowerCase(osName);
+			if (com.ms.vjsharp.lang.StringImpl.startsWith(n, "windows"))
+			{
+				osClass = "win32";
+				if (com.ms.vjsharp.lang.StringImpl.indexOf(n, "95") >= 0)
+					osInterp = "win95";
+				else if (com.ms.vjsharp.lang.StringImpl.indexOf(n, "98") >= 0)
+					osInterp = "win98";
+				else if (com.ms.vjsharp.lang.StringImpl.endsWith(n, " me"))
+					osInterp = "winMe";
+				else if (com.ms.vjsharp.lang.StringImpl.indexOf(n, "2000") >= 0)
+					osInterp = "win2k";
+				else if (com.ms.vjsharp.lang.StringImpl.indexOf(n, "xp") >= 0)
+					osInterp = "winXp";
+				else if (com.ms.vjsharp.lang.StringImpl.indexOf(n, "2003") >= 0)
+					osInterp = "win2003";
+				else
+					osInterp = "winNt";
+			}
+			else
+			{
+				osClass = "Unix";
+				osInterp = n.Replace(" ", "");
+			}
+		}
 		
 		public static System.String getOsName()
 		{

@@ -18,13 +18,13 @@ namespace com.peltevik.api
 			msg = StringImpl.createString(_msg);
 		}
 		
-		public override void  Begin(System.String _msg)
+		public virtual void  Begin(System.String _msg)
 		{
 			msg = StringImpl.createString(_msg);
 			this.start();
 		}
 		
-		public override void  End()
+		public virtual void  End()
 		{
 			this.stop();
 		}

@@ -1,6 +1,5 @@
 using System;
 using com.peltevik.JSInterp;
-using com.peltevik.JSInterp.Zip;
 using com.ms.vjsharp.io;
 using com.ms.vjsharp.lang;
 namespace com.peltevik.api
@@ -29,7 +28,7 @@ namespace com.peltevik.api
 			return loadClass(className, true);
 		}
 		
-		public override void  addArchive(com.peltevik.JSInterp.ZipFile archive)
+		public virtual void  addArchive(com.peltevik.JSInterp.ZipFile archive)
 		{
 			System.String fileName = archive.getName();
 			com.peltevik.JSInterp.ZipFile old = (com.peltevik.JSInterp.ZipFile) archives.get(fileName);

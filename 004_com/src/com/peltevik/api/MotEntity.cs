@@ -1,9 +1,6 @@
 using System;
 namespace com.peltevik.api
 {
-	using AuditLog = com.peltevik.api.AuditLog;
-	using XMLEntity = com.peltevik.api.XMLEntity;
-	using XMLAttribute = com.peltevik.api.XMLAttribute;
 	
 	public class MotEntity
 	{

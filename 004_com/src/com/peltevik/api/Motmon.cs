@@ -2,7 +2,6 @@ using System;
 namespace com.peltevik.api
 {
 	
-	using XMLEntity = com.peltevik.api.XMLEntity;
 	[com.ms.vjsharp.cor.JavaFlags(32)]
     public class Motmon:MapError
     {

@@ -1,15 +1,6 @@
 using System;
 namespace com.peltevik.api
 {
-	using AuditLog = com.peltevik.api.AuditLog;
-	using ErrCntrl = com.peltevik.api.ErrCntrl;
-	using MotEntity = com.peltevik.api.MotEntity;
-	using SystemApi = com.peltevik.api.SystemApi;
-	using FileApi = com.peltevik.api.FileApi;
-	using RegApi = com.peltevik.api.RegApi;
-	using ApiContext = com.peltevik.api.ApiContext;
-	using XMLEntity = com.peltevik.api.XMLEntity;
-	using XMLAttribute = com.peltevik.api.XMLAttribute;
 	
 	public partial class OleApi:MapError
 	{

@@ -710,6 +710,74 @@ namespace com.peltevik.api
 			RegApi.SecurityOn();
 			return top;
 		}
+		// Puts a Protocol entity under each adapter whose device is in the protocol's Linkage\Bind list,
+		// keeping it in the adapter's protocols and protohash (by protocol service name).
+		public virtual void addProtocols(Vector adapters, Vector protocols)
+		{
+			if (adapters == null || protocols == null)
+				return;
+			for (int j = 0; j < protocols.size(); j++)
+			{
+				Protocols proto = (Protocols) protocols.elementAt(j);
+				if (proto.servicename == null)
+					continue;
+				XMLEntity bind = regApis.GetValue("HKLM\\SYSTEM\\CurrentControlSet\\Services\\" + proto.servicename + "\\Linkage", "Bind");
+				System.String list = bind.isInteresting ? null : bind.GetAttribute("value");
+				if (list == null)
+					continue;
+				for (int i = 0; i < adapters.size(); i++)
+				{
+					Adapterinfo adapter = (Adapterinfo) adapters.elementAt(i);
+					System.String device = "\\Device\\" + adapter.ServiceName;
+					java.util.StringTokenizer lines = new java.util.StringTokenizer(list, "\n");
+					while (lines.hasMoreTokens())
+					{
+						if (!com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(com.ms.vjsharp.lang.StringImpl.trim(lines.nextToken()), device))
+							continue;
+						XMLEntity pe = new XMLEntity("Protocol");
+						pe.AddAttribute("description", proto.protocoldesc);
+						adapter.top.AddEntity(pe);
+						adapter.protocols.addElement(proto);
+						adapter.protohash.put(proto.servicename, pe);
+						break;
+					}
+				}
+			}
+		}
+		// Puts a Service entity under the protocol (or, failing that, the adapter) it is bound over,
+		// from the "<protocol>_<adapter>" devices in the service's Linkage\Bind list.
+		public virtual void addServices(Vector adapters, Vector protocols, Vector services)
+		{
+			if (adapters == null || services == null)
+				return;
+			for (int j = 0; j < services.size(); j++)
+			{
+				Serviceinfo service = (Serviceinfo) services.elementAt(j);
+				if (service.ServiceName == null)
+					continue;
+				XMLEntity bind = regApis.GetValue("HKLM\\SYSTEM\\CurrentControlSet\\Services\\" + service.ServiceName + "\\Linkage", "Bind");
+				System.String list = bind.isInteresting ? null : bind.GetAttribute("value");
+				if (list == null)
+					continue;
+				for (int i = 0; i < adapters.size(); i++)
+				{
+					Adapterinfo adapter = (Adapterinfo) adapters.elementAt(i);
+					Vector over = parseBinding(list, adapter.ServiceName);
+					for (int k = 0; k < over.size(); k++)
+					{
+						XMLEntity se = new XMLEntity("Service");
+						se.AddAttribute("description", service.Title);
+						XMLEntity parent = (XMLEntity) adapter.protohash.get(over.elementAt(k));
+						if (parent == null)
+						{
+							se.AddAttribute("protocol", (System.String) over.elementAt(k));
+							parent = adapter.top;
+						}
+						parent.AddEntity(se);
+					}
+				}
+			}
+		}
 		[JavaFlags(0)]
 		public virtual Vector parseBinding(System.String list, System.String adaptername)
 		{

@@ -21,5 +21,10 @@ namespace com.peltevik.JSInterp
 
         [JavaFlags(0)]
         public string[] args;
+
+        public string name;
+
+        // the body (a Block node)
+        public SimpleNode body;
     }
 }

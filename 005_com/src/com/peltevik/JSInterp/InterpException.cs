@@ -20,6 +20,12 @@ namespace com.peltevik.JSInterp
             this.line_num = line_num;
             this.message = message;
         }
+        // The exception a script's catch receives: this error itself (JavaException: the called code's exception).
+        public virtual java.lang.Exception getException()
+        {
+            return this;
+        }
+
         [JavaFlags(4227076)]
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public override object MemberwiseClone()

@@ -224,7 +224,7 @@ namespace com.peltevik.JSInterp
 			bufcolumn = new int[buffersize];
 		}
 		
-		public ReaderCharStream(java.io.Reader dstream):this(dstream, 0, 0, 4096)
+		public ReaderCharStream(java.io.Reader dstream):this(dstream, 1, 1, 4096)
 		{
 		}
 		

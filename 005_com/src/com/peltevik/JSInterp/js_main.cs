@@ -9,6 +9,12 @@ namespace com.peltevik.JSInterp
         {
         }
 
+        // Started by loader_glue inside the interpreter's class loader: runs the map of the command line.
+        public virtual void run()
+        {
+            JS.runMain();
+        }
+
         [JavaFlags(4227076)]
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone()

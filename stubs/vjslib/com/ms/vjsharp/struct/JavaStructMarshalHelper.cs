@@ -32,7 +32,7 @@ namespace com.ms.vjsharp.@struct
         public static object ptrToStruct(java.lang.Class cls, IntPtr p)
         {
             Type t = cls.ToType();
-            var a = t.GetCustomAttribute<com.ms.vjsharp.cor.JavaStructAttribute>();
+            var a = t.GetCustomAttribute<global::com.ms.vjsharp.cor.JavaStructAttribute>();
             Type helper = a == null ? t : java.lang.Class.Find(a.Helper) ?? t.Assembly.GetType(a.Helper) ?? throw new java.lang.ClassNotFoundException(a.Helper);
             return Marshal.PtrToStructure(p, helper);
         }

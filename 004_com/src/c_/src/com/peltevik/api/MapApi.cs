@@ -6,6 +6,7 @@ using com.ms.vjsharp.lang;
 using com.peltevik.util;
 using com.peltevik.JSInterp;
 using java.util.zip;
+using ZipEntry = java.util.zip.ZipEntry;
 
 namespace com.peltevik.api {
         public abstract partial class MapApi: IEngine, IScriptErrorListener {
@@ -166,7 +167,7 @@ namespace com.peltevik.api {
                     BeginDisplayGroup("Sapi_stop");
                     mf.StartInterestingEntity("Sapi_Stop_Failed", "Sapi Stop failed");
                     mf.AddItem("Reason", JS.sapi_stop_failure);
-                    mf.AddItem("sapi_stop_file", JS.sapi_stop_file);
+                    mf.AddItem("sapi_stop_file", JS.sapi_stop_path);
                     mf.EndEntity();
                     EndDisplayGroup();
                 }

@@ -2,7 +2,6 @@ using com.ms.vjsharp.cor;
 
 using com.ms.vjsharp;
 using com.ms.vjsharp.lang;
-using gnu.misc;
 using java.lang;
 using java.lang.reflect;
 using java.util;

@@ -1,0 +1,15 @@
+namespace com.peltevik.JSInterp
+{
+	// A node of the syntax tree (JJTree form); see SimpleNode.
+	public interface Node
+	{
+		void jjtOpen();
+		void jjtClose();
+		void jjtSetParent(Node n);
+		Node jjtGetParent();
+		void jjtAddChild(Node n, int i);
+		Node jjtGetChild(int i);
+		int jjtGetNumChildren();
+		void interpret();
+	}
+}

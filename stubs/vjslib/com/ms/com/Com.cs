@@ -1,0 +1,92 @@
+// Part of the stand-in for the Visual J# runtime (vjslib).
+using System;
+using System.Runtime.InteropServices;
+
+namespace com.ms.com
+{
+    public partial interface IUnknown { }
+    public partial interface NoAutoScripting { }
+
+    public static partial class HResults
+    {
+        public const int S_OK = 0, S_FALSE = 1;
+        public const int E_NOTIMPL = unchecked((int)0x80004001), E_NOINTERFACE = unchecked((int)0x80004002), E_POINTER = unchecked((int)0x80004003);
+        public const int E_FAIL = unchecked((int)0x80004005), E_UNEXPECTED = unchecked((int)0x8000FFFF), E_INVALIDARG = unchecked((int)0x80070057);
+    }
+
+    public partial class ComException : java.lang.RuntimeException
+    {
+        protected int hr;
+        public ComException() { hr = HResults.E_FAIL; }
+        public ComException(string s) : base(s) { hr = HResults.E_FAIL; }
+        public ComException(int hr) : base("HRESULT 0x" + java.lang.Integer.toHexString(hr)) { this.hr = hr; }
+        public ComException(int hr, string s) : base(s) { this.hr = hr; }
+        public virtual int getHResult() => hr;
+    }
+
+    public partial class ComFailException : ComException
+    {
+        public ComFailException() { }
+        public ComFailException(string s) : base(s) { }
+        public ComFailException(int hr) : base(hr) { }
+        public ComFailException(int hr, string s) : base(hr, s) { }
+    }
+
+    public partial class ComSuccessException : ComException
+    {
+        public ComSuccessException() : base(HResults.S_FALSE) { }
+        public ComSuccessException(int hr) : base(hr) { }
+        public ComSuccessException(int hr, string s) : base(hr, s) { }
+    }
+
+    public partial class ComError : java.lang.Error
+    {
+        public ComError() { }
+        public ComError(string s) : base(s) { }
+    }
+
+    public sealed partial class _Guid
+    {
+        private Guid guid;
+        public _Guid() { }
+        public _Guid(string s) { guid = Guid.Parse(s.Trim('{', '}')); }
+        public _Guid(int a, short b, short c, byte d, byte e, byte f, byte g, byte h, byte i, byte j, byte k) { guid = new Guid(a, b, c, d, e, f, g, h, i, j, k); }
+        public Guid ToGuid() => guid;
+        public override string ToString() => "{" + guid.ToString().ToUpperInvariant() + "}";
+        public override bool Equals(object o) => o is _Guid g && g.guid == guid;
+        public override int GetHashCode() => guid.GetHashCode();
+    }
+
+    // COM interface pointers exist only on Windows.
+    public static partial class ComLib
+    {
+        public static int unknownToPtr(object o, _Guid iid)
+        {
+            if (!OperatingSystem.IsWindows()) throw new ComFailException(HResults.E_NOTIMPL, "COM is not available on this platform");
+            IntPtr unk = Marshal.GetIUnknownForObject(o);
+            try
+            {
+                Guid g = iid.ToGuid();
+                int hr = Marshal.QueryInterface(unk, in g, out IntPtr p);
+                if (hr != 0) throw new ComFailException(hr);
+                return p.ToInt32();
+            }
+            finally { Marshal.Release(unk); }
+        }
+
+        public static void ptrRelease(int p)
+        {
+            if (p != 0 && OperatingSystem.IsWindows()) Marshal.Release(new IntPtr(p));
+        }
+    }
+
+    public partial class CUnknown : IUnknown, global::com.ms.vjsharp.com.IJavaCOMClassWrapper
+    {
+        private readonly object comObject;
+        private readonly System.Collections.Generic.Dictionary<string, object> wrappers = new System.Collections.Generic.Dictionary<string, object>();
+        public CUnknown(object comObject) { this.comObject = comObject; }
+        public virtual object getCOMObject() => comObject;
+        public virtual object getInterfaceWrapper(string name) { lock (wrappers) return wrappers.TryGetValue(name, out object w) ? w : null; }
+        public virtual void setInterfaceWrapper(string name, object w) { lock (wrappers) wrappers[name] = w; }
+    }
+}
