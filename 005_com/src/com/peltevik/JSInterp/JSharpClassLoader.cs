@@ -4,11 +4,16 @@ using java.lang;
 namespace com.peltevik.JSInterp
 {
     // The class loader JS.init picks under the J# runtime: class names resolve through the loaded
-    // assemblies (java.lang.Class.forName). Classes inside archives (Java class files) are not loadable
-    // on .NET; the archive methods belong to the map-archive work and only record what they are given.
+    // assemblies (java.lang.Class.forName). Java class files inside archives (C rows of map archives,
+    // .class entries of plugin archives) cannot become .NET types: they are kept as resources, served by
+    // getResourceAsStream together with the other entries of the plugin archives.
     public class JSharpClassLoader : java.lang.ClassLoader, IMapArchiveLoader
     {
         private java.lang.Class glue;
+        // entry name -> bytes of the C rows of the map archives (the archives are closed after loading)
+        private java.util.Hashtable classBytes = new java.util.Hashtable();
+        // plugin archives (com.peltevik.JSInterp.ZipFile), kept open, in the order they were added
+        private java.util.Vector archives = new java.util.Vector();
 
         public JSharpClassLoader(java.lang.Class glue)
         {
@@ -26,17 +31,112 @@ namespace com.peltevik.JSInterp
         public override java.lang.Class loadClass(string className, bool resolve)
         {
             CLLog.log.println(new StringBuffer().append("ClassLoad\t: ").append(className).ToString());
-            return java.lang.Class.forName(className);
+            try
+            {
+                return java.lang.Class.forName(className);
+            }
+            catch (ClassNotFoundException e)
+            {
+                string classFile = new StringBuffer().append(com.ms.vjsharp.lang.StringImpl.replace(className, '.', '/')).append(".class").ToString();
+                if (this.inArchives(classFile) || this.inArchives(new StringBuffer().append(className).append(".class").ToString()))
+                {
+                    CLLog.log.println(new StringBuffer().append("ClassLoad\t[Archive]\t: ").append(className).append(" is a Java class file, not loadable on .NET").ToString());
+                    throw new ClassNotFoundException(new StringBuffer().append(className).append(" (Java class file in an archive)").ToString());
+                }
+                throw;
+            }
         }
 
+        // A map archive (JS.add_map_file): keeps the bytes of its C rows, first archive wins.
         public virtual void addArchive(zunpack archive)
         {
             CLLog.log.println(new StringBuffer().append("addArchive (map archive) : ").append(archive.getPackageName()).ToString());
+            java.util.Hashtable classes = archive.get_classes();
+            if (classes == null)
+            {
+                return;
+            }
+            java.util.Enumeration e = classes.keys();
+            while (e.hasMoreElements())
+            {
+                string name = (string)e.nextElement();
+                if (!this.classBytes.containsKey(name))
+                {
+                    this.classBytes.put(name, classes.get(name));
+                    CLLog.log.println(new StringBuffer().append("Class from map archive : ").append(name).ToString());
+                }
+            }
         }
 
+        // A plugin archive (ApiLoader): searched, open, by getResourceAsStream; the same file is added once.
         public virtual void addArchive(ZipFile archive)
         {
             CLLog.log.println(new StringBuffer().append("addArchive (plugin archive) : ").append(archive.getName()).ToString());
+            for (int i = 0; i < this.archives.size(); i++)
+            {
+                if (com.ms.vjsharp.lang.StringImpl.equals(((ZipFile)this.archives.elementAt(i)).getName(), archive.getName()))
+                {
+                    return;
+                }
+            }
+            this.archives.addElement(archive);
+        }
+
+        // System resources first, then the C rows of the map archives, then the entries of the plugin archives.
+        public override java.io.InputStream getResourceAsStream(string name)
+        {
+            java.io.InputStream s = base.getResourceAsStream(name);
+            if (s != null || name == null)
+            {
+                return s;
+            }
+            object bytes = this.classBytes.get(name);
+            if (bytes != null)
+            {
+                CLLog.log.println(new StringBuffer().append("Resource\t[Map Archive]\t: ").append(name).ToString());
+                return new java.io.ByteArrayInputStream((sbyte[])bytes);
+            }
+            for (int i = 0; i < this.archives.size(); i++)
+            {
+                ZipFile zf = (ZipFile)this.archives.elementAt(i);
+                try
+                {
+                    ZipEntry ze = zf.getEntry(name);
+                    if (ze != null)
+                    {
+                        CLLog.log.println(new StringBuffer().append("Resource\t[").append(zf.getName()).append("]\t: ").append(name).ToString());
+                        return zf.getInputStream(ze);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    CLLog.log.println(new StringBuffer().append("Resource\t[").append(zf.getName()).append("]\t: cannot read ").append(name).append(" : ").append(ex.Message).ToString());
+                }
+            }
+            return null;
+        }
+
+        // Whether a map archive (C row) or a plugin archive holds the entry name.
+        private bool inArchives(string name)
+        {
+            if (this.classBytes.containsKey(name))
+            {
+                return true;
+            }
+            for (int i = 0; i < this.archives.size(); i++)
+            {
+                try
+                {
+                    if (((ZipFile)this.archives.elementAt(i)).getEntry(name) != null)
+                    {
+                        return true;
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                }
+            }
+            return false;
         }
 
         public virtual void addPackage(string packageName)

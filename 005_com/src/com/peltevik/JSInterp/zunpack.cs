@@ -187,6 +187,9 @@ namespace com.peltevik.JSInterp
 					unzip_code(code, name);
 				leftovers.removeElement(name);
 			}
+			// an empty toc leaves the tables null (get_maps/get_files/get_depends): not a map archive
+			if (!verify_only && maps == null)
+				throw new java.io.IOException("no rows in control/toc: " + archname);
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
@@ -209,7 +212,7 @@ namespace com.peltevik.JSInterp
 				sbyte[] buf = unzip_file_bytes(zf, fname);
 				//	Check if the MCM is scrambled
 				//  If so, unscramble by xoring the data with xor_val
-				if (com.ms.vjsharp.lang.StringImpl.equals(com.ms.vjsharp.lang.StringImpl.createString(buf, 0, 4), xor_magic))
+				if (buf.Length >= 4 && com.ms.vjsharp.lang.StringImpl.equals(com.ms.vjsharp.lang.StringImpl.createString(buf, 0, 4), xor_magic))
 				{
 					sbyte[] decrypted_buf = new sbyte[buf.Length - 4];
 					for (x = 0; x < decrypted_buf.Length; x++)
