@@ -17,7 +17,10 @@ public sealed class Launcher
         return path;
     }
 
-    public Launcher Run(string stdin, params string[] args)
+    public Launcher Run(string stdin, params string[] args) => Converse(null, stdin == null ? null : new[] { stdin }, args);
+
+    // writes each of the input lines after the program shows its prompt (all at once when there is none)
+    public Launcher Converse(string prompt, string[] input, params string[] args)
     {
         var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true, WorkingDirectory = WorkDir };
         psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "DELauncher.dll"));
@@ -25,10 +28,22 @@ public sealed class Launcher
         psi.ArgumentList.Add(WorkDir);
         using var p = Process.Start(psi);
         var err = p.StandardError.ReadToEndAsync();
-        if (stdin != null) p.StandardInput.Write(stdin);
+        var o = new System.Text.StringBuilder();
+        var reader = Task.Run(() => { int c; while ((c = p.StandardOutput.Read()) >= 0) lock (o) o.Append((char)c); });
+        int seen = 0;
+        foreach (var line in input ?? Array.Empty<string>())
+        {
+            for (int waited = 0; prompt != null && waited < 30_000; waited += 20)
+            {
+                lock (o) { int at = o.ToString().IndexOf(prompt, seen); if (at >= 0) { seen = at + prompt.Length; break; } }
+                Thread.Sleep(20);
+            }
+            p.StandardInput.Write(line);
+            p.StandardInput.Flush();
+        }
         p.StandardInput.Close();
-        string o = p.StandardOutput.ReadToEnd();
-        if (!p.WaitForExit(120_000)) { p.Kill(true); throw new TimeoutException(o); }
+        if (!p.WaitForExit(120_000)) { p.Kill(true); throw new TimeoutException(o.ToString()); }
+        reader.Wait();
         Out = o + err.Result;
         ExitCode = p.ExitCode;
         return this;

@@ -33,5 +33,38 @@ namespace com.peltevik.JSInterp {
 		{
 			harikari = true;
 		}
+		
+		/// <summary>
+		/// runs the map under the debugger, then tells it that the map is done
+		/// </summary>
+		public override void  run()
+		{
+			try
+			{
+				JS.map_name = mapname;
+				JS.recordMapStart(mapname);
+				java.io.InputStream mis = JS.open_map_file(mapname);
+				try
+				{
+					JS.parseStream(mis);
+				}
+				finally
+				{
+					mis.close();
+				}
+			}
+			catch (System.Exception e)
+			{
+				if (!harikari)
+				{
+					System.String m = (e is java.lang.Throwable) ? ((java.lang.Throwable) e).getMessage() : e.Message;
+					JS.println(new java.lang.StringBuffer().append("Error: ").append(m != null ? m : e.ToString()).ToString());
+				}
+			}
+			finally
+			{
+				runmap.doneRunning();
+			}
+		}
 	}
 }

@@ -3,6 +3,12 @@ using com.ms.vjsharp.cor;
 namespace com.peltevik.JSInterp {
     public partial class os
     {
+        static os()
+        {
+            // the shell starts at the root ("/", as cd() without a directory)
+            path = "/";
+        }
+
         public static void run_cmd(int numargs, System.String[] args)
         {
             if (com.ms.vjsharp.lang.StringImpl.equals(args[0], "cd"))

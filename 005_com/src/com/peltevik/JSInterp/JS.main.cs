@@ -45,6 +45,9 @@ namespace com.peltevik.JSInterp
             {
                 JS.stderr = JS.stdout;
             }
+            // the engine's console (DebugPrint, XMLEntity.Print): the interpreter's streams
+            com.peltevik.api.Engine.@out = JS.stdout != null ? JS.stdout : new java.io.PrintWriter(java.lang.System.@out, true);
+            com.peltevik.api.Engine.err = JS.stderr;
             JSLog.log.println(new StringBuffer().append("JS.main: map ").append(JS.mappath).append(", work dir ").append(JS.argv.get(0)).ToString());
             if (JS.use_security)
             {
@@ -179,7 +182,7 @@ namespace com.peltevik.JSInterp
             return dflt;
         }
 
-        // The four logs (and util.Log.log) share one writer chosen by the prefs' GlobalSettings.LOG_LEVEL
+        // The logs (util.Log.log, the interpreter's four, the script APIs') share one writer chosen by the prefs' GlobalSettings.LOG_LEVEL
         // (CONSOLE, FILE, TIME, DISCARD; FILE writes jsinterp.log in the work dir); -d forces CONSOLE.
         // Default (and until JS.main runs, see the static constructor): discard.
         static void setupLogs()
@@ -216,6 +219,10 @@ namespace com.peltevik.JSInterp
             SMLog.isNullLogger = isNull;
             JSDebugLog.log = w;
             JSDebugLog.isNullLogger = isNull;
+            // the script APIs' logs share it
+            com.peltevik.api.ApiLog.log = w;
+            com.peltevik.api.GuideLog.log = w;
+            com.peltevik.api.RegexpLog.log = w;
         }
 
         // -S: the one place where the Peltevik security manager is installed: the policy of the
@@ -234,10 +241,21 @@ namespace com.peltevik.JSInterp
             java.lang.System.setSecurityManager(secman);
         }
 
-        // -debug: the hook for the debugger console (E7, not yet available); the map then runs normally.
-        static void startDebugger(string map)
+        // -debug: the debugger console (JSDebug) on stdin; it runs the map in its own thread (RunMapThread)
+        // under its commands and ends with quit / exit or the end of stdin; the debug log goes to the console.
+        // Script maps (.mcm) only: an archive then runs normally (false).
+        static bool startDebugger(string map)
         {
-            JS.println("-debug: the debugger is not available; running the map normally");
+            if (!JS.run_mcm)
+            {
+                JS.println("-debug: only a script map (.mcm) can be debugged; running the map normally");
+                return false;
+            }
+            JSDebugLog.log = new java.io.PrintWriter(JSDebug.consoleout, true);
+            JSDebugLog.isNullLogger = false;
+            JS.dbg = new JSDebug(map, true);
+            JS.dbg.console();
+            return true;
         }
 
         // The run itself (js_main.run, reached through the class loader's loader_glue):
@@ -294,9 +312,9 @@ namespace com.peltevik.JSInterp
         {
             JS.run_mcm = !com.ms.vjsharp.lang.StringImpl.endsWith(com.ms.vjsharp.lang.StringImpl.toLowerCase(map), ".mzp")
                 && (com.ms.vjsharp.lang.StringImpl.endsWith(com.ms.vjsharp.lang.StringImpl.toLowerCase(map), ".mcm") || JS.locateMapSource(map, ".mcm") != null);
-            if (JS.debug_mode)
+            if (JS.debug_mode && JS.startDebugger(map))
             {
-                JS.startDebugger(map);
+                return;
             }
             java.io.InputStream @is;
             if (JS.run_mcm)

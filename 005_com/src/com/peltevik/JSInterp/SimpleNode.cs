@@ -133,6 +133,10 @@ namespace com.peltevik.JSInterp
 		public static void exec(SimpleNode s)
 		{
 			current_line = s.line;
+			if (JS.dbg != null)
+			{
+				JS.dbg.atLine(current_line);
+			}
 			JS.visit();
 			s.interpret();
 		}
@@ -237,12 +241,21 @@ namespace com.peltevik.JSInterp
 			int line = current_line;
 			vf_top = vf;
 			call_depth++;
+			JSDebug dbg = JS.dbg;
+			if (dbg != null && dbg.DebugThread == java.lang.Thread.currentThread())
+			{
+				dbg.inFunction();
+			}
 			try
 			{
 				f.body.interpret();
 			}
 			finally
 			{
+				if (dbg != null && dbg.DebugThread == java.lang.Thread.currentThread())
+				{
+					dbg.exitFunction();
+				}
 				vf_top = vf.vf_next;
 				call_depth--;
 				current_line = line;
