@@ -77,23 +77,26 @@ namespace java.io
             catch (Exception e) { throw new IOException(e.Message); }
         }
 
-        public bool exists() => S.File.Exists(native) || S.Directory.Exists(native);
-        public bool isDirectory() => S.Directory.Exists(native);
-        public bool isFile() => S.File.Exists(native);
+        // The queries check read access, the changes write (delete: delete) access, as Java's File does.
+        public bool exists() { java.lang.System.getSecurityManager()?.checkRead(path); return S.File.Exists(native) || S.Directory.Exists(native); }
+        public bool isDirectory() { java.lang.System.getSecurityManager()?.checkRead(path); return S.Directory.Exists(native); }
+        public bool isFile() { java.lang.System.getSecurityManager()?.checkRead(path); return S.File.Exists(native); }
         public bool canRead() => exists();
         public bool canWrite()
         {
-            if (!exists()) return false;
-            try { return isDirectory() || (new S.FileInfo(native).Attributes & S.FileAttributes.ReadOnly) == 0; } catch (Exception) { return false; }
+            java.lang.System.getSecurityManager()?.checkWrite(path);
+            if (!S.File.Exists(native) && !S.Directory.Exists(native)) return false;
+            try { return S.Directory.Exists(native) || (new S.FileInfo(native).Attributes & S.FileAttributes.ReadOnly) == 0; } catch (Exception) { return false; }
         }
 
-        public long length() { try { return S.File.Exists(native) ? new S.FileInfo(native).Length : 0L; } catch (Exception) { return 0L; } }
+        public long length() { java.lang.System.getSecurityManager()?.checkRead(path); try { return S.File.Exists(native) ? new S.FileInfo(native).Length : 0L; } catch (Exception) { return 0L; } }
 
         public long lastModified()
         {
+            java.lang.System.getSecurityManager()?.checkRead(path);
             try
             {
-                if (!exists()) return 0L;
+                if (!S.File.Exists(native) && !S.Directory.Exists(native)) return 0L;
                 return new DateTimeOffset(S.File.GetLastWriteTimeUtc(native)).ToUnixTimeMilliseconds();
             }
             catch (Exception) { return 0L; }
@@ -113,9 +116,10 @@ namespace java.io
 
         public bool mkdir()
         {
+            java.lang.System.getSecurityManager()?.checkWrite(path);
             try
             {
-                if (exists()) return false;
+                if (S.File.Exists(native) || S.Directory.Exists(native)) return false;
                 string parent = S.Path.GetDirectoryName(S.Path.GetFullPath(native));
                 if (parent != null && !S.Directory.Exists(parent)) return false;
                 S.Directory.CreateDirectory(native);
@@ -126,9 +130,10 @@ namespace java.io
 
         public bool mkdirs()
         {
+            java.lang.System.getSecurityManager()?.checkWrite(path);
             try
             {
-                if (exists()) return false;
+                if (S.File.Exists(native) || S.Directory.Exists(native)) return false;
                 S.Directory.CreateDirectory(native);
                 return true;
             }
@@ -137,6 +142,12 @@ namespace java.io
 
         public bool renameTo(File dest)
         {
+            java.lang.SecurityManager security = java.lang.System.getSecurityManager();
+            if (security != null)
+            {
+                security.checkWrite(path);
+                security.checkWrite(dest.path);
+            }
             try
             {
                 if (S.Directory.Exists(native)) S.Directory.Move(native, dest.native);
@@ -148,6 +159,7 @@ namespace java.io
 
         public string[] list()
         {
+            java.lang.System.getSecurityManager()?.checkRead(path);
             try
             {
                 if (!S.Directory.Exists(native)) return null;

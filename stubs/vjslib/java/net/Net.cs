@@ -41,6 +41,7 @@ namespace java.net
         {
             if (string.IsNullOrEmpty(host)) return new InetAddress(IPAddress.Loopback, "localhost");
             if (IPAddress.TryParse(host, out IPAddress ip)) return new InetAddress(ip, null);
+            java.lang.System.getSecurityManager()?.checkConnect(host, -1);
             try
             {
                 IPAddress[] all = Dns.GetHostAddresses(host);
@@ -55,6 +56,7 @@ namespace java.net
         public static InetAddress[] getAllByName(string host)
         {
             if (IPAddress.TryParse(host, out IPAddress ip)) return new[] { new InetAddress(ip, null) };
+            java.lang.System.getSecurityManager()?.checkConnect(host, -1);
             try { return Dns.GetHostAddresses(host).Select(a => new InetAddress(a, host)).ToArray(); }
             catch (global::System.Exception) { throw new UnknownHostException(host); }
         }

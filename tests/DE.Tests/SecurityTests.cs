@@ -1,0 +1,44 @@
+using Xunit;
+
+namespace DE.Tests;
+
+// E5: the security policy (-S) from motprefs, enforced on file access.
+public class SecurityTests
+{
+    static string Attempts(Launcher run, string install, string outside, string motprefs)
+    {
+        File.WriteAllText(Path.Combine(install, "etc/motprefs"), motprefs);
+        string map = $$"""
+            function p(s) { java.lang.System.out.println(s); }
+            function write(label, f) { try { var w = new java.io.FileOutputStream(f); w.write(65); w.close(); p(label + ": ok"); } catch (e) { p(label + ": " + e); } }
+            write("install/tmp", "{{install}}/tmp/a.txt");
+            write("outside", "{{outside}}/b.txt");
+            write("excluded", "{{outside}}/excl/c.txt");
+            try { var r = new java.io.FileInputStream("{{outside}}/excl/e.txt"); r.read(); r.close(); p("excluded read: ok"); } catch (e) { p("excluded read: " + e); }
+            """;
+        return run.Run(null, "-S", "-installpath", install, "-mp", run.Write("map.mcm", map)).Out;
+    }
+
+    [Fact]
+    public void WritesOutsideTheInstallTreeAndExcludedPathsAreRefusedAsMotprefsSays()
+    {
+        var run = new Launcher();
+        string install = Directory.CreateTempSubdirectory("de-inst").FullName;
+        string outside = Directory.CreateTempSubdirectory("de-out").FullName;
+        Directory.CreateDirectory(install + "/etc");
+        Directory.CreateDirectory(install + "/tmp");
+        Directory.CreateDirectory(outside + "/excl");
+        File.WriteAllText(outside + "/excl/e.txt", "x");
+
+        string denied = Attempts(run, install, outside, "[Security]\nglobal_write=n\nglobal_read=y\n");
+        Assert.Contains("install/tmp: ok", denied);
+        Assert.Contains($"outside: java.lang.SecurityException: no global write access: {outside}/b.txt", denied);
+        Assert.False(File.Exists(outside + "/b.txt"));
+
+        string allowed = Attempts(run, install, outside, $"[Security]\nglobal_write=y\nglobal_read=y\n[ExcludePaths]\n{outside}/excl\n");
+        Assert.Contains("install/tmp: ok", allowed);
+        Assert.Contains("outside: ok", allowed);
+        Assert.Contains($"excluded: java.lang.SecurityException: excluded path: {outside}/excl/c.txt", allowed);
+        Assert.Contains("excluded read: java.lang.SecurityException: excluded path", allowed);
+    }
+}
