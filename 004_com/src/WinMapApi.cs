@@ -12,7 +12,6 @@ namespace com.peltevik.api
 
 public class WinMapApi : MapApi
 {
-	public static bool mrunmode = false;
 	private static string maprunnerInstallPath = null;
 
     /**
@@ -148,7 +147,7 @@ public class WinMapApi : MapApi
 	 * Gets the path to the Peltevik installation directory.
 	 * @return a <code>String</code> value
 	 */
-	public static string GetPeltevikInstallPath() {
+	public static new string GetPeltevikInstallPath() {
 		if( mrunmode == true ) {
 			if( maprunnerInstallPath != null )
 				return maprunnerInstallPath;
@@ -1779,7 +1778,7 @@ public class WinMapApi : MapApi
 	}
 	
 	
-	public static void sendStatus( string mesg ) {
+	public static new void sendStatus( string mesg ) {
         mdl_sendUpdate( mesg );
         Engine.@out.println(mesg);
 	}

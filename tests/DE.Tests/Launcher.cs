@@ -49,6 +49,28 @@ public sealed class Launcher
         return this;
     }
 
+    public static readonly string Install = Path.Combine(AppContext.BaseDirectory, "install");
+
+    public const string Args = "[Args]\nmetaframeID=MF100\nsubframeID=1\nmapPath=map.mcm\nvendorId=Peltevik\nhostID=host42\n" +
+        "auditFile=audit.log\nwebtarget=wt1\noutputFile=result.xml\nappName=Printer%20Check\n[IncidentData]\nprinter=LaserJet%205\n";
+
+    // a simple-API run (-sapi -defobj mapi) of a map, with the args file above in the work directory
+    public Launcher Sapi(string script, params string[] options)
+    {
+        Write("args", Args);
+        string map = Path.Combine(Directory.CreateTempSubdirectory("de-map").FullName, "map.mcm");
+        File.WriteAllText(map, script);
+        return Run(null, new[] { "-installpath", Install, "-sapi", "-defobj", "mapi" }.Concat(options).Concat(new[] { "-mp", map }).ToArray());
+    }
+
+    // a file of the run's result, which EndMap bundles into <outputFile>.zip under MF/SF/
+    public string Result(string name = "result.xml")
+    {
+        using var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(WorkDir, "result.xml.zip"));
+        using var r = new StreamReader(zip.GetEntry("MF100/1/" + name).Open());
+        return r.ReadToEnd();
+    }
+
     // runs a plain script map written to the work directory
     public Launcher Map(string script, params string[] options) =>
         Run(null, options.Concat(new[] { "-mp", Write("map.mcm", script) }).ToArray());

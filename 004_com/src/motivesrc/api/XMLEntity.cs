@@ -67,8 +67,8 @@ namespace com.peltevik.api
         public const string HTML_LT = "&lt;";
 
         // These are the default separators for an XMLEntity
-        private static string PRNT_LT;
-        private static string PRNT_GT;
+        private static string PRNT_LT = XML_LT;
+        private static string PRNT_GT = XML_GT;
 
         // Use these methods to set and reset the separators used to print XMLEntities
         public static void setSeparators(string lessThan, string greaterThan) {

@@ -29,6 +29,22 @@ namespace com.peltevik.api
 			this.stop();
 		}
 		
+		// Sends msg every few seconds until End() stops the thread.
+		public override void  run()
+		{
+			try
+			{
+				while (true)
+				{
+					SendStatusMsg(msg);
+					java.lang.Thread.sleep(5000);
+				}
+			}
+			catch (java.lang.InterruptedException e)
+			{
+			}
+		}
+		
 		public static void  SendStatusMsg(System.String msg)
 		{
 			com.peltevik.api.MapApi.sendStatus(msg);

@@ -4,21 +4,21 @@ namespace com.peltevik.api
 
 public partial class SearchQueryParser
 {
-    // Whether text satisfies query: each term (a word, or a "quoted phrase") becomes T or F as the text
-    // contains it (ignoring case), the operators & | - ( ) stay, terms side by side are joined with &;
-    // the resulting expression is evaluated.
+    // Whether text satisfies query. Each term (a run of characters up to a space or one of & | ( ))
+    // becomes T or F as the text contains it (ignoring case); the operators & | - ( ) stay, the words
+    // AND and OR (any case, as SplitWithBoolean joins words) are & and |, a - that starts a term negates
+    // it, and terms or groups side by side (as ReplaceSpecialChars leaves them) are joined with &.
+    // The resulting expression is evaluated by evalExpression.
     public virtual bool getMatch(string query, string text)
     {
-        if (query == null || text == null)
-            return false;
         string lowerText = StringImpl.toLowerCase(text);
         java.lang.StringBuffer expr = new java.lang.StringBuffer();
         bool operand = false;
-        int len = query.Length;
+        int len = StringImpl.length(query);
         for (int i = 0; i < len; )
         {
-            char c = query[i];
-            if (char.IsWhiteSpace(c))
+            char c = StringImpl.charAt(query, i);
+            if (c == ' ' || c == '\t' || c == '\r' || c == '\n')
             {
                 i++;
                 continue;
@@ -40,30 +40,20 @@ public partial class SearchQueryParser
                 continue;
             }
             int start = i;
-            string term;
-            if (c == '"')
+            while (i < len && " \t\r\n&|()".IndexOf(StringImpl.charAt(query, i)) < 0)
+                i++;
+            string term = StringImpl.substring(query, start, i);
+            if (StringImpl.equalsIgnoreCase(term, "AND") || StringImpl.equalsIgnoreCase(term, "OR"))
             {
-                int end = query.IndexOf('"', i + 1);
-                if (end < 0)
-                    end = len;
-                term = query.Substring(i + 1, end - i - 1);
-                i = end + 1;
-            }
-            else
-            {
-                while (i < len && !char.IsWhiteSpace(query[i]) && "&|()\"".IndexOf(query[i]) < 0)
-                    i++;
-                term = query.Substring(start, i - start);
-            }
-            if (term.Length == 0)
+                expr.append(StringImpl.equalsIgnoreCase(term, "AND") ? '&' : '|');
+                operand = false;
                 continue;
+            }
             if (operand)
                 expr.append('&');
-            expr.append(StringImpl.indexOf(lowerText, StringImpl.toLowerCase(term)) >= 0 ? 'T' : 'F');
+            expr.append(StringImpl.indexOf(lowerText, StringImpl.toLowerCase(term)) != -1 ? 'T' : 'F');
             operand = true;
         }
-        if (expr.length() == 0)
-            return false;
         if (DEBUG)
             java.lang.System.@out.println("Query " + query + " -> " + expr.ToString());
         return evalExpression(expr.ToString());

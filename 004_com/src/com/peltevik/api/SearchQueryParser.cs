@@ -24,6 +24,10 @@ public partial class SearchQueryParser
     }
 
 
+    // Evaluates an expression of T and F joined by & and |, strictly left to right (no precedence):
+    // the first operand sets the result, each & or | combines it with the next operand. An operand is
+    // T, F or a bracketed expression (brackets nest; an unclosed one runs to the end); - before an
+    // operand negates it. An empty expression (or empty brackets) fails on its first character.
     private bool evalExpression(string text)
     {
         bool or = false;
@@ -40,116 +44,72 @@ public partial class SearchQueryParser
         int len = text.Length;
 
         int j = 0;
-        if (text[j] == '(')
-            j++;
+        // the first character is read as the code always did: an empty expression has none
+        // (java.lang.StringIndexOutOfBoundsException)
+        StringImpl.charAt(text, j);
 
         for (; j < len; j++)
         {
+            char c = StringImpl.charAt(text, j);
             if (DEBUG)
-                System.@out.println("current char = " + text[j] + " thisResult = " + thisResult + "; mainResult = " + mainResult + "; prohibited = " + prohibited + "; and = " + and + "; or = " + or);
-            if (text[j] == '(')
+                System.@out.println("current char = " + c + " thisResult = " + thisResult + "; mainResult = " + mainResult + "; prohibited = " + prohibited + "; and = " + and + "; or = " + or);
+            if (c == '(')
             {
                 int k = j + 1;
+                int depth = 1;
                 java.lang.StringBuffer innerExpression = new java.lang.StringBuffer("");
-                while (k < len && text[k] != ')')
+                while (k < len)
                 {
-                    innerExpression.append(text[k]);
+                    if (StringImpl.charAt(text, k) == '(')
+                        depth++;
+                    else if (StringImpl.charAt(text, k) == ')' && --depth == 0)
+                        break;
+                    innerExpression.append(StringImpl.charAt(text, k));
                     k++;
                 }
                 if (DEBUG)
                     System.@out.println("\n\n Inner Evaluating =" + innerExpression.ToString());
-                bool innerResult = evalExpression(innerExpression.ToString());
+                thisResult = evalExpression(innerExpression.ToString());
                 if (DEBUG)
-                    System.@out.println("Inner Result  = " + innerResult);
-                if (k < len)
-                {
-                    if (prohibited)
-                    {
-                        innerResult = flipBoolean(innerResult);
-                    }
-                    if (and)
-                        mainResult = (mainResult && innerResult);
-                    else if (or)
-                        mainResult = (mainResult || innerResult);
-
-                    if (DEBUG)
-                        System.@out.println("Resetting i to " + k + " from " + j);
-                    j = k;
-                    or = false;
-                    and = false;
-                    prohibited = false;
-                    done = false;
-                    thisResult = false;
-                }
+                    System.@out.println("Inner Result  = " + thisResult + "; resetting j to " + k + " from " + j);
+                j = k;
             }
-            else if (text[j] == '-')
-                prohibited = true;
-            else if (text[j] == '|')
+            else if (c == '-')
             {
-                if (and == true && mainResult != false)
-                {
-                    or = true;
-                    and = false;
-                }
-                else if (and == false)
-                {
-                    or = true;
-                    and = false;
-                }
-                else
-                {
-                    or = false;
-                }
+                prohibited = true;
+                continue;
             }
-            else if (text[j] == '&')
+            else if (c == '|')
+            {
+                or = true;
+                and = false;
+                continue;
+            }
+            else if (c == '&')
             {
                 and = true;
                 or = false;
+                continue;
             }
-            else if (text[j] == 'T')
-            {
+            else if (c == 'T')
                 thisResult = true;
-                if (prohibited)
-                    thisResult = flipBoolean(thisResult);
-                if (!mainResult)
-                {
-                    if (and)
-                        mainResult = false;
-                }
-                if (thisResult == false && and != false)
-                    mainResult = false;
-                else if (mainResult && and != false && thisResult != false)
-                    mainResult = true;
-                else
-                {
-                    if (or || !and)
-                    {
-                        if (thisResult)
-                        {
-                            mainResult = true;
-                            continue;
-                        }
-                    }
-
-                    mainResult = false;
-                }
-            }
-            else if (text[j] == 'F')
-            {
+            else if (c == 'F')
                 thisResult = false;
-                if (prohibited)
-                    thisResult = flipBoolean(thisResult);
-                if (thisResult == false && and != false)
-                    mainResult = false;
-                else if (mainResult && or != false)
-                    mainResult = true;
-                else if (thisResult && and != false && mainResult != false)
-                    mainResult = true;
-                else if (thisResult && !or && !and)
-                    mainResult = true;
-                else
-                    mainResult = false;
-            }
+            else
+                continue;
+
+            if (prohibited)
+                thisResult = flipBoolean(thisResult);
+            if (!done)
+                mainResult = thisResult;
+            else if (and)
+                mainResult = (mainResult && thisResult);
+            else if (or)
+                mainResult = (mainResult || thisResult);
+            done = true;
+            or = false;
+            and = false;
+            prohibited = false;
         }
         return mainResult;
     }

@@ -27,6 +27,22 @@ namespace com.peltevik.api
 			this.stop();
 		}
 
+		// Sends msg every few seconds until End() stops the thread.
+		public override void run()
+		{
+			try
+			{
+				while (true)
+				{
+					SendStatusMsg(this.msg);
+					java.lang.Thread.sleep(5000);
+				}
+			}
+			catch (java.lang.InterruptedException)
+			{
+			}
+		}
+
 		public static void SendStatusMsg(string msg)
 		{
 			WinMapApi.sendStatus(msg);

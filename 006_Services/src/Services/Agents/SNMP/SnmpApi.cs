@@ -16,21 +16,21 @@ namespace com.peltevik.api.snmp
 
         public static string MIB2;
 
-        public abstract override bool isNetAccessAllowed ();
+        public abstract bool isNetAccessAllowed ();
 
 
         public SnmpApi(ApiContext ctx)
         {
         }
 
-        public override bool StartSession(string ip)
+        public virtual bool StartSession(string ip)
         {
             if (ip == null)
                 return false;
             return StartSession(ip, "public");
         }
 
-        public override bool StartSession(string ip, string community, int retries, int timeout)
+        public virtual bool StartSession(string ip, string community, int retries, int timeout)
         {
             if (ip == null || community == null) return false;
             SnmpApi.ip = ip;
@@ -44,7 +44,7 @@ namespace com.peltevik.api.snmp
             return true;
         }
 
-        public override bool StartSession(string ip, string community)
+        public virtual bool StartSession(string ip, string community)
         {
             if (ip == null || community == null) return false;
             SnmpApi.ip = ip;
@@ -60,7 +60,7 @@ namespace com.peltevik.api.snmp
             return true;
         }
 
-        public override XMLEntity GetNext(Vector oids, string entityName)
+        public virtual XMLEntity GetNext(Vector oids, string entityName)
         {
             XMLEntity xml = new XMLEntity("GetNext");
             if (oids == null)
@@ -72,7 +72,7 @@ namespace com.peltevik.api.snmp
             return GetNext(goids, entityName);
         }
 
-        public override XMLEntity Get(Vector oids, string entityName)
+        public virtual XMLEntity Get(Vector oids, string entityName)
         {
             XMLEntity xml = new XMLEntity("Get");
             if (oids == null)
@@ -84,7 +84,7 @@ namespace com.peltevik.api.snmp
             return Get(goids, entityName, getOidsOneByOne);
         }
 
-        public override XMLEntity Get(Vector oids, string entityName, bool getOidsOneByOne)
+        public virtual XMLEntity Get(Vector oids, string entityName, bool getOidsOneByOne)
         {
             XMLEntity xml = new XMLEntity("Get");
             if (oids == null)
@@ -96,7 +96,7 @@ namespace com.peltevik.api.snmp
             return Get(goids, entityName, getOidsOneByOne);
         }
 
-        public override XMLEntity GetTagValues(String label, String tag)
+        public virtual XMLEntity GetTagValues(String label, String tag)
         {
 
             XMLEntity xml = new XMLEntity("GetTagValues");
@@ -115,12 +115,12 @@ namespace com.peltevik.api.snmp
 
         }
 
-        public override XMLEntity GetSystemValues()
+        public virtual XMLEntity GetSystemValues()
         {
             return GetTagValues("System Values", "system");
         }
 
-        public override void AddSnmpData(String fileName)
+        public virtual void AddSnmpData(String fileName)
         {
             if (fileName == null)
                 return;
@@ -132,14 +132,14 @@ namespace com.peltevik.api.snmp
             }
         }
 
-        public override void bindTagToOid(String key, String val)
+        public virtual void bindTagToOid(String key, String val)
         {
             if (key == null || val == null)	
                 return;
             oidsAndNames.setProperty(key, val);
         }
 
-		public override String[] bindOidTag(String tag)
+		public virtual String[] bindOidTag(String tag)
         {
             String[] s = bindTag(tag, "Oid");
             if (s != null)
@@ -161,7 +161,7 @@ namespace com.peltevik.api.snmp
             return new String[0];
         }
 
-		public override String[] bindNameTag(String tag)
+		public virtual String[] bindNameTag(String tag)
         {
             String[] s = bindTag(tag, "Name");
             if (s != null)

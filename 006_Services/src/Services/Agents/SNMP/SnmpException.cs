@@ -19,7 +19,7 @@ namespace com.peltevik.api.snmp
             error = new SnmpErrors(type, code);
         }
 
-        public override SnmpErrors getError()
+        public virtual SnmpErrors getError()
         {
             return error;
         }

@@ -59,6 +59,43 @@ namespace com.peltevik.api.snmp
             return community;
         }
 
+        // SEQUENCE{version, community, command{requestID, errorStatus, errorIndex, SEQUENCE{varbinds}}}
+        public virtual sbyte[] encode()
+        {
+            java.io.ByteArrayOutputStream vbBytes = new java.io.ByteArrayOutputStream();
+            for (int i = 0; i < varBinds.size(); ++i)
+            {
+                sbyte[] vb = ((SnmpVarBind)varBinds.elementAt(i)).encode();
+                if (vb == null)
+                    return null;
+                vbBytes.write(vb, 0, vb.Length);
+            }
+            sbyte[] vbList = vbBytes.toByteArray();
+            sbyte[] vbTypeLen = ASNTypes.putTagLength((ASNTypes.ASN_SEQUENCE | ASNTypes.ASN_CONSTRUCTOR), vbList.Length);
+            sbyte[] idBytes = new SnmpInt(requestID).encode();
+            sbyte[] statusBytes = new SnmpInt(errorStatus).encode();
+            sbyte[] indexBytes = new SnmpInt(errorIndex).encode();
+            int pduLength = idBytes.Length + statusBytes.Length + indexBytes.Length + vbTypeLen.Length + vbList.Length;
+            sbyte[] pduTypeLen = ASNTypes.putTagLength(command, pduLength);
+
+            java.io.ByteArrayOutputStream pdu = new java.io.ByteArrayOutputStream();
+            pdu.write(pduTypeLen, 0, pduTypeLen.Length);
+            pdu.write(idBytes, 0, idBytes.Length);
+            pdu.write(statusBytes, 0, statusBytes.Length);
+            pdu.write(indexBytes, 0, indexBytes.Length);
+            pdu.write(vbTypeLen, 0, vbTypeLen.Length);
+            pdu.write(vbList, 0, vbList.Length);
+            sbyte[] pduBytes = pdu.toByteArray();
+
+            sbyte[] authBytes = buildAuth(pduBytes.Length);
+            if (authBytes == null)
+                return null;
+            sbyte[] bytes = new sbyte[authBytes.Length + pduBytes.Length];
+            Array.Copy(authBytes, 0, bytes, 0, authBytes.Length);
+            Array.Copy(pduBytes, 0, bytes, authBytes.Length, pduBytes.Length);
+            return bytes;
+        }
+
         public virtual void decode(sbyte[] data)
         {
             SnmpVar var;

@@ -101,7 +101,7 @@ namespace com.peltevik.api
 		
 		public virtual void set_val(string key, string value)
 		{
-			remove_entry(key+"="+value);
+			remove_val(key);
 			add_entry(key + "=" + value);
 		}
 		

@@ -35,6 +35,7 @@ namespace com.peltevik.api
 		{
 			startendtags = new Stack();
 			pluginData = new XMLEntity("Plugins");
+			javascriptErrors = new java.util.Vector();
 			Begin(mfFilePath);
 		}
 

@@ -220,6 +220,18 @@ namespace com.peltevik.api.snmp
 
 			if (response == null)
 				return strErrs;
+			if (response.getErrorStatus() != NoError)
+			{
+				// the agent refused the whole request: the error goes to the varbind it names
+				SnmpErrors err = new SnmpErrors(SnmpErrorType, response.getErrorStatus());
+				int index = response.getErrorIndex() - 1;
+				if (index >= 0 && index < strErrs.Length)
+					strErrs[index] = err;
+				else
+					for (i = 0; i < strErrs.Length; i++)
+						strErrs[i] = err;
+				return strErrs;
+			}
 			Vector v = response.getVarBinds();
 			if (v == null)
 				return strErrs;
@@ -272,7 +284,7 @@ namespace com.peltevik.api.snmp
 				else
 					return null;
 				string oidVal = vb.getName();
-				if (nextOids[0].Equals(oidVal) || !oidVal.StartsWith(oidT))
+				if (nextOids[0].Equals(oidVal) || !StringImpl.startsWith(oidVal, oidT + "."))
 				{
 					break;
 				}

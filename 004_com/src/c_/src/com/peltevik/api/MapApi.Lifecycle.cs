@@ -8,12 +8,13 @@ namespace com.peltevik.api {
         public abstract partial class MapApi {
 
             // The MapApi of this host (WinMapApi); the first one made is the system MapApi.
+            // The API catalog comes first: a new MapApi takes it as the parent of its map catalog.
             public static MapApi Create() {
-                MapApi mapi = new WinMapApi();
                 if (mc == null)
                     mc = MessageCatalog.getCatalog("ApiCatalog", null);
                 if (MapError.mc == null)
                     MapError.mc = mc;
+                MapApi mapi = new WinMapApi();
                 if (SystemMapApi == null)
                     SystemMapApi = mapi;
                 else

@@ -807,7 +807,7 @@ namespace com.peltevik.api {
                 AuditLog.close();
                 if (vendorAuditLog == null)  {
                     vendorAuditLog = new TextFile();
-                    vendorAuditLog.OpenWrite(mapArgs.get(AUDFILE_ARG_TAG), false, "UTF8");
+                    vendorAuditLog.OpenWrite(mapArgs.get(AUDFILE_ARG_TAG), true, "UTF8");
                 }
                 ApiLog.log.println("AddAuditLogEntry " + entry);
                 if (entry != null)
