@@ -54,13 +54,28 @@ public sealed class Launcher
     public const string Args = "[Args]\nmetaframeID=MF100\nsubframeID=1\nmapPath=map.mcm\nvendorId=Peltevik\nhostID=host42\n" +
         "auditFile=audit.log\nwebtarget=wt1\noutputFile=result.xml\nappName=Printer%20Check\n[IncidentData]\nprinter=LaserJet%205\n";
 
+    // the install tree the run reads: the shipped one, or a copy of it a test may add to (OwnInstall)
+    public string InstallPath { get; private set; } = Install;
+
+    public string OwnInstall()
+    {
+        InstallPath = Directory.CreateTempSubdirectory("de-inst").FullName;
+        foreach (var f in Directory.GetFiles(Install, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(InstallPath, Path.GetRelativePath(Install, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to);
+        }
+        return InstallPath;
+    }
+
     // a simple-API run (-sapi -defobj mapi) of a map, with the args file above in the work directory
     public Launcher Sapi(string script, params string[] options)
     {
         Write("args", Args);
         string map = Path.Combine(Directory.CreateTempSubdirectory("de-map").FullName, "map.mcm");
         File.WriteAllText(map, script);
-        return Run(null, new[] { "-installpath", Install, "-sapi", "-defobj", "mapi" }.Concat(options).Concat(new[] { "-mp", map }).ToArray());
+        return Run(null, new[] { "-installpath", InstallPath, "-sapi", "-defobj", "mapi" }.Concat(options).Concat(new[] { "-mp", map }).ToArray());
     }
 
     // a file of the run's result, which EndMap bundles into <outputFile>.zip under MF/SF/

@@ -1,0 +1,50 @@
+using com.peltevik.api;
+using Xunit;
+
+namespace DE.Tests;
+
+// A12: the offline guide search (OfflineSearchApi over the guide pages, SearchQueryParser's query rules).
+public class GuideSearchTests
+{
+    [Fact]
+    public void MapSearchesTheGuidePagesWithAQuery()
+    {
+        var run = new Launcher();
+        string guides = Path.Combine(run.OwnInstall(), "wwwroot/guides");
+        Directory.CreateDirectory(guides);
+        File.WriteAllText(Path.Combine(guides, "printer.htm"), "<html>Printer setup: install the printer driver, print a test page</html>");
+        File.WriteAllText(Path.Combine(guides, "network.html"), "<html>Network: check the cable and the driver of the network card</html>");
+        File.WriteAllText(Path.Combine(guides, "email.htm"), "<html>E-mail: set up the mail account; no driver needed</html>");
+        File.WriteAllText(Path.Combine(guides, "notes.txt"), "driver printer (not a page)");
+        run.Sapi("""
+            var os = mapi.GetApi("offlinesearchapi");
+            mapi.LogMessage("found " + os.Search("(printer | network) & -(cable & card)"), false);
+            mapi.LogMessage("found " + os.Search("mail | printer & -network"), false);
+            try { os.Search("printer & ()"); } catch (e) { mapi.LogMessage("malformed: " + e, false); }
+            """);
+        string xml = run.Result();
+        // the result XML turns [ and ] into spaces (MetaFrame.AddItem)
+        Assert.Contains("<msg>found  printer.htm </msg>", xml);
+        Assert.Contains("<msg>found  email.htm, printer.htm </msg>", xml);
+        Assert.Contains("<msg>malformed: java.lang.StringIndexOutOfBoundsException", xml);
+        Assert.Contains("<a href=\"email.htm\">", File.ReadAllText(Path.Combine(guides, "offline_search_results.html")));
+    }
+
+    [Fact]
+    public void QueryRulesNegateGroupsAndCombineLeftToRight()
+    {
+        var qp = new SearchQueryParser();
+        // the text holds "t" only: the term t is true, the term f false
+        bool M(string q) => qp.getMatch(q, "t");
+        Assert.True(M("f|-f"));
+        Assert.False(M("-(t)"));
+        Assert.True(M("-(f)"));
+        Assert.True(M("f&t|t"));
+        Assert.False(M("t|f&f"));
+        Assert.True(M("-((f|f)&t)"));
+        Assert.True(M("(t&(f|(t&t)))&-(f)"));
+        Assert.False(M("t f"));
+        Assert.True(M("f or t"));
+        Assert.ThrowsAny<Exception>(() => M(""));
+    }
+}
