@@ -7,6 +7,7 @@ public sealed class Launcher
 {
     public string WorkDir { get; } = Directory.CreateTempSubdirectory("de-wd").FullName;
     public string Out { get; private set; } = "";
+    public Dictionary<string, string> Env { get; } = new();
     public int ExitCode { get; private set; }
 
     public string Write(string name, string text)
@@ -26,6 +27,7 @@ public sealed class Launcher
         psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "DELauncher.dll"));
         foreach (var a in args) psi.ArgumentList.Add(a);
         psi.ArgumentList.Add(WorkDir);
+        foreach (var e in Env) psi.Environment[e.Key] = e.Value;
         using var p = Process.Start(psi);
         var err = p.StandardError.ReadToEndAsync();
         var o = new System.Text.StringBuilder();

@@ -9,6 +9,19 @@ namespace com.peltevik.api
 
         private static java.util.Hashtable rootKeys;
 
+        // the short root names, mapped to the long ones the registry natives take
+        static RKey()
+        {
+            rootKeys = new java.util.Hashtable();
+            rootKeys.put("HKCR", "HKEY_CLASSES_ROOT");
+            rootKeys.put("HKCU", "HKEY_CURRENT_USER");
+            rootKeys.put("HKLM", "HKEY_LOCAL_MACHINE");
+            rootKeys.put("HKU", "HKEY_USERS");
+            rootKeys.put("HKPD", "HKEY_PERFORMANCE_DATA");
+            rootKeys.put("HKCC", "HKEY_CURRENT_CONFIG");
+            rootKeys.put("HKDD", "HKEY_DYN_DATA");
+        }
+
         public RKey(string root, string key)
         {
             this.root = RKey.mapRoot(root);

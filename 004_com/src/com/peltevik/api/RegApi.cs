@@ -737,14 +737,17 @@ return DeleteRegKeyNative(param0, JavaStructMarshalHelper.marshalToSystemString(
 	}
 
 	public virtual String getKeyName(String keyPath) {
-		// retrieve everythng past 1st "\"
+		// retrieve everythng past 1st "/" or "\"; past a "/", "/" separates too and "\/" is a "/" in a name
 		if (keyPath == null)
 			return null;
-		int index = keyPath.IndexOf('\\');
+		int index = keyPath.Replace('/', '\\').IndexOf('\\');
 		if (index == -1)
 			return null;
 
-		return keyPath.Substring(index+1);
+		String key = keyPath.Substring(index+1);
+		if (keyPath[index] == '/')
+			key = key.Replace("\\/", "\0").Replace('/', '\\').Replace('\0', '/');
+		return key;
 	}
 	
 	public static void SecurityOn() {

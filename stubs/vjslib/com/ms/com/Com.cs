@@ -57,12 +57,20 @@ namespace com.ms.com
         public override int GetHashCode() => guid.GetHashCode();
     }
 
-    // COM interface pointers exist only on Windows.
+    // COM interface pointers exist only on Windows; elsewhere a COM object is a managed stand-in and its
+    // "pointer" a handle (never 0) into a table, 0 for null, which native stand-ins take as they are.
     public static partial class ComLib
     {
+        private static readonly System.Collections.Generic.Dictionary<int, object> handles = new System.Collections.Generic.Dictionary<int, object>();
+        private static int lastHandle;
+
         public static int unknownToPtr(object o, _Guid iid)
         {
-            if (!OperatingSystem.IsWindows()) throw new ComFailException(HResults.E_NOTIMPL, "COM is not available on this platform");
+            if (!OperatingSystem.IsWindows())
+            {
+                if (o == null) return 0;
+                lock (handles) { do lastHandle = lastHandle == int.MaxValue ? 1 : lastHandle + 1; while (handles.ContainsKey(lastHandle)); handles[lastHandle] = o; return lastHandle; }
+            }
             IntPtr unk = Marshal.GetIUnknownForObject(o);
             try
             {
@@ -76,7 +84,8 @@ namespace com.ms.com
 
         public static void ptrRelease(int p)
         {
-            if (p != 0 && OperatingSystem.IsWindows()) Marshal.Release(new IntPtr(p));
+            if (!OperatingSystem.IsWindows()) { lock (handles) handles.Remove(p); return; }
+            if (p != 0) Marshal.Release(new IntPtr(p));
         }
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Runtime.InteropServices;
-using com.peltevik.common.configuration;
 
 namespace com.peltevik.api.dmi{
   public partial class DmiApi : MapError {
@@ -11,14 +10,14 @@ namespace com.peltevik.api.dmi{
     [DllImport("DORVERO", CharSet=CharSet.Ansi)]
     public static extern bool mdl_RegisteredWithDMI_SP();
     
-    public override bool RegisteredWithDmiSP() {
+    public virtual bool RegisteredWithDmiSP() {
       return mdl_RegisteredWithDMI_SP();
     }
     
     [DllImport("DORVERO", CharSet=CharSet.Ansi)]
     public static extern int mdl_GetAllInfoForAllDmiComponents();
     
-    public override XMLEntity GetAllInfoForAllComponents() {
+    public virtual XMLEntity GetAllInfoForAllComponents() {
       
       StatusThread t = new StatusThread("GETTING DMI INFORMATION");
       t.start();
@@ -41,7 +40,7 @@ namespace com.peltevik.api.dmi{
     [DllImport("DORVERO", CharSet=CharSet.Ansi)]
     public static extern int mdl_GetAllDmiComponents();
     
-    public override XMLEntity GetAllComponents() {
+    public virtual XMLEntity GetAllComponents() {
       
       int ptr = mdl_GetAllDmiComponents();
       
@@ -56,7 +55,7 @@ namespace com.peltevik.api.dmi{
       return rootEntity;
     }
     
-    public override XMLEntity GetComponentIds(String strCompName) {
+    public virtual XMLEntity GetComponentIds(String strCompName) {
       XMLEntity compInfo = new XMLEntity("GetComponentIds");
       if (strCompName == null || strCompName.Length == 0)
  	return paramError(compInfo, "strCompName");
@@ -106,9 +105,12 @@ namespace com.peltevik.api.dmi{
 	ids.AddAttribute("COMPONENT_ID", "");
 	return ids;
       }
+      ids.AddAttribute("NAME", strCompName);
       for (int i = 0; i < iSize; i++) {
-	ids.AddAttribute("NAME", strCompName);
-	ids.AddAttribute("COMPONENT_ID", (String)lstCompInfo[i]);
+	XMLEntity id = new XMLEntity("DMI_COMPONENT_INFO");
+	id.AddAttribute("NAME", strCompName);
+	id.AddAttribute("COMPONENT_ID", (String)lstCompInfo[i]);
+	ids.AddEntity(id);
       }
       return ids;
     }
@@ -130,7 +132,7 @@ namespace com.peltevik.api.dmi{
 						  int iGroupId,
 						  int iAttrId);
     
-    public override XMLEntity GetAttributeInfo(String strCompId, String strGroupId, 
+    public virtual XMLEntity GetAttributeInfo(String strCompId, String strGroupId, 
 				      String strAttrId, com.peltevik.JSInterp.Array arrjsKeyValues)
     {
       XMLEntity retVal = GetAllGroupInfo(strCompId, strGroupId, arrjsKeyValues);
@@ -257,7 +259,7 @@ namespace com.peltevik.api.dmi{
     private XMLEntity _extractAttrData(XMLEntity xmleAttr, int iRow) {
       XMLEntity entAttrData = new XMLEntity("DMI_ATTRIBUTE_DATA");
       entAttrData.AddAttributes(xmleAttr);
-      bool removed = entAttrData.DeleteAttribute("DESCRIPTION");
+      bool removed = entAttrData.DeleteAttribute("ATTRIBUTE_DESCRIPTION");
       
       String strRow = System.Convert.ToString(iRow);
       

@@ -44,7 +44,12 @@ namespace com.ms.vjsharp.com
 
         public static void toSystemObject(global::com.ms.com.Variant v, ref object o) { o = toSystemObject(v); }
         public static global::com.ms.com.Variant toJavaVariant(object o) => new global::com.ms.com.Variant(o);
-        public static void toJavaVariant(object o, global::com.ms.com.Variant v) => v.putObject(o);
+        // A COM object (anything that is no VARIANT value) reaches Java as an object Variant holding its wrapper, as in J#.
+        public static void toJavaVariant(object o, global::com.ms.com.Variant v) => v.putObject(isCOMObject(o) ? new global::com.ms.com.CUnknown(o) : o);
+
+        static bool isCOMObject(object o) => !(o == null || o is string || o is DBNull || o is Array || o is decimal || o is DateTime || o.GetType().IsPrimitive
+            || o is ErrorWrapper || o is global::com.ms.com.Variant || o is global::com.ms.com.SafeArray || o is global::com.ms.com.IUnknown
+            || o is IJavaCOMClassWrapper || o is IJavaCOMInterfaceWrapper);
         public static void toJavaSafeArray(Array a, global::com.ms.com.SafeArray sa) { if (a != null) sa.fill(a); }
         public static string[] toSystemStringArray(global::com.ms.com.SafeArray sa) => sa?.toStringArray();
         public static global::com.ms.com.IUnknown toJavaIUnknown(object o) => o == null ? null : o as global::com.ms.com.IUnknown ?? new global::com.ms.com.CUnknown(o);

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using com.ms.vjsharp.cor;
 
 namespace com.peltevik.api.wbem

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using com.ms.vjsharp.cor;
 
 namespace com.peltevik.api.wbem

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Microsoft.VisualJ;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.com;
 using com.ms.com;

@@ -1,5 +1,4 @@
 using System;
-using Microsoft.VisualJ;
 using com.ms.vjsharp.cor;
 using java.io;
 using com.peltevik.util;
@@ -7,7 +6,7 @@ namespace com.peltevik.api.wbem
 {
 	public sealed class WbemLog : com.peltevik.util.Log
 	{
-		public static PrintWriter log;
+		public static PrintWriter log = com.peltevik.util.Log.log;
 		public WbemLog()
 		{
 		}

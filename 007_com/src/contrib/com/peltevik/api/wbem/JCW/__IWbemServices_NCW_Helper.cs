@@ -16,12 +16,12 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void CancelAsyncCall(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, wbemtlb.IWbemObjectSink pSink)
+		public static void CancelAsyncCall(com.peltevik.api.wbem.IWbemServices _java_obj, wbemtlb.IWbemObjectSink pSink)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t1_pSink = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pSink));
+				com.peltevik.api.wbem.IWbemObjectSink t1_pSink = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pSink));
 				try 
 				{
 					_java_obj.CancelAsyncCall(t1_pSink);
@@ -46,14 +46,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void CreateClassEnum(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strSuperclass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
+		public static void CreateClassEnum(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strSuperclass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strSuperclass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strSuperclass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IEnumWbemClassObject[] t3_ppEnum = new com.peltevik.api.wbem.JCW.IEnumWbemClassObject [1];
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IEnumWbemClassObject[] t3_ppEnum = new com.peltevik.api.wbem.IEnumWbemClassObject [1];
 				t3_ppEnum [0] = null;
 
 				try 
@@ -81,14 +81,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void CreateClassEnumAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strSuperclass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void CreateClassEnumAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strSuperclass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strSuperclass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strSuperclass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.CreateClassEnumAsync(t1_strSuperclass, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -113,14 +113,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void CreateInstanceEnum(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
+		public static void CreateInstanceEnum(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strClass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strClass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IEnumWbemClassObject[] t3_ppEnum = new com.peltevik.api.wbem.JCW.IEnumWbemClassObject [1];
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IEnumWbemClassObject[] t3_ppEnum = new com.peltevik.api.wbem.IEnumWbemClassObject [1];
 				t3_ppEnum [0] = null;
 
 				try 
@@ -148,14 +148,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void CreateInstanceEnumAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void CreateInstanceEnumAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strClass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strClass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.CreateInstanceEnumAsync(t1_strClass, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -180,15 +180,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void DeleteClass(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void DeleteClass(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strClass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strClass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t3_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t3_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -215,14 +215,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void DeleteClassAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void DeleteClassAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strClass, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strClass = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strClass);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.DeleteClassAsync(t1_strClass, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -247,15 +247,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void DeleteInstance(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void DeleteInstance(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t3_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t3_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -282,14 +282,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void DeleteInstanceAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void DeleteInstanceAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.DeleteInstanceAsync(t1_strObjectPath, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -314,19 +314,19 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void ExecMethod(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, System.String strMethodName, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.WbemClassObject pInParams, ref wbemtlb.WbemClassObject ppOutParams, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void ExecMethod(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, System.String strMethodName, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.WbemClassObject pInParams, ref wbemtlb.WbemClassObject ppOutParams, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
 				System.String t2_strMethodName = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strMethodName);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemClassObject t4_pInParams = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInParams));
-				com.peltevik.api.wbem.JCW.IWbemClassObject[] t5_ppOutParams = new com.peltevik.api.wbem.JCW.IWbemClassObject [1];
-				t5_ppOutParams [0] = ((com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)ppOutParams)));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t6_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t6_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemClassObject t4_pInParams = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInParams));
+				com.peltevik.api.wbem.IWbemClassObject[] t5_ppOutParams = new com.peltevik.api.wbem.IWbemClassObject [1];
+				t5_ppOutParams [0] = ((com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)ppOutParams)));
+				com.peltevik.api.wbem.IWbemCallResult[] t6_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t6_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -354,16 +354,16 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void ExecMethodAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, System.String strMethodName, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.WbemClassObject pInParams, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void ExecMethodAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, System.String strMethodName, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.WbemClassObject pInParams, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
 				System.String t2_strMethodName = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strMethodName);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemClassObject t4_pInParams = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInParams));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t5_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemClassObject t4_pInParams = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInParams));
+				com.peltevik.api.wbem.IWbemObjectSink t5_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.ExecMethodAsync(t1_strObjectPath, t2_strMethodName, lFlags, t3_pCtx, t4_pInParams, t5_pResponseHandler);
@@ -388,15 +388,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void ExecNotificationQuery(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
+		public static void ExecNotificationQuery(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strQueryLanguage = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQueryLanguage);
 				System.String t2_strQuery = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQuery);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IEnumWbemClassObject[] t4_ppEnum = new com.peltevik.api.wbem.JCW.IEnumWbemClassObject [1];
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IEnumWbemClassObject[] t4_ppEnum = new com.peltevik.api.wbem.IEnumWbemClassObject [1];
 				t4_ppEnum [0] = null;
 
 				try 
@@ -424,15 +424,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void ExecNotificationQueryAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void ExecNotificationQueryAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strQueryLanguage = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQueryLanguage);
 				System.String t2_strQuery = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQuery);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t4_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t4_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.ExecNotificationQueryAsync(t1_strQueryLanguage, t2_strQuery, lFlags, t3_pCtx, t4_pResponseHandler);
@@ -457,15 +457,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void ExecQuery(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
+		public static void ExecQuery(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IEnumWbemClassObject ppEnum)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strQueryLanguage = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQueryLanguage);
 				System.String t2_strQuery = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQuery);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IEnumWbemClassObject[] t4_ppEnum = new com.peltevik.api.wbem.JCW.IEnumWbemClassObject [1];
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IEnumWbemClassObject[] t4_ppEnum = new com.peltevik.api.wbem.IEnumWbemClassObject [1];
 				t4_ppEnum [0] = null;
 
 				try 
@@ -493,15 +493,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void ExecQueryAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void ExecQueryAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strQueryLanguage, System.String strQuery, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strQueryLanguage = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQueryLanguage);
 				System.String t2_strQuery = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strQuery);
-				com.peltevik.api.wbem.JCW.IWbemContext t3_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t4_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t3_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t4_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.ExecQueryAsync(t1_strQueryLanguage, t2_strQuery, lFlags, t3_pCtx, t4_pResponseHandler);
@@ -526,17 +526,17 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void GetObject(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.WbemClassObject ppObject, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void GetObject(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.WbemClassObject ppObject, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemClassObject[] t3_ppObject = new com.peltevik.api.wbem.JCW.IWbemClassObject [1];
-				t3_ppObject [0] = ((com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)ppObject)));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t4_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t4_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemClassObject[] t3_ppObject = new com.peltevik.api.wbem.IWbemClassObject [1];
+				t3_ppObject [0] = ((com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)ppObject)));
+				com.peltevik.api.wbem.IWbemCallResult[] t4_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t4_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -564,14 +564,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void GetObjectAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void GetObjectAsync(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strObjectPath, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strObjectPath = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strObjectPath);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.GetObjectAsync(t1_strObjectPath, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -596,17 +596,17 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void OpenNamespace(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, System.String strNamespace, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemServices ppWorkingNamespace, ref wbemtlb.IWbemCallResult ppResult)
+		public static void OpenNamespace(com.peltevik.api.wbem.IWbemServices _java_obj, System.String strNamespace, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemServices ppWorkingNamespace, ref wbemtlb.IWbemCallResult ppResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
 				System.String t1_strNamespace = (System.String)com.ms.vjsharp.com.COMMarshaller.toJavaString(strNamespace);
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemServices[] t3_ppWorkingNamespace = new com.peltevik.api.wbem.JCW.IWbemServices [1];
-				t3_ppWorkingNamespace [0] = ((com.peltevik.api.wbem.JCW.IWbemServices)((object)com.peltevik.api.wbem.JCW.__IWbemServices_Helper.getJavaCOMInterfaceWrapper(ppWorkingNamespace)));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t4_ppResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t4_ppResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppResult)));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemServices[] t3_ppWorkingNamespace = new com.peltevik.api.wbem.IWbemServices [1];
+				t3_ppWorkingNamespace [0] = ((com.peltevik.api.wbem.IWbemServices)((object)com.peltevik.api.wbem.JCW.__IWbemServices_Helper.getJavaCOMInterfaceWrapper(ppWorkingNamespace)));
+				com.peltevik.api.wbem.IWbemCallResult[] t4_ppResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t4_ppResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppResult)));
 
 				try 
 				{
@@ -634,15 +634,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void PutClass(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, wbemtlb.WbemClassObject pObject, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void PutClass(com.peltevik.api.wbem.IWbemServices _java_obj, wbemtlb.WbemClassObject pObject, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemClassObject t1_pObject = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pObject));
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t3_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemClassObject t1_pObject = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pObject));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t3_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -669,14 +669,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void PutClassAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, wbemtlb.WbemClassObject pObject, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void PutClassAsync(com.peltevik.api.wbem.IWbemServices _java_obj, wbemtlb.WbemClassObject pObject, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemClassObject t1_pObject = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pObject));
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemClassObject t1_pObject = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pObject));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.PutClassAsync(t1_pObject, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -701,15 +701,15 @@ namespace com.peltevik.api.wbem.JCW
 
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static void PutInstance(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, wbemtlb.WbemClassObject pInst, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
+		public static void PutInstance(com.peltevik.api.wbem.IWbemServices _java_obj, wbemtlb.WbemClassObject pInst, int lFlags, wbemtlb.WbemContext pCtx, ref wbemtlb.IWbemCallResult ppCallResult)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemClassObject t1_pInst = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInst));
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.JCW.IWbemCallResult [1];
-				t3_ppCallResult [0] = ((com.peltevik.api.wbem.JCW.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
+				com.peltevik.api.wbem.IWbemClassObject t1_pInst = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInst));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemCallResult[] t3_ppCallResult = new com.peltevik.api.wbem.IWbemCallResult [1];
+				t3_ppCallResult [0] = ((com.peltevik.api.wbem.IWbemCallResult)((object)com.peltevik.api.wbem.JCW.__IWbemCallResult_Helper.getJavaCOMInterfaceWrapper(ppCallResult)));
 
 				try 
 				{
@@ -736,14 +736,14 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void PutInstanceAsync(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, wbemtlb.WbemClassObject pInst, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
+		public static void PutInstanceAsync(com.peltevik.api.wbem.IWbemServices _java_obj, wbemtlb.WbemClassObject pInst, int lFlags, wbemtlb.WbemContext pCtx, wbemtlb.IWbemObjectSink pResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemClassObject t1_pInst = (com.peltevik.api.wbem.JCW.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInst));
-				com.peltevik.api.wbem.JCW.IWbemContext t2_pCtx = (com.peltevik.api.wbem.JCW.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
-				com.peltevik.api.wbem.JCW.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.JCW.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
+				com.peltevik.api.wbem.IWbemClassObject t1_pInst = (com.peltevik.api.wbem.IWbemClassObject)((object)com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemClassObject)pInst));
+				com.peltevik.api.wbem.IWbemContext t2_pCtx = (com.peltevik.api.wbem.IWbemContext)((object)com.peltevik.api.wbem.JCW.__IWbemContext_Helper.getJavaCOMInterfaceWrapper((wbemtlb.IWbemContext)pCtx));
+				com.peltevik.api.wbem.IWbemObjectSink t3_pResponseHandler = (com.peltevik.api.wbem.IWbemObjectSink)((object)com.peltevik.api.wbem.JCW.__IWbemObjectSink_Helper.getJavaCOMInterfaceWrapper(pResponseHandler));
 				try 
 				{
 					_java_obj.PutInstanceAsync(t1_pInst, lFlags, t2_pCtx, t3_pResponseHandler);
@@ -768,12 +768,12 @@ namespace com.peltevik.api.wbem.JCW
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32777)]
-		public static void QueryObjectSink(com.peltevik.api.wbem.JCW.IWbemServices _java_obj, int lFlags, ref wbemtlb.IWbemObjectSink ppResponseHandler)
+		public static void QueryObjectSink(com.peltevik.api.wbem.IWbemServices _java_obj, int lFlags, ref wbemtlb.IWbemObjectSink ppResponseHandler)
 		{
 			System.Exception e_ = null;
 			try 
 			{
-				com.peltevik.api.wbem.JCW.IWbemObjectSink[] t1_ppResponseHandler = new com.peltevik.api.wbem.JCW.IWbemObjectSink [1];
+				com.peltevik.api.wbem.IWbemObjectSink[] t1_ppResponseHandler = new com.peltevik.api.wbem.IWbemObjectSink [1];
 				t1_ppResponseHandler [0] = null;
 
 				try 
