@@ -41,4 +41,20 @@ public class SecurityTests
         Assert.Contains($"excluded: java.lang.SecurityException: excluded path: {outside}/excl/c.txt", allowed);
         Assert.Contains("excluded read: java.lang.SecurityException: excluded path", allowed);
     }
+
+    [Fact]
+    public void SecurityApiReportsEachFlagAsMotprefsSetsIt()
+    {
+        var run = new Launcher();
+        File.WriteAllText(Path.Combine(run.OwnInstall(), "etc/motprefs"),
+            "[GlobalSettings]\nLOG_LEVEL=DISCARD\n[Security]\nglobal_read=y\nglobal_write=y\nglobal_exec=yes\nreg_global_read=1\nglobal_UI=T\nglobal_activex=true\nglobal_delete=n\n");
+        run.Sapi("""
+            var s = mapi.GetApi("securityapi");
+            java.lang.System.out.println("flags " + s.IsGlobalFileReadAllowed() + s.IsGlobalFileWriteAllowed() + s.IsGlobalFileDeleteAllowed() + s.IsGlobalFileExecAllowed()
+                + " " + s.IsGlobalRegReadAllowed() + s.IsGlobalRegWriteAllowed() + s.IsGlobalRegDeleteAllowed()
+                + " " + s.IsNetAccessAllowed() + s.IsUIAccessAllowed() + s.IsDialogAccessAllowed() + s.IsActiveXAccessAllowed() + " " + s.IsAllGlobalFileAccessAllowed());
+            """, "-S");
+        Assert.Equal(0, run.ExitCode);
+        Assert.Contains("flags truetruefalsetrue truefalsefalse falsetruefalsetrue false", run.Out);
+    }
 }
