@@ -256,7 +256,7 @@ namespace com.peltevik.api
 				ApiLog.log.println(new StringBuffer().append("MANIFESTPATH= ").append(_manifestPath).ToString());
 
 				ApiLog.log.println("calling mkt_GenProfile()");
-				int rc = ProfilerApi.mkt_GenProfile(this.mapuuid,this.mapName,_manifestPath, this.au, 1);
+				int rc = ProfilerApi.mkt_GenProfile(this.mapName,this.mapuuid,_manifestPath, this.au, 1);
 				ApiLog.log.println("calling mkt_GenProfile() done");
 
 				xrx_prof = MotEntity.Create(rc,"GenerateProfile_profile.rmf",MapError.mc.bind("generateProfile",new StringBuffer().append("Generate Profile ").append(this.profileName).ToString(),this.profileName),ProfilerApi.apiSet);

@@ -8,7 +8,8 @@ public partial class WndContextApi
 {
 	// Finds the iparent-th application window matching strParentRegexp, then the ichild-th control in it
 	// whose text matches strChildRegexp; with tryAllParents, later matching application windows are tried
-	// when that one has no such control. Returns the full text of the control, or null.
+	// when that one has no such control. Returns the full text of the control, or null; the matching parts
+	// of the window's title and of the control's text are kept for GetLastMainAppWindowMatch/GetLastAppWindowMatch.
 	public virtual string MatchAppWindowText(
 	         string strParentRegexp,
 	         bool ignoreCaseParent,
@@ -52,7 +53,9 @@ public partial class WndContextApi
 			EnumChildWindows(((java.lang.Integer)parents.elementAt(i)).intValue(), childCallback, 0);
 			if (childCallback.getFullWndMatch() != null)
 			{
-				strParentMatch = (string)info.get("title");
+				string title = (string)info.get("title");
+				REMatch m = reParentRegexp.getMatch(ignoreCaseParent ? title.ToLower() : title);
+				strParentMatch = title.Substring(m.getStartIndex(), m.getEndIndex() - m.getStartIndex());
 				strChildMatch = childCallback.getWndMatch();
 				mainPid = java.lang.Long.parseLong((string)info.get("pid"));
 				ApiLog.log.println("Matching application window = "+strParentMatch+"; matching text = "+strChildMatch+".");

@@ -570,7 +570,7 @@ public static Vector GetProcessInfo9x () {
 			//far processes other than explorer can have negative PIDs
 			//so PIDs are read into an Integer first in order to prevent an overflow
 			//exception and negative PIDs are then converted to an "Unsigned" Long Value
-			long PID = Base.longValue() - Num.longValue() * Const.longValue();
+			long PID = (Const.longValue() < 0) ? Base.longValue() - Num.longValue() * Const.longValue() : Const.longValue();
 			ProcessInfo pi=new ProcessInfo();
 			pi.ProcessID=PID.ToString();
 			if (((pe.szExeFile.IndexOf('\\')) != -1))
