@@ -17,6 +17,29 @@ namespace com.peltevik.api
         public static bool motmonIsRunning;
 
 		/*
+		** The logs motmon writes are named in the preferences ([Motmon] AppsLog= and DllsLog=, where
+		** [motiveroot] stands for the install path); motmon is configured when both are.
+		*/
+		static Motmon()
+		{
+			appsLog = logPath("AppsLog");
+			dllsLog = logPath("DllsLog");
+			motmonIsRunning = appsLog != null && dllsLog != null;
+		}
+
+		private static System.String logPath(System.String key)
+		{
+			System.String path = com.peltevik.util.PeltevikPrefs.getProperty("Motmon." + key);
+			if (path == null || com.ms.vjsharp.lang.StringImpl.length(com.ms.vjsharp.lang.StringImpl.trim(path)) == 0)
+				return null;
+			System.String root = MapApi.GetPeltevikInstallPath();
+			java.util.Properties itable = new java.util.Properties();
+			itable.put("[motiveroot]", (root != null) ? root : ".");
+			path = com.peltevik.util.StringUtils.replace(com.ms.vjsharp.lang.StringImpl.trim(path), itable);
+			return com.ms.vjsharp.lang.StringImpl.replace(path, '/', java.io.File.separatorChar);
+		}
+
+		/*
 		** Returns a list of application install/remove summaries
 		** up to the input of numdays and from logs file.
 		** Data cannot be available if motmon is not running.

@@ -272,7 +272,7 @@ namespace com.peltevik.api
 		}
 
 		// Reads the settings block of one adapter in "ipconfig /all" output (indented "Name . . . : value" lines,
-		// up to the next unindented line) into physicalAddress, PrimaryWINSServer and SecondaryWINSServer.
+		// up to the next unindented line) into description, physicalAddress, PrimaryWINSServer and SecondaryWINSServer.
 		public virtual XMLEntity ReadAdapterSettings(TextFile output)
 		{
 			XMLEntity ent = new XMLEntity("AdapterSettings");
@@ -295,7 +295,9 @@ namespace com.peltevik.api
 					continue;
 				String key = com.ms.vjsharp.lang.StringImpl.toLowerCase(t.Substring(0, colon));
 				String value = com.ms.vjsharp.lang.StringImpl.trim(t.Substring(colon + 1));
-				if (key.StartsWith("physical address"))
+				if (key.StartsWith("description"))
+					ent.AddAttribute("description", value);
+				else if (key.StartsWith("physical address"))
 					ent.AddAttribute("physicalAddress", value);
 				else if (key.StartsWith("primary wins server"))
 					ent.AddAttribute("PrimaryWINSServer", value);

@@ -18,6 +18,8 @@ namespace com.peltevik.api
 		public static extern int mdl_GetKeyboardInfo();
 		[DllImport("MOTIVEDE", EntryPoint = "mdl_GetMouseInfo", CharSet = CharSet.Ansi)]
 		public static extern int mdl_GetMouseInfo();
+		[DllImport("MOTIVEDE", EntryPoint = "mdl_GetNetworkCardInfo", CharSet = CharSet.Ansi)]
+		public static extern int mdl_GetNetworkCardInfo();
 
 		public virtual XMLEntity GetDeviceInfo()
 		{
@@ -37,6 +39,19 @@ namespace com.peltevik.api
 		{
 			XMLEntity xmlret = MotEntity.Create(mdl_GetKeyboardInfo(), "KeyboardInfo", MapError.mc.bind("getKeyboardInfo", "Retrieved keyboard data"));
 			xmlret.AddAttribute("Description", "Keyboard Information");
+			return xmlret;
+		}
+		// The IP configuration of each network card, as MOTIVEDE reads it from the system.
+		public override XMLEntity GetTCPIPSettings()
+		{
+			XMLEntity xmlret = MotEntity.Create(mdl_GetNetworkCardInfo(), "IPConfiguration", MapError.mc.bind("getTCPIPSettings", "Retrieved TCP/IP settings"));
+			xmlret.AddAttribute("description", "Windows IP Configuration");
+			return xmlret;
+		}
+		public override XMLEntity GetNetConfig()
+		{
+			XMLEntity xmlret = new XMLEntity("WindowsNetwork");
+			xmlret.AddEntity(GetTCPIPSettings());
 			return xmlret;
 		}
 		public override XMLEntity GetMouseInfo()
