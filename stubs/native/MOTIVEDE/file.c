@@ -394,7 +394,7 @@ EXPORT int mul_GetPeltevikInstallPath(char *buf)
 }
 
 /* ---- processes (/proc) ---- */
-static int proc_name(const char *pid, char *out, size_t n)
+int proc_name(const char *pid, char *out, size_t n)
 {
     char p[300], t[PATH_MAX];
     snprintf(p, sizeof p, "/proc/%s/exe", pid);
@@ -410,7 +410,7 @@ static int proc_name(const char *pid, char *out, size_t n)
 }
 
 /* Process names match without regard to case or a ".exe" on either side. */
-static int same_proc(const char *want, const char *have)
+int same_proc(const char *want, const char *have)
 {
     size_t a = strlen(want), b = strlen(have);
     if (a > 4 && !strcasecmp(want + a - 4, ".exe")) a -= 4;

@@ -28,28 +28,9 @@
 
 static const char *base(const char *p) { const char *b = strrchr(p, '/'); return b ? b + 1 : p; }
 
-static int proc_name(int pid, char *out, size_t n)
-{
-    char p[64], t[PATH_MAX];
-    snprintf(p, sizeof p, "/proc/%d/exe", pid);
-    ssize_t k = readlink(p, t, sizeof t - 1);
-    if (k > 0) { t[k] = 0; char *del = strstr(t, " (deleted)"); if (del) *del = 0; snprintf(out, n, "%s", base(t)); return 1; }
-    snprintf(p, sizeof p, "/proc/%d/comm", pid);
-    FILE *f = fopen(p, "r");
-    if (!f) return 0;
-    int ok = fgets(out, (int)n, f) != NULL;
-    fclose(f);
-    out[strcspn(out, "\n")] = 0;
-    return ok;
-}
-
-static int same_proc(const char *want, const char *have)
-{
-    size_t a = strlen(want), b = strlen(have);
-    if (a > 4 && !strcasecmp(want + a - 4, ".exe")) a -= 4;
-    if (b > 4 && !strcasecmp(have + b - 4, ".exe")) b -= 4;
-    return a == b && !strncasecmp(want, have, a);
-}
+/* file.c: a process's program name from /proc, and name matching without case or ".exe" */
+int proc_name(const char *pid, char *out, size_t n);
+int same_proc(const char *want, const char *have);
 
 /* The fields of /proc/pid/stat after the command: state, ppid, tty, threads, start (clock ticks). */
 typedef struct { char state; int ppid, tty, threads; unsigned long long start; uid_t uid; long rss_kb; } pstat;
@@ -101,7 +82,9 @@ static void add_process(ent *parent, const char *child, int pid, const pstat *s)
     char name[PATH_MAX], cmd[8192], path[PATH_MAX], p[64];
     ent *e = ent_add(parent, child);
     ent_attrf(e, "pid", "%d", pid);
-    ent_attr(e, "name", proc_name(pid, name, sizeof name) ? name : "");
+    char spid[16];
+    snprintf(spid, sizeof spid, "%d", pid);
+    ent_attr(e, "name", proc_name(spid, name, sizeof name) ? name : "");
     ent_attrf(e, "parentPid", "%d", s->ppid);
     snprintf(p, sizeof p, "/proc/%d/exe", pid);
     ssize_t k = readlink(p, path, sizeof path - 1);
@@ -217,7 +200,7 @@ EXPORT int mul_KillProcess(const char *processName, int pid, int timeout)
         struct dirent *de;
         char pn[PATH_MAX];
         while (d && n < (int)(sizeof pids / sizeof pids[0]) && (de = readdir(d)))
-            if (isdigit((unsigned char)de->d_name[0]) && proc_name(atoi(de->d_name), pn, sizeof pn) && same_proc(processName, pn))
+            if (isdigit((unsigned char)de->d_name[0]) && proc_name(de->d_name, pn, sizeof pn) && same_proc(processName, pn))
                 pids[n++] = atoi(de->d_name);
         if (d) closedir(d);
     } else if (pid > 0 && !gone(pid)) pids[n++] = pid;
