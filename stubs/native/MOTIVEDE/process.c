@@ -26,7 +26,6 @@
 #define EXEC_FAILED (-1)
 #define EXEC_TIMED_OUT (-2)
 
-static const char *base(const char *p) { const char *b = strrchr(p, '/'); return b ? b + 1 : p; }
 
 /* file.c: a process's program name from /proc, and name matching without case or ".exe" */
 int proc_name(const char *pid, char *out, size_t n);
