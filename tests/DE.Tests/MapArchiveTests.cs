@@ -7,7 +7,7 @@ namespace DE.Tests;
 // E2: DELauncher runs a map archive (.mzp) with its toc, dependency, scrambled map and attachment.
 public class MapArchiveTests
 {
-    static void Mzp(string path, (string, string)[] toc, params (string Name, byte[] Data)[] entries)
+    internal static void Mzp(string path, (string, string)[] toc, params (string Name, byte[] Data)[] entries)
     {
         using var zip = ZipFile.Open(path, ZipArchiveMode.Create);
         void Add(string name, byte[] data) { using var s = zip.CreateEntry(name).Open(); s.Write(data); }
@@ -15,7 +15,7 @@ public class MapArchiveTests
         foreach (var e in entries) Add(e.Name, e.Data);
     }
 
-    static byte[] Text(string s) => Encoding.UTF8.GetBytes(s);
+    internal static byte[] Text(string s) => Encoding.UTF8.GetBytes(s);
 
     [Fact]
     public void ArchiveRunsWithDependencyScrambledMapAndAttachment()

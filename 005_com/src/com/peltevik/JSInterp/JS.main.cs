@@ -264,13 +264,33 @@ namespace com.peltevik.JSInterp
         {
             try
             {
+                // an archive is loaded before the sapi start, so that BeginMap records its name and UUID
+                // (MapApi.GetMapInfo); a failure to load it counts after the start, so a -sapi run ends in EndMapFailed
+                bool hasMap = JS.mappath != null && !new java.io.File(JS.mappath).isDirectory();
+                string pkg = null;
+                System.Exception loadError = null;
+                if (hasMap)
+                {
+                    try
+                    {
+                        pkg = JS.loadMap(JS.mappath);
+                    }
+                    catch (System.Exception e)
+                    {
+                        loadError = e;
+                    }
+                }
                 if (JS.use_simple_api)
                 {
                     JS.run_sapi_start("Running sapi start");
                 }
-                if (JS.mappath != null && !new java.io.File(JS.mappath).isDirectory())
+                if (loadError != null)
                 {
-                    JS.runMap(JS.mappath);
+                    throw loadError;
+                }
+                if (hasMap)
+                {
+                    JS.runMap(JS.mappath, pkg);
                 }
                 else if (!JS.use_simple_api)
                 {
@@ -307,11 +327,24 @@ namespace com.peltevik.JSInterp
             }
         }
 
-        // Runs the main map: a script (.mcm) directly, an archive (.mzp) through its primary map.
-        static void runMap(string map)
+        // Loads the main map: nothing to do for a script (.mcm); an archive (.mzp) is verified and
+        // loaded with its dependencies (VerifyMap), giving the package name of its primary map.
+        static string loadMap(string map)
         {
             JS.run_mcm = !com.ms.vjsharp.lang.StringImpl.endsWith(com.ms.vjsharp.lang.StringImpl.toLowerCase(map), ".mzp")
                 && (com.ms.vjsharp.lang.StringImpl.endsWith(com.ms.vjsharp.lang.StringImpl.toLowerCase(map), ".mcm") || JS.locateMapSource(map, ".mcm") != null);
+            if (JS.run_mcm)
+            {
+                return null;
+            }
+            JS.map_name = "__PrimaryMap__.mcm";
+            JS.archiveName = map;
+            return JS.VerifyMap(map);
+        }
+
+        // Runs the main map (loaded by loadMap): a script (.mcm) directly, an archive (.mzp) through its primary map.
+        static void runMap(string map, string pkg)
+        {
             if (JS.debug_mode && JS.startDebugger(map))
             {
                 return;
@@ -324,9 +357,6 @@ namespace com.peltevik.JSInterp
             }
             else
             {
-                JS.map_name = "__PrimaryMap__.mcm";
-                JS.archiveName = map;
-                string pkg = JS.VerifyMap(map);
                 sbyte[] bytes = pkg == null ? null : (sbyte[])JS.map_hash.@get(pkg);
                 if (bytes == null)
                 {

@@ -134,7 +134,7 @@ namespace com.peltevik.api {
                                 to.write(buffer, 0, bytes_read);
                             to.close();
                             from.close();
-                            AuditLog.write(mcBind("copyMapFile", "Copied map file " + fileName + " to " + dest.getPath()));
+                            AuditLog.write(mcBind("copyMapFile", "Copied map file ") + fileName + " to " + dest.getPath());
                         }
                         zf.close();
                     }

@@ -780,7 +780,7 @@ namespace com.peltevik.api {
                     vprefs = new MapArgs();
                     if (vendorId == null || StringImpl.length(vendorId) == 0)
                         vendorId = "Peltevik";
-                    var path = GetPeltevikInstallPath() + "\\vendors\\" + vendorId + "\\vendor.prefs";
+                    var path = GetPeltevikInstallPath() + "/vendors/" + vendorId + "/vendor.prefs";
                     if (! vprefs.load(path))  {
                         ApiLog.log.println("ERROR LOADING VENDOR PREF FILE " + path);
                         return null;
