@@ -16,7 +16,6 @@ namespace com.peltevik.JSInterp
 			VarFrame vf = vf_top;
 			int stackTop = top;
 			TryFrame tf = tf_top;
-			int depth = call_depth;
 			try
 			{
 				for (int i = 0; i < jjtGetNumChildren(); i++)
@@ -50,7 +49,6 @@ namespace com.peltevik.JSInterp
 					pop();
 				}
 				tf_top = tf;
-				call_depth = depth;
 				vf.had_break = vf.had_continue = vf.had_return = false;
 			}
 		}

@@ -31,20 +31,7 @@ namespace com.peltevik.JSInterp
         public override java.lang.Class loadClass(string className, bool resolve)
         {
             CLLog.log.println(new StringBuffer().append("ClassLoad\t: ").append(className).ToString());
-            try
-            {
-                return java.lang.Class.forName(className);
-            }
-            catch (ClassNotFoundException e)
-            {
-                string classFile = new StringBuffer().append(com.ms.vjsharp.lang.StringImpl.replace(className, '.', '/')).append(".class").ToString();
-                if (this.inArchives(classFile) || this.inArchives(new StringBuffer().append(className).append(".class").ToString()))
-                {
-                    CLLog.log.println(new StringBuffer().append("ClassLoad\t[Archive]\t: ").append(className).append(" is a Java class file, not loadable on .NET").ToString());
-                    throw new ClassNotFoundException(new StringBuffer().append(className).append(" (Java class file in an archive)").ToString());
-                }
-                throw;
-            }
+            return java.lang.Class.forName(className);
         }
 
         // A map archive (JS.add_map_file): keeps the bytes of its C rows, first archive wins.
@@ -114,29 +101,6 @@ namespace com.peltevik.JSInterp
                 }
             }
             return null;
-        }
-
-        // Whether a map archive (C row) or a plugin archive holds the entry name.
-        private bool inArchives(string name)
-        {
-            if (this.classBytes.containsKey(name))
-            {
-                return true;
-            }
-            for (int i = 0; i < this.archives.size(); i++)
-            {
-                try
-                {
-                    if (((ZipFile)this.archives.elementAt(i)).getEntry(name) != null)
-                    {
-                        return true;
-                    }
-                }
-                catch (System.Exception ex)
-                {
-                }
-            }
-            return false;
         }
 
         public virtual void addPackage(string packageName)

@@ -22,8 +22,6 @@ namespace com.peltevik.JSInterp
 		public static TryFrame tf_top;
 		public static object[] stack = new object[64];
 		public static int top = -1;
-		public static int call_depth;
-		public const int max_call_depth = 1000;
 		public static readonly NullConstant NULL = new NullConstant();
 
 		static SimpleNode()
@@ -226,10 +224,6 @@ namespace com.peltevik.JSInterp
 
 		public static object callFunction(string name, FunctionSym f, object[] args)
 		{
-			if (call_depth >= max_call_depth)
-			{
-				throw new InterpException("function calls nested too deep: " + name);
-			}
 			VarFrame vf = new VarFrame();
 			vf.setFunctionName(name);
 			vf.setCallInfo(JS.map_name + " line " + current_line);
@@ -240,7 +234,6 @@ namespace com.peltevik.JSInterp
 			vf.vf_next = vf_top;
 			int line = current_line;
 			vf_top = vf;
-			call_depth++;
 			JSDebug dbg = JS.dbg;
 			if (dbg != null && dbg.DebugThread == java.lang.Thread.currentThread())
 			{
@@ -257,7 +250,6 @@ namespace com.peltevik.JSInterp
 					dbg.exitFunction();
 				}
 				vf_top = vf.vf_next;
-				call_depth--;
 				current_line = line;
 			}
 			return vf.had_return ? vf.return_value : null;
