@@ -10,7 +10,7 @@ namespace wbemtlb
     internal sealed class WmiObject : WbemClassObject
     {
         internal const int WBEM_FLAG_KEYS_ONLY = 0x4, WBEM_FLAG_LOCAL_ONLY = 0x10, WBEM_FLAG_PROPAGATED_ONLY = 0x20,
-            WBEM_FLAG_SYSTEM_ONLY = 0x30, WBEM_FLAG_NONSYSTEM_ONLY = 0x40, WBEM_MASK_CONDITION_ORIGIN = 0x70,
+            WBEM_FLAG_SYSTEM_ONLY = 0x30, WBEM_MASK_CONDITION_ORIGIN = 0x70,
             WBEM_FLAVOR_ORIGIN_PROPAGATED = 0x20, WBEM_FLAVOR_ORIGIN_SYSTEM = 0x40;
 
         private static readonly string[] systemNames = { "__GENUS", "__CLASS", "__SUPERCLASS", "__DYNASTY", "__RELPATH", "__PROPERTY_COUNT", "__DERIVATION", "__SERVER", "__NAMESPACE", "__PATH" };

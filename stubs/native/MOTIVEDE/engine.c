@@ -1,5 +1,6 @@
 /* Stands in for motivede.dll's engine entries (WinMapApi): start/stop of the engine, status
  * messages to the host, cancel, attribute-string compare, opening a Peltevik page, freeing results.
+ * Nothing of this stand-in runs in the background, so a cancel has nothing to stop.
  * The host is the process reading stdout: status lines go there as "\x1e" "100: <text>\n",
  * the protocol of MapApi.sendStatus. Strings arrive as UTF-8 (CharSet.Ansi); bools as 4-byte BOOL. */
 #define _GNU_SOURCE
@@ -13,8 +14,7 @@
 #include <sys/wait.h>
 #include <unistd.h>
 
-static int messages, started;
-static volatile int cancelled;
+static int messages;
 
 static void put_all(const char *s, size_t n)
 {
@@ -33,7 +33,7 @@ static void status(const char *code, const char *text)
 
 EXPORT void mdl_enableMessages(int state) { messages = state != 0; }
 
-EXPORT void mdl_CancelRequest(void) { cancelled = 1; }
+EXPORT void mdl_CancelRequest(void) {}
 
 EXPORT void mdl_sendUpdate(const char *s) { if (messages) status("100", s); }
 
@@ -61,8 +61,6 @@ EXPORT int mdl_StartEngine(const char *host, const char *mfid, int subid, int pr
         status("500", "Engine: cannot use the work directory");
         return 0;
     }
-    cancelled = 0;
-    started = 1;
     messages = progress != 0;
     return 1;
 }
@@ -71,7 +69,6 @@ EXPORT int mdl_StartEngine(const char *host, const char *mfid, int subid, int pr
 EXPORT void mdl_StopEngine(const char *outFile)
 {
     (void)outFile;
-    started = 0;
     messages = 0;
 }
 

@@ -17,7 +17,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <strings.h>
 #include <sys/syscall.h>
 #include <sys/wait.h>
 #include <time.h>
@@ -31,8 +30,8 @@
 int proc_name(const char *pid, char *out, size_t n);
 int same_proc(const char *want, const char *have);
 
-/* The fields of /proc/pid/stat after the command: state, ppid, tty, threads, start (clock ticks). */
-typedef struct { char state; int ppid, tty, threads; unsigned long long start; uid_t uid; long rss_kb; } pstat;
+/* The fields of /proc/pid/stat after the command: state, ppid, tty, threads; from status: uid, VmRSS. */
+typedef struct { char state; int ppid, tty, threads; uid_t uid; long rss_kb; } pstat;
 
 static int proc_stat(int pid, pstat *s)
 {
@@ -47,9 +46,9 @@ static int proc_stat(int pid, pstat *s)
     char *r = strrchr(buf, ')');
     if (!r) return 0;
     /* state ppid pgrp session tty_nr tpgid flags minflt cminflt majflt cmajflt utime stime cutime cstime
-       priority nice num_threads itrealvalue starttime */
-    if (sscanf(r + 2, "%c %d %*d %*d %d %*d %*u %*u %*u %*u %*u %*u %*u %*d %*d %*d %*d %d %*d %llu",
-               &s->state, &s->ppid, &s->tty, &s->threads, &s->start) != 5) return 0;
+       priority nice num_threads */
+    if (sscanf(r + 2, "%c %d %*d %*d %d %*d %*u %*u %*u %*u %*u %*u %*u %*d %*d %*d %*d %d",
+               &s->state, &s->ppid, &s->tty, &s->threads) != 4) return 0;
     s->uid = (uid_t)-1;
     s->rss_kb = -1;
     snprintf(p, sizeof p, "/proc/%d/status", pid);

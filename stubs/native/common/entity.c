@@ -150,8 +150,6 @@ int ent_done(ent *e)
     return r;
 }
 
-int ent_error(const char *name, const char *reason) { ent *e = ent_new(name); ent_flag(e, reason); return ent_done(e); }
-
 void low_free_tree(int ptr)
 {
     pthread_mutex_lock(&lock);

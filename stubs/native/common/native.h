@@ -28,7 +28,6 @@ void ent_attr(ent *e, const char *name, const char *value);  /* value NULL = "" 
 void ent_attrf(ent *e, const char *name, const char *fmt, ...) __attribute__((format(printf, 3, 4)));
 void ent_flag(ent *e, const char *reason);                   /* isInteresting = 1 with a reason */
 int ent_done(ent *e);          /* lays the tree out low, frees the builder, returns its 32-bit address */
-int ent_error(const char *name, const char *reason); /* a lone interesting entity */
 void low_free_tree(int p);     /* mdl_FreeEntity */
 
 /* Copies s into a Windows-style out buffer of len chars: returns strlen(s) when it fits, else the

@@ -2,12 +2,10 @@
 namespace java.io
 {
     public partial class IOException : java.lang.Exception { public IOException() { } public IOException(string s) : base(s) { } }
-    public partial class FileNotFoundException : IOException { public FileNotFoundException() { } public FileNotFoundException(string s) : base(s) { } }
-    public partial class EOFException : IOException { public EOFException() { } public EOFException(string s) : base(s) { } }
-    public partial class InterruptedIOException : IOException { public int bytesTransferred; public InterruptedIOException() { } public InterruptedIOException(string s) : base(s) { } }
-    public partial class UnsupportedEncodingException : IOException { public UnsupportedEncodingException() { } public UnsupportedEncodingException(string s) : base(s) { } }
+    public partial class FileNotFoundException : IOException { public FileNotFoundException(string s) : base(s) { } }
+    public partial class InterruptedIOException : IOException { public InterruptedIOException(string s) : base(s) { } }
+    public partial class UnsupportedEncodingException : IOException { public UnsupportedEncodingException(string s) : base(s) { } }
     public partial class CharConversionException : IOException { public CharConversionException() { } public CharConversionException(string s) : base(s) { } }
-    public partial class UTFDataFormatException : IOException { public UTFDataFormatException() { } public UTFDataFormatException(string s) : base(s) { } }
 
     // Turns .NET I/O failures into the java.io exceptions the callers catch.
     internal static partial class IOErrors

@@ -7,21 +7,13 @@ namespace java.io
 {
     public partial interface FilenameFilter { bool accept(File dir, string name); }
 
-    public sealed partial class FileDescriptor
-    {
-        public static readonly FileDescriptor @in = new FileDescriptor(), @out = new FileDescriptor(), err = new FileDescriptor();
-        public FileDescriptor() { }
-        public bool valid() => true;
-        public void sync() { }
-    }
+    public sealed partial class FileDescriptor { }
 
     // Paths use '/'; a '\\' in a path (Windows-shaped paths in maps and prefs) is taken as a separator too, as J# did.
     public partial class File
     {
         public static readonly string separator = "/";
         public static readonly char separatorChar = '/';
-        public static readonly string pathSeparator = ":";
-        public static readonly char pathSeparatorChar = ':';
 
         private readonly string path;
 
@@ -63,7 +55,6 @@ namespace java.io
         }
 
         public File getParentFile() { string p = getParent(); return p == null ? null : new File(p); }
-        public File getAbsoluteFile() => new File(getAbsolutePath());
 
         public string getCanonicalPath()
         {
@@ -82,12 +73,6 @@ namespace java.io
         public bool isDirectory() { java.lang.System.getSecurityManager()?.checkRead(path); return S.Directory.Exists(native); }
         public bool isFile() { java.lang.System.getSecurityManager()?.checkRead(path); return S.File.Exists(native); }
         public bool canRead() => exists();
-        public bool canWrite()
-        {
-            java.lang.System.getSecurityManager()?.checkWrite(path);
-            if (!S.File.Exists(native) && !S.Directory.Exists(native)) return false;
-            try { return S.Directory.Exists(native) || (new S.FileInfo(native).Attributes & S.FileAttributes.ReadOnly) == 0; } catch (Exception) { return false; }
-        }
 
         public long length() { java.lang.System.getSecurityManager()?.checkRead(path); try { return S.File.Exists(native) ? new S.FileInfo(native).Length : 0L; } catch (Exception) { return 0L; } }
 

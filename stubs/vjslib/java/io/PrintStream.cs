@@ -4,16 +4,12 @@ using com.ms.vjsharp.lang;
 
 namespace java.io
 {
-    // Prints text encoded in the stream's charset (System.out/err: UTF-8; otherwise the default Cp1252); never throws, see checkError().
+    // Prints text encoded in the stream's charset (System.out/err: UTF-8); never throws (I/O errors are dropped).
     public partial class PrintStream : FilterOutputStream
     {
         private readonly bool autoFlush;
         private readonly Encoding enc;
         internal readonly string EncodingName;
-        private bool trouble;
-
-        public PrintStream(OutputStream o) : this(o, false) { }
-        public PrintStream(OutputStream o, bool autoFlush) : this(o, autoFlush, Charsets.DefaultName) { }
 
         internal PrintStream(OutputStream o, bool autoFlush, string encoding) : base(o)
         {
@@ -22,24 +18,21 @@ namespace java.io
             enc = Charsets.Get(encoding, out EncodingName);
         }
 
-        public virtual bool checkError() { flush(); return trouble; }
-        protected virtual void setError() { trouble = true; }
-
-        public override void flush() { lock (this) try { @out.flush(); } catch (IOException) { trouble = true; } }
-        public override void close() { lock (this) try { @out.close(); } catch (IOException) { trouble = true; } }
+        public override void flush() { lock (this) try { @out.flush(); } catch (IOException) { } }
+        public override void close() { lock (this) try { @out.close(); } catch (IOException) { } }
 
         public override void write(int b)
         {
             lock (this)
                 try { @out.write(b); if (b == '\n' && autoFlush) @out.flush(); }
-                catch (IOException) { trouble = true; }
+                catch (IOException) { }
         }
 
         public override void write(sbyte[] b, int off, int len)
         {
             lock (this)
                 try { @out.write(b, off, len); if (autoFlush) @out.flush(); }
-                catch (IOException) { trouble = true; }
+                catch (IOException) { }
         }
 
         private void text(string s, bool newline)
@@ -50,7 +43,7 @@ namespace java.io
             global::System.Buffer.BlockCopy(bytes, 0, sb, 0, bytes.Length);
             lock (this)
                 try { @out.write(sb, 0, sb.Length); if (autoFlush && (newline || s.IndexOf('\n') >= 0)) @out.flush(); }
-                catch (IOException) { trouble = true; }
+                catch (IOException) { }
         }
 
         public virtual void print(bool b) => text(b ? "true" : "false", false);

@@ -8,7 +8,6 @@ namespace java.io
     {
         protected object @lock;
 
-        protected Reader() { @lock = this; }
         protected Reader(object lck) { @lock = lck ?? throw new java.lang.NullPointerException(); }
 
         public virtual int read()
@@ -17,20 +16,9 @@ namespace java.io
             return read(c, 0, 1) == -1 ? -1 : c[0];
         }
 
-        public virtual int read(char[] cbuf) => read(cbuf, 0, cbuf.Length);
         public abstract int read(char[] cbuf, int off, int len);
 
-        public virtual long skip(long n)
-        {
-            long i = 0;
-            while (i < n && read() >= 0) i++;
-            return i;
-        }
-
         public virtual bool ready() => false;
-        public virtual bool markSupported() => false;
-        public virtual void mark(int readAheadLimit) => throw new IOException("mark() not supported");
-        public virtual void reset() => throw new IOException("reset() not supported");
         public abstract void close();
 
         public new virtual object MemberwiseClone() => base.MemberwiseClone();
@@ -195,28 +183,5 @@ namespace java.io
         }
 
         public override void close() { lock (@lock) { if (@in != null) { @in.close(); @in = null; } } }
-    }
-
-    public partial class StringReader : Reader
-    {
-        private string str;
-        private int next;
-        public StringReader(string s) { str = s ?? throw new java.lang.NullPointerException(); }
-        public override int read() { lock (@lock) return next < str.Length ? str[next++] : -1; }
-        public override int read(char[] cbuf, int off, int len)
-        {
-            InputStream.Check(cbuf, off, len);
-            lock (@lock)
-            {
-                if (len == 0) return 0;
-                if (next >= str.Length) return -1;
-                int n = Math.Min(len, str.Length - next);
-                str.CopyTo(next, cbuf, off, n);
-                next += n;
-                return n;
-            }
-        }
-        public override bool ready() => true;
-        public override void close() { }
     }
 }

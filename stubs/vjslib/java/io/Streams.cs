@@ -30,18 +30,8 @@ namespace java.io
             return i;
         }
 
-        public virtual long skip(long n)
-        {
-            long i = 0;
-            while (i < n && read() >= 0) i++;
-            return i;
-        }
-
         public virtual int available() => 0;
         public virtual void close() { }
-        public virtual void mark(int readlimit) { }
-        public virtual void reset() => throw new IOException("mark/reset not supported");
-        public virtual bool markSupported() => false;
 
         internal static void Check(Array b, int off, int len)
         {
@@ -69,7 +59,7 @@ namespace java.io
         }
     }
 
-    // InputStream over any .NET stream (console, zip entries, process pipes, resources).
+    // InputStream over any .NET stream (console, zip entries, resources).
     internal sealed partial class StreamInputStream : InputStream
     {
         private readonly S.Stream s;
@@ -77,7 +67,6 @@ namespace java.io
         public override int read() => ReadByte(s);
         public override int read(sbyte[] b, int off, int len) => ReadFrom(s, b, off, len);
         public override int available() => Available(s);
-        public override long skip(long n) { if (s.CanSeek) { long k = Math.Max(0, Math.Min(n, s.Length - s.Position)); s.Position += k; return k; } return base.skip(n); }
         public override void close() => s.Dispose();
     }
 
@@ -100,19 +89,18 @@ namespace java.io
         public override int read() => ReadByte(s);
         public override int read(sbyte[] b, int off, int len) => ReadFrom(s, b, off, len);
         public override int available() => Available(s);
-        public override long skip(long n) { long k = Math.Max(0, Math.Min(n, s.Length - s.Position)); s.Position += k; return k; }
         public override void close() => s.Dispose();
     }
 
     public partial class ByteArrayInputStream : InputStream
     {
         protected sbyte[] buf;
-        protected int pos, count, mark_;
+        protected int pos, count;
 
         public ByteArrayInputStream(sbyte[] buf) : this(buf, 0, buf.Length) { }
         public ByteArrayInputStream(sbyte[] buf, int offset, int length)
         {
-            this.buf = buf; pos = offset; mark_ = offset;
+            this.buf = buf; pos = offset;
             count = Math.Min(offset + length, buf.Length);
         }
 
@@ -132,17 +120,12 @@ namespace java.io
             }
         }
 
-        public override long skip(long n) { lock (this) { long k = Math.Max(0, Math.Min(n, count - pos)); pos += (int)k; return k; } }
         public override int available() { lock (this) return count - pos; }
-        public override bool markSupported() => true;
-        public override void mark(int readlimit) { mark_ = pos; }
-        public override void reset() { pos = mark_; }
     }
 
     public abstract partial class OutputStream
     {
         public abstract void write(int b);
-        public virtual void write(sbyte[] b) => write(b, 0, b.Length);
 
         public virtual void write(sbyte[] b, int off, int len)
         {
@@ -154,7 +137,7 @@ namespace java.io
         public virtual void close() { }
     }
 
-    // OutputStream over any .NET stream (console, process pipes).
+    // OutputStream over any .NET stream (console).
     internal sealed partial class StreamOutputStream : OutputStream
     {
         internal readonly S.Stream s;
@@ -201,15 +184,10 @@ namespace java.io
     {
         private readonly S.MemoryStream m = new S.MemoryStream();
         public ByteArrayOutputStream() { }
-        public ByteArrayOutputStream(int size) { m.Capacity = size; }
         public override void write(int b) { lock (this) m.WriteByte((byte)b); }
         public override void write(sbyte[] b, int off, int len) { InputStream.Check(b, off, len); lock (this) m.Write(Charsets.Bytes(b, off, len)); }
         public virtual sbyte[] toByteArray() { lock (this) return Charsets.ToSBytes(m.ToArray()); }
-        public virtual int size() => (int)m.Length;
-        public virtual void reset() { lock (this) m.SetLength(0); }
-        public virtual void writeTo(OutputStream o) { sbyte[] b = toByteArray(); o.write(b, 0, b.Length); }
         public override string ToString() { lock (this) return Charsets.Default.GetString(m.ToArray()); }
-        public virtual string toString(string enc) { lock (this) return Charsets.Get(enc).GetString(m.ToArray()); }
     }
 
     public partial class FilterOutputStream : OutputStream

@@ -8,7 +8,6 @@ namespace java.io
     {
         protected object @lock;
 
-        protected Writer() { @lock = this; }
         protected Writer(object lck) { @lock = lck ?? throw new java.lang.NullPointerException(); }
 
         public virtual void write(int c) => write(new[] { (char)c }, 0, 1);
@@ -84,7 +83,6 @@ namespace java.io
     {
         public FileWriter(string fileName) : base(new FileOutputStream(fileName)) { }
         public FileWriter(string fileName, bool append) : base(new FileOutputStream(fileName, append)) { }
-        public FileWriter(File file) : base(new FileOutputStream(file)) { }
     }
 
     // Passes writes through to the wrapped writer; newLine() writes line.separator.
@@ -107,19 +105,5 @@ namespace java.io
         public virtual void newLine() => write("\n");
         public override void flush() { lock (@lock) open().flush(); }
         public override void close() { lock (@lock) { if (@out == null) return; @out.close(); @out = null; } }
-    }
-
-    public partial class StringWriter : Writer
-    {
-        private readonly StringBuilder buf = new StringBuilder();
-        public StringWriter() { @lock = buf; }
-        public override void write(int c) => buf.Append((char)c);
-        public override void write(char[] cbuf, int off, int len) { InputStream.Check(cbuf, off, len); buf.Append(cbuf, off, len); }
-        public override void write(string s) => buf.Append(s);
-        public override void write(string s, int off, int len) => buf.Append(s, off, len);
-        public virtual java.lang.StringBuffer getBuffer() => new java.lang.StringBuffer(buf.ToString());
-        public override void flush() { }
-        public override void close() { }
-        public override string ToString() => buf.ToString();
     }
 }

@@ -9,38 +9,22 @@ namespace java.lang
         public Boolean(bool value) { this.value = value; }
         public Boolean(string s) { value = s != null && s.Equals("true", global::System.StringComparison.OrdinalIgnoreCase); }
         public bool booleanValue() => value;
-        public static Boolean valueOf(string s) => new Boolean(s);
         public static string toString(bool b) => b ? "true" : "false";
         public override bool Equals(object o) => o is Boolean b && b.value == value;
         public override int GetHashCode() => value ? 1231 : 1237;
         public override string ToString() => toString(value);
     }
 
-    public sealed partial class Character : Comparable
+    public sealed partial class Character
     {
-        public const char MIN_VALUE = '\u0000', MAX_VALUE = '\uffff';
         public const int MIN_RADIX = 2, MAX_RADIX = 36;
         public static readonly Class TYPE = Class.FromType(typeof(char));
         private readonly char value;
         public Character(char value) { this.value = value; }
         public char charValue() => value;
-        public int compareTo(object o) => value - ((Character)o).value;
         public override bool Equals(object o) => o is Character c && c.value == value;
         public override int GetHashCode() => value;
         public override string ToString() => value.ToString();
-        public static string toString(char c) => c.ToString();
-
-        public static bool isDigit(char c) => char.IsDigit(c);
-        public static bool isLetter(char c) => char.IsLetter(c);
-        public static bool isLetterOrDigit(char c) => char.IsLetterOrDigit(c);
-        public static bool isUpperCase(char c) => char.IsUpper(c);
-        public static bool isLowerCase(char c) => char.IsLower(c);
-        public static bool isSpace(char c) => c == ' ' || c == '\t' || c == '\n' || c == '\f' || c == '\r';
-        public static bool isWhitespace(char c) => char.IsWhiteSpace(c) && c != '\u00a0' && c != '\u2007' && c != '\u202f' || (c >= '\u001c' && c <= '\u001f');
-        public static bool isJavaIdentifierStart(char c) => char.IsLetter(c) || c == '$' || c == '_';
-        public static bool isJavaIdentifierPart(char c) => char.IsLetterOrDigit(c) || c == '$' || c == '_';
-        public static char toUpperCase(char c) => char.ToUpperInvariant(c);
-        public static char toLowerCase(char c) => char.ToLowerInvariant(c);
 
         public static int digit(char c, int radix)
         {

@@ -81,14 +81,6 @@ namespace java.lang
         internal static string TypeName(Type t) => t.IsArray ? TypeName(t.GetElementType()) + "[]" : NameOf(t);
 
         public bool isPrimitive() => primitives.ContainsKey(type);
-        public bool isInterface() => type.IsInterface;
-        public bool isArray() => type.IsArray;
-        public bool isInstance(object o) => o != null && type.IsInstanceOfType(o);
-        public bool isAssignableFrom(Class c) => type.IsAssignableFrom(c.type);
-        public Class getComponentType() => type.IsArray ? FromType(type.GetElementType()) : null;
-        public ClassLoader getClassLoader() => null;
-
-        public int getModifiers() => reflect.Modifier.Of(type);
 
         public Class getSuperclass() => type.IsInterface || isPrimitive() || type == typeof(object) ? null : FromType(type.BaseType);
 
@@ -117,29 +109,9 @@ namespace java.lang
             return new reflect.Constructor(ci);
         }
 
-        public reflect.Constructor[] getConstructors() => type.GetConstructors(BindingFlags.Public | BindingFlags.Instance).Select(c => new reflect.Constructor(c)).ToArray();
         public reflect.Constructor[] getDeclaredConstructors() => type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Select(c => new reflect.Constructor(c)).ToArray();
-        public reflect.Method[] getMethods() => type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Where(m => !m.IsSpecialName).Select(m => new reflect.Method(m)).ToArray();
         public reflect.Method[] getDeclaredMethods() => type.GetMethods(Declared).Where(m => !m.IsSpecialName).Select(m => new reflect.Method(m)).ToArray();
-        public reflect.Field[] getFields() => type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Select(f => new reflect.Field(f)).ToArray();
         public reflect.Field[] getDeclaredFields() => type.GetFields(Declared).Where(f => !f.IsSpecialName && !f.Name.Contains('<')).Select(f => new reflect.Field(f)).ToArray();
-
-        public reflect.Method getMethod(string name, Class[] parameterTypes)
-        {
-            Type[] p = (parameterTypes ?? new Class[0]).Select(c => c.type).ToArray();
-            MethodInfo m = type.GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static, null, p, null);
-            if (m == null) throw new NoSuchMethodException(getName() + "." + name);
-            return new reflect.Method(m);
-        }
-
-        public reflect.Field getField(string name)
-        {
-            FieldInfo f = type.GetField(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-            if (f == null) throw new NoSuchFieldException(name);
-            return new reflect.Field(f);
-        }
-
-        public java.io.InputStream getResourceAsStream(string name) => ClassLoader.getSystemResourceAsStream(name.StartsWith("/") ? name.Substring(1) : name);
 
         public override string ToString() => (type.IsInterface ? "interface " : isPrimitive() ? "" : "class ") + getName();
     }

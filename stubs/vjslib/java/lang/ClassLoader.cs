@@ -14,10 +14,8 @@ namespace java.lang
 
         // JVM bytecode cannot be turned into a .NET type.
         protected Class defineClass(string name, sbyte[] data, int off, int len) => throw new ClassFormatError((name ?? "class") + ": Java class files cannot be defined on .NET");
-        protected Class defineClass(sbyte[] data, int off, int len) => defineClass(null, data, off, len);
         protected void resolveClass(Class c) { if (c == null) throw new NullPointerException(); }
         protected Class findSystemClass(string name) => Class.forName(name);
-        protected Class findLoadedClass(string name) { Type t = Class.Find(name); return t == null ? null : Class.FromType(t); }
 
         public virtual java.net.URL getResource(string name) => getSystemResource(name);
         public virtual java.io.InputStream getResourceAsStream(string name) => getSystemResourceAsStream(name);

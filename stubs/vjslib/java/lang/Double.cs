@@ -3,31 +3,14 @@ using System.Globalization;
 
 namespace java.lang
 {
-    public sealed partial class Double : Number, Comparable
+    public sealed partial class Double : Number
     {
-        public const double MAX_VALUE = double.MaxValue, MIN_VALUE = double.Epsilon;
-        public const double POSITIVE_INFINITY = double.PositiveInfinity, NEGATIVE_INFINITY = double.NegativeInfinity, NaN = double.NaN;
         public static readonly Class TYPE = Class.FromType(typeof(double));
         private readonly double value;
         public Double(double value) { this.value = value; }
-        public Double(string s) { value = parseDouble(s); }
         public override int intValue() => (int)value;
         public override long longValue() => (long)value;
-        public override float floatValue() => (float)value;
         public override double doubleValue() => value;
-        public bool isNaN() => double.IsNaN(value);
-        public static bool isNaN(double d) => double.IsNaN(d);
-        public static bool isInfinite(double d) => double.IsInfinity(d);
-
-        public static double parseDouble(string s)
-        {
-            if (s == null) throw new NullPointerException();
-            string t = s.Trim();
-            if (t.EndsWith("d") || t.EndsWith("D") || t.EndsWith("f") || t.EndsWith("F")) t = t.Substring(0, t.Length - 1);
-            if (double.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out double d)) return d;
-            throw new NumberFormatException(s);
-        }
-        public static Double valueOf(string s) => new Double(parseDouble(s));
 
         // Java's Double.toString: shortest round-trip digits, plain notation in [1e-3, 1e7), else d.dddE±n.
         public static string toString(double d) => Format(d, d.ToString("R", CultureInfo.InvariantCulture));
@@ -60,28 +43,20 @@ namespace java.lang
             return sign + digits[0] + "." + (digits.Length > 1 ? digits.Substring(1) : "0") + "E" + (point - 1).ToString(CultureInfo.InvariantCulture);
         }
 
-        public int compareTo(object o) => value.CompareTo(((Double)o).value);
         public override bool Equals(object o) => o is Double x && global::System.BitConverter.DoubleToInt64Bits(x.value) == global::System.BitConverter.DoubleToInt64Bits(value);
         public override int GetHashCode() { long b = global::System.BitConverter.DoubleToInt64Bits(value); return (int)(b ^ (long)((ulong)b >> 32)); }
         public override string ToString() => toString(value);
     }
 
-    public sealed partial class Float : Number, Comparable
+    public sealed partial class Float : Number
     {
-        public const float MAX_VALUE = float.MaxValue, MIN_VALUE = float.Epsilon;
         public static readonly Class TYPE = Class.FromType(typeof(float));
         private readonly float value;
         public Float(float value) { this.value = value; }
-        public Float(double value) { this.value = (float)value; }
-        public Float(string s) { value = parseFloat(s); }
         public override int intValue() => (int)value;
         public override long longValue() => (long)value;
-        public override float floatValue() => value;
         public override double doubleValue() => value;
-        public static float parseFloat(string s) => (float)Double.parseDouble(s);
-        public static Float valueOf(string s) => new Float(parseFloat(s));
         public static string toString(float f) => Double.Format(f, f.ToString("R", CultureInfo.InvariantCulture));
-        public int compareTo(object o) => value.CompareTo(((Float)o).value);
         public override bool Equals(object o) => o is Float x && global::System.BitConverter.SingleToInt32Bits(x.value) == global::System.BitConverter.SingleToInt32Bits(value);
         public override int GetHashCode() => global::System.BitConverter.SingleToInt32Bits(value);
         public override string ToString() => toString(value);

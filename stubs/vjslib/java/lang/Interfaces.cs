@@ -3,5 +3,4 @@ namespace java.lang
 {
     public partial interface Runnable { void run(); }
     public partial interface Cloneable { }
-    public partial interface Comparable { int compareTo(object o); }
 }

@@ -7,10 +7,7 @@ namespace java.lang
     {
         public abstract int intValue();
         public abstract long longValue();
-        public abstract float floatValue();
         public abstract double doubleValue();
-        public virtual sbyte byteValue() => (sbyte)intValue();
-        public virtual short shortValue() => (short)intValue();
 
         internal static long Parse(string s, int radix, long min, long max)
         {
@@ -47,17 +44,6 @@ namespace java.lang
             return new string(buf, p, buf.Length - p);
         }
 
-        internal static string ToRadixBig(global::System.Numerics.BigInteger v, int radix)
-        {
-            if (radix < 2 || radix > 36) radix = 10;
-            if (v.IsZero) return "0";
-            bool neg = v.Sign < 0;
-            if (neg) v = -v;
-            var sb = new global::System.Text.StringBuilder();
-            while (!v.IsZero) { sb.Insert(0, Character.forDigit((int)(v % radix), radix)); v /= radix; }
-            return (neg ? "-" : "") + sb;
-        }
-
         internal static string Unsigned(ulong u, int shift)
         {
             if (u == 0) return "0";
@@ -68,88 +54,65 @@ namespace java.lang
         }
     }
 
-    public sealed partial class Integer : Number, Comparable
+    public sealed partial class Integer : Number
     {
-        public const int MIN_VALUE = int.MinValue, MAX_VALUE = int.MaxValue;
         public static readonly Class TYPE = Class.FromType(typeof(int));
         private readonly int value;
         public Integer(int value) { this.value = value; }
         public Integer(string s) { value = parseInt(s); }
         public override int intValue() => value;
         public override long longValue() => value;
-        public override float floatValue() => value;
         public override double doubleValue() => value;
         public static int parseInt(string s) => (int)Parse(s, 10, int.MinValue, int.MaxValue);
         public static int parseInt(string s, int radix) => (int)Parse(s, radix, int.MinValue, int.MaxValue);
-        public static Integer valueOf(string s) => new Integer(parseInt(s));
-        public static Integer valueOf(string s, int radix) => new Integer(parseInt(s, radix));
         public static string toString(int i) => i.ToString(CultureInfo.InvariantCulture);
         public static string toString(int i, int radix) => ToRadix(i, radix);
         public static string toHexString(int i) => Unsigned((uint)i, 4);
-        public static string toOctalString(int i) => Unsigned((uint)i, 3);
-        public static string toBinaryString(int i) => Unsigned((uint)i, 1);
-        public int compareTo(object o) => value.CompareTo(((Integer)o).value);
         public override bool Equals(object o) => o is Integer i && i.value == value;
         public override int GetHashCode() => value;
         public override string ToString() => toString(value);
     }
 
-    public sealed partial class Long : Number, Comparable
+    public sealed partial class Long : Number
     {
-        public const long MIN_VALUE = long.MinValue, MAX_VALUE = long.MaxValue;
         public static readonly Class TYPE = Class.FromType(typeof(long));
         private readonly long value;
         public Long(long value) { this.value = value; }
         public Long(string s) { value = parseLong(s); }
         public override int intValue() => (int)value;
         public override long longValue() => value;
-        public override float floatValue() => value;
         public override double doubleValue() => value;
         public static long parseLong(string s) => Parse(s, 10, long.MinValue, long.MaxValue);
-        public static long parseLong(string s, int radix) => Parse(s, radix, long.MinValue, long.MaxValue);
-        public static Long valueOf(string s) => new Long(parseLong(s));
         public static string toString(long l) => l.ToString(CultureInfo.InvariantCulture);
         public static string toString(long l, int radix) => ToRadix(l, radix);
-        public static string toHexString(long l) => Unsigned((ulong)l, 4);
-        public int compareTo(object o) => value.CompareTo(((Long)o).value);
         public override bool Equals(object o) => o is Long l && l.value == value;
         public override int GetHashCode() => (int)(value ^ (long)((ulong)value >> 32));
         public override string ToString() => toString(value);
     }
 
-    public sealed partial class Short : Number, Comparable
+    public sealed partial class Short : Number
     {
-        public const short MIN_VALUE = short.MinValue, MAX_VALUE = short.MaxValue;
         public static readonly Class TYPE = Class.FromType(typeof(short));
         private readonly short value;
         public Short(short value) { this.value = value; }
-        public Short(string s) { value = parseShort(s); }
         public override int intValue() => value;
         public override long longValue() => value;
-        public override float floatValue() => value;
         public override double doubleValue() => value;
-        public static short parseShort(string s) => (short)Parse(s, 10, short.MinValue, short.MaxValue);
         public static string toString(short s) => s.ToString(CultureInfo.InvariantCulture);
-        public int compareTo(object o) => value.CompareTo(((Short)o).value);
         public override bool Equals(object o) => o is Short s && s.value == value;
         public override int GetHashCode() => value;
         public override string ToString() => toString(value);
     }
 
-    public sealed partial class Byte : Number, Comparable
+    public sealed partial class Byte : Number
     {
-        public const sbyte MIN_VALUE = sbyte.MinValue, MAX_VALUE = sbyte.MaxValue;
         public static readonly Class TYPE = Class.FromType(typeof(sbyte));
         private readonly sbyte value;
         public Byte(sbyte value) { this.value = value; }
-        public Byte(string s) { value = parseByte(s); }
         public override int intValue() => value;
         public override long longValue() => value;
-        public override float floatValue() => value;
         public override double doubleValue() => value;
-        public static sbyte parseByte(string s) => (sbyte)Parse(s, 10, sbyte.MinValue, sbyte.MaxValue);
         public static string toString(sbyte b) => b.ToString(CultureInfo.InvariantCulture);
-        public int compareTo(object o) => value.CompareTo(((Byte)o).value);
         public override bool Equals(object o) => o is Byte b && b.value == value;
         public override int GetHashCode() => value;
         public override string ToString() => toString(value);

@@ -20,10 +20,7 @@ namespace java.lang
 
         public virtual long totalMemory() => global::System.Math.Max(GC.GetGCMemoryInfo().TotalCommittedBytes, GC.GetTotalMemory(false));
         public virtual long freeMemory() => global::System.Math.Max(0, totalMemory() - GC.GetTotalMemory(false));
-        public virtual void gc() => GC.Collect();
 
-        public virtual Process exec(string command) => exec(new java.util.StringTokenizer(command).ToArray());
-        public virtual Process exec(string command, string[] envp) => exec(new java.util.StringTokenizer(command).ToArray(), envp);
         public virtual Process exec(string[] cmdarray) => exec(cmdarray, null);
 
         public virtual Process exec(string[] cmdarray, string[] envp)
@@ -45,31 +42,15 @@ namespace java.lang
 
     public abstract partial class Process
     {
-        public abstract java.io.OutputStream getOutputStream();
-        public abstract java.io.InputStream getInputStream();
-        public abstract java.io.InputStream getErrorStream();
         public abstract int waitFor();
         public abstract int exitValue();
-        public abstract void destroy();
     }
 
     internal sealed partial class NetProcess : Process
     {
         private readonly global::System.Diagnostics.Process p;
-        private readonly java.io.InputStream stdout, stderr;
-        private readonly java.io.OutputStream stdin;
 
-        internal NetProcess(global::System.Diagnostics.Process p)
-        {
-            this.p = p;
-            stdout = new java.io.StreamInputStream(p.StandardOutput.BaseStream);
-            stderr = new java.io.StreamInputStream(p.StandardError.BaseStream);
-            stdin = new java.io.StreamOutputStream(p.StandardInput.BaseStream);
-        }
-
-        public override java.io.OutputStream getOutputStream() => stdin;
-        public override java.io.InputStream getInputStream() => stdout;
-        public override java.io.InputStream getErrorStream() => stderr;
+        internal NetProcess(global::System.Diagnostics.Process p) { this.p = p; }
 
         public override int waitFor()
         {
@@ -82,7 +63,5 @@ namespace java.lang
             if (!p.HasExited) throw new IllegalThreadStateException("process hasn't exited");
             return p.ExitCode;
         }
-
-        public override void destroy() { try { p.Kill(true); } catch (global::System.Exception) { } }
     }
 }

@@ -4,11 +4,7 @@ namespace java.lang
     // Java 1.1 SecurityManager: every check is a public virtual no-op here; the stand-in's file, exec and network members consult System.getSecurityManager().
     public partial class SecurityManager
     {
-        protected bool inCheck;
         public SecurityManager() { }
-
-        public virtual bool getInCheck() => inCheck;
-        public virtual object getSecurityContext() => null;
 
         public virtual void checkAccept(string host, int port) { }
         public virtual void checkAccess(Thread t) { }
@@ -40,8 +36,6 @@ namespace java.lang
         public virtual bool checkTopLevelWindow(object window) => true;
         public virtual void checkWrite(java.io.FileDescriptor fd) { }
         public virtual void checkWrite(string file) { }
-
-        public virtual ThreadGroup getThreadGroup() => Thread.currentThread().getThreadGroup();
 
         public new virtual object MemberwiseClone() => base.MemberwiseClone();
     }

@@ -78,7 +78,6 @@ namespace java.lang
         }
 
         public static java.util.Properties getProperties() { security?.checkPropertiesAccess(); Refresh(); return props; }
-        public static void setProperties(java.util.Properties p) { if (p != null) for (var e = p.keys(); e.hasMoreElements();) { object k = e.nextElement(); props.put(k, p.get(k)); } }
 
         internal static string Prop(string key) { Refresh(); return props.getProperty(key); }
 
@@ -96,8 +95,6 @@ namespace java.lang
 
         public static long currentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         public static void exit(int status) => Runtime.getRuntime().exit(status);
-        public static void gc() => GC.Collect();
-        public static int identityHashCode(object o) => o == null ? 0 : global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o);
         public static SecurityManager getSecurityManager() => security;
 
         public static void setSecurityManager(SecurityManager s)
@@ -105,9 +102,5 @@ namespace java.lang
             if (security != null) throw new SecurityException("SecurityManager already set");
             security = s;
         }
-
-        public static void setOut(java.io.PrintStream s) => @out = s;
-        public static void setErr(java.io.PrintStream s) => err = s;
-        public static void setIn(java.io.InputStream s) => @in = s;
     }
 }

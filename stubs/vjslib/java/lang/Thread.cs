@@ -9,7 +9,7 @@ namespace java.lang
     // it sets a flag, interrupts, and lets the process exit without waiting for the thread.
     public partial class Thread : Runnable
     {
-        public const int MIN_PRIORITY = 1, NORM_PRIORITY = 5, MAX_PRIORITY = 10;
+        public const int NORM_PRIORITY = 5, MAX_PRIORITY = 10;
         private static int counter;
         [global::System.ThreadStatic] private static Thread current;
 
@@ -23,10 +23,6 @@ namespace java.lang
 
         public Thread() : this(null, null, null) { }
         public Thread(string name) : this(null, null, name) { }
-        public Thread(Runnable target) : this(null, target, null) { }
-        public Thread(Runnable target, string name) : this(null, target, name) { }
-        public Thread(ThreadGroup group, string name) : this(group, null, name) { }
-        public Thread(ThreadGroup group, Runnable target) : this(group, target, null) { }
 
         public Thread(ThreadGroup group, Runnable target, string name)
         {
@@ -90,23 +86,12 @@ namespace java.lang
             else if (thread == T.Thread.CurrentThread) throw new ThreadDeath();
         }
 
-        internal bool Stopped => stopped;
-
         public void interrupt() { thread?.Interrupt(); }
-        public static bool interrupted() { try { T.Thread.Sleep(0); return false; } catch (T.ThreadInterruptedException) { return true; } }
-        public bool isInterrupted() => false;
         public bool isAlive() => thread != null && thread.IsAlive;
         public string getName() => name;
-        public void setName(string n) { name = n; }
-        public int getPriority() => priority;
-        public void setPriority(int p) { if (p < MIN_PRIORITY || p > MAX_PRIORITY) throw new IllegalArgumentException(); priority = p; }
-        public bool isDaemon() => daemon;
-        public void setDaemon(bool on) { if (isAlive()) throw new IllegalThreadStateException(); daemon = on; }
         public ThreadGroup getThreadGroup() => isAlive() || thread == null ? group : null;
-        public void checkAccess() => System.getSecurityManager()?.checkAccess(this);
 
         public void join() { if (thread == null) return; try { thread.Join(); } catch (T.ThreadInterruptedException) { throw new InterruptedException(); } }
-        public void join(long millis) { if (thread == null) return; try { if (millis == 0) thread.Join(); else thread.Join(global::System.TimeSpan.FromMilliseconds(millis)); } catch (T.ThreadInterruptedException) { throw new InterruptedException(); } }
 
         public static void sleep(long millis)
         {
@@ -116,8 +101,6 @@ namespace java.lang
         }
 
         public static void @yield() => T.Thread.Yield();
-        public static int activeCount() => currentThread().getThreadGroup().activeCount();
-        public static int enumerate(Thread[] a) => currentThread().getThreadGroup().enumerate(a, true);
 
         public override string ToString()
         {
@@ -141,7 +124,6 @@ namespace java.lang
         private bool daemon;
 
         private ThreadGroup() { name = "system"; }
-        public ThreadGroup(string name) : this(Thread.currentThread().getThreadGroup(), name) { }
 
         public ThreadGroup(ThreadGroup parent, string name)
         {
@@ -167,17 +149,11 @@ namespace java.lang
 
         public string getName() => name;
         public ThreadGroup getParent() => parent;
-        public int getMaxPriority() => maxPriority;
-        public void setMaxPriority(int p) { maxPriority = p; }
-        public bool isDaemon() => daemon;
-        public void setDaemon(bool d) { daemon = d; }
-        public bool parentOf(ThreadGroup g) { for (; g != null; g = g.parent) if (g == this) return true; return false; }
         public void checkAccess() => System.getSecurityManager()?.checkAccess(this);
 
         public int activeCount() => Live().Count + Groups().Sum(g => g.activeCount());
         public int activeGroupCount() => Groups().Sum(g => 1 + g.activeGroupCount());
 
-        public int enumerate(Thread[] list) => enumerate(list, true);
         public int enumerate(Thread[] list, bool recurse) => enumerate(list, 0, recurse);
         private int enumerate(Thread[] list, int n, bool recurse)
         {
@@ -186,7 +162,6 @@ namespace java.lang
             return n;
         }
 
-        public int enumerate(ThreadGroup[] list) => enumerate(list, true);
         public int enumerate(ThreadGroup[] list, bool recurse) => enumerate(list, 0, recurse);
         private int enumerate(ThreadGroup[] list, int n, bool recurse)
         {
@@ -197,24 +172,6 @@ namespace java.lang
                 if (recurse) n = g.enumerate(list, n, true);
             }
             return n;
-        }
-
-        public void stop() { foreach (Thread t in Live()) t.stop(); foreach (ThreadGroup g in Groups()) g.stop(); }
-        public void interrupt() { foreach (Thread t in Live()) t.interrupt(); foreach (ThreadGroup g in Groups()) g.interrupt(); }
-
-        public void list() => list(System.@out, "");
-        private void list(java.io.PrintStream o, string indent)
-        {
-            o.println(indent + ToString());
-            indent += "    ";
-            foreach (Thread t in Live()) o.println(indent + t);
-            foreach (ThreadGroup g in Groups()) g.list(o, indent);
-        }
-
-        public virtual void uncaughtException(Thread t, global::System.Exception e)
-        {
-            if (parent != null) parent.uncaughtException(t, e);
-            else if (!(e is ThreadDeath)) { if (e is Throwable th) th.printStackTrace(System.err); else System.err.println(e.ToString()); }
         }
 
         public override string ToString() => Class.FromType(GetType()).getName() + "[name=" + name + ",maxpri=" + maxPriority + "]";

@@ -22,9 +22,6 @@ namespace java.lang
             return m != null ? n + ": " + m : n;
         }
 
-        public virtual Throwable fillInStackTrace() => this;
-
-        public virtual void printStackTrace() => printStackTrace(System.err);
         public virtual void printStackTrace(java.io.PrintStream s) { s.println(ToString()); foreach (string l in TraceLines(this)) s.println(l); }
         public virtual void printStackTrace(java.io.PrintWriter s) { s.println(ToString()); foreach (string l in TraceLines(this)) s.println(l); }
 
@@ -48,45 +45,38 @@ namespace java.lang
     public partial class RuntimeException : Exception { public RuntimeException() { } public RuntimeException(string s) : base(s) { } }
 
     public partial class LinkageError : Error { public LinkageError() { } public LinkageError(string s) : base(s) { } }
-    public partial class ClassFormatError : LinkageError { public ClassFormatError() { } public ClassFormatError(string s) : base(s) { } }
-    public partial class UnsatisfiedLinkError : LinkageError { public UnsatisfiedLinkError() { } public UnsatisfiedLinkError(string s) : base(s) { } }
-    public partial class NoClassDefFoundError : LinkageError { public NoClassDefFoundError() { } public NoClassDefFoundError(string s) : base(s) { } }
-    public partial class InternalError : Error { public InternalError() { } public InternalError(string s) : base(s) { } }
+    public partial class ClassFormatError : LinkageError { public ClassFormatError(string s) : base(s) { } }
+    public partial class UnsatisfiedLinkError : LinkageError { public UnsatisfiedLinkError() { } }
     public partial class ThreadDeath : Error { public ThreadDeath() { } }
 
-    public partial class ClassNotFoundException : Exception { public ClassNotFoundException() { } public ClassNotFoundException(string s) : base(s) { } }
-    public partial class CloneNotSupportedException : Exception { public CloneNotSupportedException() { } public CloneNotSupportedException(string s) : base(s) { } }
+    public partial class ClassNotFoundException : Exception { public ClassNotFoundException(string s) : base(s) { } }
+    public partial class CloneNotSupportedException : Exception { public CloneNotSupportedException(string s) : base(s) { } }
     public partial class InterruptedException : Exception { public InterruptedException() { } public InterruptedException(string s) : base(s) { } }
-    public partial class IllegalAccessException : Exception { public IllegalAccessException() { } public IllegalAccessException(string s) : base(s) { } }
-    public partial class InstantiationException : Exception { public InstantiationException() { } public InstantiationException(string s) : base(s) { } }
-    public partial class NoSuchMethodException : Exception { public NoSuchMethodException() { } public NoSuchMethodException(string s) : base(s) { } }
-    public partial class NoSuchFieldException : Exception { public NoSuchFieldException() { } public NoSuchFieldException(string s) : base(s) { } }
+    public partial class IllegalAccessException : Exception { public IllegalAccessException(string s) : base(s) { } }
+    public partial class InstantiationException : Exception { public InstantiationException(string s) : base(s) { } }
+    public partial class NoSuchMethodException : Exception { public NoSuchMethodException(string s) : base(s) { } }
 
-    public partial class ArithmeticException : RuntimeException { public ArithmeticException() { } public ArithmeticException(string s) : base(s) { } }
-    public partial class ArrayStoreException : RuntimeException { public ArrayStoreException() { } public ArrayStoreException(string s) : base(s) { } }
-    public partial class ClassCastException : RuntimeException { public ClassCastException() { } public ClassCastException(string s) : base(s) { } }
+    public partial class ArithmeticException : RuntimeException { public ArithmeticException(string s) : base(s) { } }
+    public partial class ArrayStoreException : RuntimeException { public ArrayStoreException() { } }
+    public partial class ClassCastException : RuntimeException { public ClassCastException(string s) : base(s) { } }
     public partial class IllegalArgumentException : RuntimeException { public IllegalArgumentException() { } public IllegalArgumentException(string s) : base(s) { } }
-    public partial class NumberFormatException : IllegalArgumentException { public NumberFormatException() { } public NumberFormatException(string s) : base(s) { } }
+    public partial class NumberFormatException : IllegalArgumentException { public NumberFormatException(string s) : base(s) { } }
     public partial class IllegalThreadStateException : IllegalArgumentException { public IllegalThreadStateException() { } public IllegalThreadStateException(string s) : base(s) { } }
-    public partial class IllegalMonitorStateException : RuntimeException { public IllegalMonitorStateException() { } public IllegalMonitorStateException(string s) : base(s) { } }
-    public partial class IllegalStateException : RuntimeException { public IllegalStateException() { } public IllegalStateException(string s) : base(s) { } }
+    public partial class IllegalMonitorStateException : RuntimeException { public IllegalMonitorStateException(string s) : base(s) { } }
+    public partial class IllegalStateException : RuntimeException { public IllegalStateException(string s) : base(s) { } }
     public partial class IndexOutOfBoundsException : RuntimeException { public IndexOutOfBoundsException() { } public IndexOutOfBoundsException(string s) : base(s) { } }
-    public partial class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException { public ArrayIndexOutOfBoundsException() { } public ArrayIndexOutOfBoundsException(string s) : base(s) { } public ArrayIndexOutOfBoundsException(int i) : base("Array index out of range: " + i) { } }
-    public partial class StringIndexOutOfBoundsException : IndexOutOfBoundsException { public StringIndexOutOfBoundsException() { } public StringIndexOutOfBoundsException(string s) : base(s) { } public StringIndexOutOfBoundsException(int i) : base("String index out of range: " + i) { } }
-    public partial class NegativeArraySizeException : RuntimeException { public NegativeArraySizeException() { } public NegativeArraySizeException(string s) : base(s) { } }
+    public partial class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException { public ArrayIndexOutOfBoundsException(string s) : base(s) { } public ArrayIndexOutOfBoundsException(int i) : base("Array index out of range: " + i) { } }
+    public partial class StringIndexOutOfBoundsException : IndexOutOfBoundsException { public StringIndexOutOfBoundsException() { } public StringIndexOutOfBoundsException(string s) : base(s) { } }
+    public partial class NegativeArraySizeException : RuntimeException { public NegativeArraySizeException() { } }
     public partial class NullPointerException : RuntimeException { public NullPointerException() { } public NullPointerException(string s) : base(s) { } }
-    public partial class SecurityException : RuntimeException { public SecurityException() { } public SecurityException(string s) : base(s) { } }
-    public partial class UnsupportedOperationException : RuntimeException { public UnsupportedOperationException() { } public UnsupportedOperationException(string s) : base(s) { } }
+    public partial class SecurityException : RuntimeException { public SecurityException(string s) : base(s) { } }
 }
 
 namespace java.lang.reflect
 {
     public partial class InvocationTargetException : Exception
     {
-        private readonly global::System.Exception target;
-        public InvocationTargetException() { }
         public InvocationTargetException(global::System.Exception target) : this(target, null) { }
-        public InvocationTargetException(global::System.Exception target, string s) : base(s, target) { this.target = target; }
-        public virtual global::System.Exception getTargetException() => target;
+        public InvocationTargetException(global::System.Exception target, string s) : base(s, target) { }
     }
 }

@@ -5,13 +5,9 @@ using N = System.Numerics;
 namespace java.math
 {
     // Byte arrays are big-endian two's complement as in Java; intValue/longValue keep the low bits.
-    public partial class BigInteger : java.lang.Number, java.lang.Comparable
+    public partial class BigInteger : java.lang.Number
     {
         private readonly N.BigInteger v;
-
-        public static readonly BigInteger ZERO = new BigInteger(N.BigInteger.Zero), ONE = new BigInteger(N.BigInteger.One);
-
-        private BigInteger(N.BigInteger v) { this.v = v; }
 
         public BigInteger(string s) : this(s, 10) { }
 
@@ -37,29 +33,11 @@ namespace java.math
             v = new N.BigInteger(java.io.Charsets.Bytes(val), false, true);
         }
 
-        public static BigInteger valueOf(long l) => new BigInteger(l);
-        private BigInteger(long l) { v = l; }
-
         public sbyte[] toByteArray() => java.io.Charsets.ToSBytes(v.ToByteArray(false, true));
         public override int intValue() => (int)(uint)(v & uint.MaxValue);
         public override long longValue() => (long)(ulong)(v & ulong.MaxValue);
-        public override float floatValue() => (float)v;
         public override double doubleValue() => (double)v;
 
-        public BigInteger add(BigInteger o) => new BigInteger(v + o.v);
-        public BigInteger subtract(BigInteger o) => new BigInteger(v - o.v);
-        public BigInteger multiply(BigInteger o) => new BigInteger(v * o.v);
-        public BigInteger divide(BigInteger o) => o.v.IsZero ? throw new java.lang.ArithmeticException("BigInteger divide by zero") : new BigInteger(N.BigInteger.Divide(v, o.v));
-        public BigInteger mod(BigInteger m) { var r = v % m.v; return new BigInteger(r.Sign < 0 ? r + m.v : r); }
-        public BigInteger negate() => new BigInteger(-v);
-        public BigInteger abs() => new BigInteger(N.BigInteger.Abs(v));
-        public BigInteger shiftLeft(int n) => new BigInteger(v << n);
-        public BigInteger shiftRight(int n) => new BigInteger(v >> n);
-        public int signum() => v.Sign;
-        public int bitLength() => (int)(v.Sign < 0 ? (-v - 1).GetBitLength() : v.GetBitLength());
-        public int compareTo(BigInteger o) => v.CompareTo(o.v);
-        public int compareTo(object o) => compareTo((BigInteger)o);
-        public string toString(int radix) => radix == 10 ? ToString() : java.lang.Number.ToRadixBig(v, radix);
         public override bool Equals(object o) => o is BigInteger b && b.v == v;
         public override int GetHashCode() => v.GetHashCode();
         public override string ToString() => v.ToString(CultureInfo.InvariantCulture);

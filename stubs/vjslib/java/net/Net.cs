@@ -6,9 +6,9 @@ using System.Net.Sockets;
 
 namespace java.net
 {
-    public partial class SocketException : java.io.IOException { public SocketException() { } public SocketException(string s) : base(s) { } }
-    public partial class UnknownHostException : java.io.IOException { public UnknownHostException() { } public UnknownHostException(string s) : base(s) { } }
-    public partial class MalformedURLException : java.io.IOException { public MalformedURLException() { } public MalformedURLException(string s) : base(s) { } }
+    public partial class SocketException : java.io.IOException { public SocketException(string s) : base(s) { } }
+    public partial class UnknownHostException : java.io.IOException { public UnknownHostException(string s) : base(s) { } }
+    public partial class MalformedURLException : java.io.IOException { public MalformedURLException(string s) : base(s) { } }
 
     public sealed partial class URL
     {
@@ -16,15 +16,6 @@ namespace java.net
         public URL(string spec)
         {
             if (!Uri.TryCreate(spec, UriKind.Absolute, out uri)) throw new MalformedURLException("no protocol: " + spec);
-        }
-        public string getProtocol() => uri.Scheme;
-        public string getHost() => uri.Host;
-        public int getPort() => uri.IsDefaultPort ? -1 : uri.Port;
-        public string getFile() => uri.PathAndQuery;
-        public java.io.InputStream openStream()
-        {
-            if (!uri.IsFile) throw new java.io.IOException("unsupported protocol: " + uri.Scheme);
-            return new java.io.FileInputStream(uri.LocalPath);
         }
         public override string ToString() => uri.IsFile ? "file:" + uri.LocalPath : uri.ToString();
     }
@@ -53,31 +44,8 @@ namespace java.net
             catch (ArgumentException) { throw new UnknownHostException(host); }
         }
 
-        public static InetAddress[] getAllByName(string host)
-        {
-            if (IPAddress.TryParse(host, out IPAddress ip)) return new[] { new InetAddress(ip, null) };
-            java.lang.System.getSecurityManager()?.checkConnect(host, -1);
-            try { return Dns.GetHostAddresses(host).Select(a => new InetAddress(a, host)).ToArray(); }
-            catch (global::System.Exception) { throw new UnknownHostException(host); }
-        }
-
-        public static InetAddress getLocalHost()
-        {
-            string name = Dns.GetHostName();
-            try { return getByName(name); } catch (UnknownHostException) { return new InetAddress(IPAddress.Loopback, name); }
-        }
-
         public sbyte[] getAddress() => java.io.Charsets.ToSBytes(addr.GetAddressBytes());
         public string getHostAddress() => addr.ToString();
-
-        public string getHostName()
-        {
-            if (hostName == null)
-            {
-                try { hostName = Dns.GetHostEntry(addr).HostName; } catch (global::System.Exception) { hostName = addr.ToString(); }
-            }
-            return hostName;
-        }
 
         public bool isMulticastAddress() => addr.AddressFamily == AddressFamily.InterNetwork ? (addr.GetAddressBytes()[0] & 0xf0) == 0xe0 : addr.IsIPv6Multicast;
         public override bool Equals(object o) => o is InetAddress i && i.addr.Equals(addr);
@@ -101,10 +69,6 @@ namespace java.net
         public int getLength() => length;
         public InetAddress getAddress() => address;
         public int getPort() => port;
-        public void setAddress(InetAddress a) { address = a; }
-        public void setPort(int p) { port = p; }
-        public void setLength(int l) { if (l < 0 || offset + l > buf.Length) throw new java.lang.IllegalArgumentException("illegal length"); length = l; }
-        public void setData(sbyte[] b) => setData(b, 0, b.Length);
         public void setData(sbyte[] b, int off, int len)
         {
             if (b == null) throw new java.lang.NullPointerException();
@@ -118,7 +82,6 @@ namespace java.net
     public partial class DatagramSocket
     {
         private readonly Socket s;
-        private int timeout;
 
         public DatagramSocket() : this(0) { }
         public DatagramSocket(int port) : this(port, null) { }
@@ -134,9 +97,7 @@ namespace java.net
             catch (global::System.Net.Sockets.SocketException e) { throw new SocketException(e.Message); }
         }
 
-        public virtual void setSoTimeout(int ms) { timeout = ms; s.ReceiveTimeout = ms; }
-        public virtual int getSoTimeout() => timeout;
-        public virtual int getLocalPort() => ((IPEndPoint)s.LocalEndPoint).Port;
+        public virtual void setSoTimeout(int ms) { s.ReceiveTimeout = ms; }
 
         public virtual void send(DatagramPacket p)
         {

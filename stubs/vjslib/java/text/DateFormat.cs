@@ -5,29 +5,17 @@ using System.Text;
 
 namespace java.text
 {
-    public abstract partial class Format
+    public abstract partial class DateFormat
     {
-        public abstract string format(object o);
-    }
-
-    public abstract partial class DateFormat : Format
-    {
-        public const int FULL = 0, LONG = 1, MEDIUM = 2, SHORT = 3, DEFAULT = MEDIUM;
+        public const int LONG = 1;
 
         public abstract string format(java.util.Date d);
-        public override string format(object o) => o is java.util.Date d ? format(d) : throw new java.lang.IllegalArgumentException("Cannot format given Object as a Date");
 
         static readonly string[] datePatterns = { "EEEE, MMMM d, yyyy", "MMMM d, yyyy", "MMM d, yyyy", "M/d/yy" };
         static readonly string[] timePatterns = { "h:mm:ss a z", "h:mm:ss a z", "h:mm:ss a", "h:mm a" };
 
         // en-US patterns of Java 1.1.
         public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle) => new SimpleDateFormat(datePatterns[dateStyle] + " " + timePatterns[timeStyle]);
-        public static DateFormat getDateTimeInstance() => getDateTimeInstance(DEFAULT, DEFAULT);
-        public static DateFormat getDateInstance(int style) => new SimpleDateFormat(datePatterns[style]);
-        public static DateFormat getDateInstance() => getDateInstance(DEFAULT);
-        public static DateFormat getTimeInstance(int style) => new SimpleDateFormat(timePatterns[style]);
-        public static DateFormat getTimeInstance() => getTimeInstance(DEFAULT);
-        public static DateFormat getInstance() => new SimpleDateFormat("M/d/yy h:mm a");
     }
 
     // Java date pattern letters rendered in local time with the invariant (en-US) names.
@@ -35,11 +23,7 @@ namespace java.text
     {
         private string pattern;
 
-        public SimpleDateFormat() : this("M/d/yy h:mm a") { }
         public SimpleDateFormat(string pattern) { this.pattern = pattern ?? throw new java.lang.NullPointerException(); }
-
-        public virtual void applyPattern(string p) { pattern = p; }
-        public virtual string toPattern() => pattern;
 
         public override string format(java.util.Date date)
         {

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace java.util
 {
-    public partial class Date : java.lang.Cloneable, java.lang.Comparable
+    public partial class Date : java.lang.Cloneable
     {
         private long time;
 
@@ -12,10 +12,6 @@ namespace java.util
         public Date(long date) { time = date; }
 
         public virtual long getTime() => time;
-        public virtual void setTime(long t) { time = t; }
-        public virtual bool before(Date d) => time < d.time;
-        public virtual bool after(Date d) => time > d.time;
-        public int compareTo(object o) => time.CompareTo(((Date)o).time);
         public override bool Equals(object o) => o is Date d && d.time == time;
         public override int GetHashCode() => (int)(time ^ (long)((ulong)time >> 32));
 

@@ -23,7 +23,6 @@ namespace java.util
 
         public Hashtable() { map = new Dictionary<object, object>(); }
         public Hashtable(int initialCapacity) { if (initialCapacity < 0) throw new java.lang.IllegalArgumentException("Illegal Capacity: " + initialCapacity); map = new Dictionary<object, object>(initialCapacity); }
-        public Hashtable(int initialCapacity, float loadFactor) : this(initialCapacity) { }
 
         public override int size() { lock (map) return map.Count; }
         public override bool isEmpty() => size() == 0;
@@ -50,7 +49,6 @@ namespace java.util
 
         public virtual bool containsKey(object key) { if (key == null) throw new java.lang.NullPointerException(); lock (map) return map.ContainsKey(key); }
         public virtual bool contains(object value) { if (value == null) throw new java.lang.NullPointerException(); lock (map) return map.Values.Contains(value); }
-        public virtual bool containsValue(object value) => contains(value);
         public virtual void clear() { lock (map) map.Clear(); }
 
         internal List<KeyValuePair<object, object>> Entries() { lock (map) return map.ToList(); }

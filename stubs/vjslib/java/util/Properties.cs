@@ -10,7 +10,6 @@ namespace java.util
         protected Properties defaults;
 
         public Properties() { }
-        public Properties(Properties defaults) { this.defaults = defaults; }
 
         private string lookup(string key)
         {
@@ -114,41 +113,6 @@ namespace java.util
                         else throw new java.lang.IllegalArgumentException("Malformed \\uxxxx encoding.");
                         break;
                     default: sb.Append(c); break;
-                }
-            }
-            return sb.ToString();
-        }
-
-        public virtual void save(java.io.OutputStream output, string header)
-        {
-            var w = new java.io.PrintWriter(new java.io.OutputStreamWriter(output, "ISO8859_1"));
-            if (header != null) w.println("#" + header);
-            w.println("#" + new Date());
-            foreach (var e in Entries()) w.println(escape((string)e.Key, true) + "=" + escape((string)e.Value, false));
-            w.flush();
-        }
-
-        public virtual void store(java.io.OutputStream output, string header) => save(output, header);
-
-        static string escape(string s, bool key)
-        {
-            var sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                switch (c)
-                {
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\f': sb.Append("\\f"); break;
-                    case '=': case ':': case '#': case '!': sb.Append('\\').Append(c); break;
-                    case ' ': if (key || i == 0) sb.Append('\\'); sb.Append(c); break;
-                    default:
-                        if (c < 0x20 || c > 0x7e) sb.Append("\\u").Append(((int)c).ToString("X4"));
-                        else sb.Append(c);
-                        break;
                 }
             }
             return sb.ToString();

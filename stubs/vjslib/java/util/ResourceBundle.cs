@@ -12,20 +12,6 @@ namespace java.util
 
         public abstract object handleGetObject(string key);
         public abstract Enumeration getKeys();
-        protected virtual void setParent(ResourceBundle p) { parent = p; }
-
-        public object getObject(string key)
-        {
-            for (ResourceBundle b = this; b != null; b = b.parent)
-            {
-                object o = b.handleGetObject(key);
-                if (o != null) return o;
-            }
-            throw new MissingResourceException("Can't find resource for bundle " + java.lang.Class.FromType(GetType()).getName() + ", key " + key, java.lang.Class.FromType(GetType()).getName(), key);
-        }
-
-        public string getString(string key) => (string)getObject(key);
-        public string[] getStringArray(string key) => (string[])getObject(key);
 
         // Looks for baseName[_lang[_region]].properties through the system class loader's resource search.
         public static ResourceBundle getBundle(string baseName)

@@ -60,12 +60,5 @@ namespace java.util
             }
             return n;
         }
-
-        internal string[] ToArray()
-        {
-            var l = new global::System.Collections.Generic.List<string>();
-            while (hasMoreTokens()) l.Add(nextToken());
-            return l.ToArray();
-        }
     }
 }

@@ -5,10 +5,9 @@ using System.Text;
 namespace java.util
 {
     // Synchronized list; elements() is an index-based live enumeration (Java 1.1 enumerations are not fail-fast).
-    public partial class Vector : List, java.lang.Cloneable
+    public partial class Vector : java.lang.Cloneable
     {
         private List<object> items;
-        protected int capacityIncrement;
 
         public Vector() : this(10) { }
         public Vector(int initialCapacity) : this(initialCapacity, 0) { }
@@ -16,7 +15,6 @@ namespace java.util
         {
             if (initialCapacity < 0) throw new java.lang.IllegalArgumentException("Illegal Capacity: " + initialCapacity);
             items = new List<object>(initialCapacity);
-            this.capacityIncrement = capacityIncrement;
         }
 
         private object at(int i)
@@ -27,9 +25,6 @@ namespace java.util
 
         public virtual int size() { lock (this) return items.Count; }
         public virtual bool isEmpty() => size() == 0;
-        public virtual int capacity() { lock (this) return items.Capacity; }
-        public virtual void ensureCapacity(int n) { lock (this) if (items.Capacity < n) items.Capacity = n; }
-        public virtual void trimToSize() { lock (this) items.TrimExcess(); }
 
         public virtual void setSize(int n)
         {
@@ -52,21 +47,9 @@ namespace java.util
                     if (o == null ? items[i] == null : o.Equals(items[i])) return i;
             return -1;
         }
-        public virtual int lastIndexOf(object o) { lock (this) return lastIndexOf(o, items.Count - 1); }
-        public virtual int lastIndexOf(object o, int index)
-        {
-            lock (this)
-            {
-                if (index >= items.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " >= " + items.Count);
-                for (int i = index; i >= 0; i--)
-                    if (o == null ? items[i] == null : o.Equals(items[i])) return i;
-            }
-            return -1;
-        }
 
         public virtual object elementAt(int index) { lock (this) return at(index); }
         public virtual object firstElement() { lock (this) { if (items.Count == 0) throw new NoSuchElementException(); return items[0]; } }
-        public virtual object lastElement() { lock (this) { if (items.Count == 0) throw new NoSuchElementException(); return items[items.Count - 1]; } }
         public virtual void setElementAt(object o, int index) { lock (this) { at(index); items[index] = o; } }
         public virtual void removeElementAt(int index) { lock (this) { at(index); items.RemoveAt(index); } }
         public virtual void insertElementAt(object o, int index)
@@ -112,6 +95,5 @@ namespace java.util
         public virtual object pop() { lock (this) { object o = peek(); removeElementAt(size() - 1); return o; } }
         public virtual object peek() { lock (this) { int n = size(); if (n == 0) throw new EmptyStackException(); return elementAt(n - 1); } }
         public virtual bool empty() => size() == 0;
-        public virtual int search(object o) { lock (this) { int i = lastIndexOf(o); return i >= 0 ? size() - i : -1; } }
     }
 }

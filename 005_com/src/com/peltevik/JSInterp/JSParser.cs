@@ -48,14 +48,6 @@ namespace com.peltevik.JSInterp
 			jj_expected.removeAllElements();
 		}
 
-		public static void enable_tracing()
-		{
-		}
-
-		public static void disable_tracing()
-		{
-		}
-
 		public static Token getNextToken()
 		{
 			token = token.next != null ? token.next : (token.next = JSParserTokenManager.getNextToken());

@@ -6,9 +6,7 @@ namespace com.peltevik.JSInterp
 		void jjtOpen();
 		void jjtClose();
 		void jjtSetParent(Node n);
-		Node jjtGetParent();
 		void jjtAddChild(Node n, int i);
-		Node jjtGetChild(int i);
 		int jjtGetNumChildren();
 		void interpret();
 	}

@@ -12,7 +12,6 @@ namespace com.peltevik.JSInterp
 		protected Node parent;
 		protected Node[] children;
 		protected int id;
-		protected JSParser parser;
 		public int line;
 
 		public static int current_line;
@@ -35,11 +34,6 @@ namespace com.peltevik.JSInterp
 			id = i;
 		}
 
-		public SimpleNode(JSParser p, int i) : this(i)
-		{
-			parser = p;
-		}
-
 		public virtual void jjtOpen()
 		{
 		}
@@ -51,11 +45,6 @@ namespace com.peltevik.JSInterp
 		public virtual void jjtSetParent(Node n)
 		{
 			parent = n;
-		}
-
-		public virtual Node jjtGetParent()
-		{
-			return parent;
 		}
 
 		public virtual void jjtAddChild(Node n, int i)
@@ -71,11 +60,6 @@ namespace com.peltevik.JSInterp
 				children = c;
 			}
 			children[i] = n;
-		}
-
-		public virtual Node jjtGetChild(int i)
-		{
-			return children[i];
 		}
 
 		public virtual int jjtGetNumChildren()

@@ -25,11 +25,6 @@ namespace com.peltevik.JSInterp
             return this.entry.getTime();
         }
 
-        public virtual bool isDirectory()
-        {
-            return this.entry.isDirectory();
-        }
-
         public override string ToString()
         {
             return this.entry.getName();

@@ -9,16 +9,12 @@ namespace com.ms.com
 
     public static partial class HResults
     {
-        public const int S_OK = 0, S_FALSE = 1;
-        public const int E_NOTIMPL = unchecked((int)0x80004001), E_NOINTERFACE = unchecked((int)0x80004002), E_POINTER = unchecked((int)0x80004003);
-        public const int E_FAIL = unchecked((int)0x80004005), E_UNEXPECTED = unchecked((int)0x8000FFFF), E_INVALIDARG = unchecked((int)0x80070057);
+        public const int S_OK = 0;
     }
 
     public partial class ComException : java.lang.RuntimeException
     {
         protected int hr;
-        public ComException() { hr = HResults.E_FAIL; }
-        public ComException(string s) : base(s) { hr = HResults.E_FAIL; }
         public ComException(int hr) : base("HRESULT 0x" + java.lang.Integer.toHexString(hr)) { this.hr = hr; }
         public ComException(int hr, string s) : base(s) { this.hr = hr; }
         public virtual int getHResult() => hr;
@@ -26,30 +22,23 @@ namespace com.ms.com
 
     public partial class ComFailException : ComException
     {
-        public ComFailException() { }
-        public ComFailException(string s) : base(s) { }
         public ComFailException(int hr) : base(hr) { }
         public ComFailException(int hr, string s) : base(hr, s) { }
     }
 
     public partial class ComSuccessException : ComException
     {
-        public ComSuccessException() : base(HResults.S_FALSE) { }
-        public ComSuccessException(int hr) : base(hr) { }
         public ComSuccessException(int hr, string s) : base(hr, s) { }
     }
 
     public partial class ComError : java.lang.Error
     {
-        public ComError() { }
         public ComError(string s) : base(s) { }
     }
 
     public sealed partial class _Guid
     {
         private Guid guid;
-        public _Guid() { }
-        public _Guid(string s) { guid = Guid.Parse(s.Trim('{', '}')); }
         public _Guid(int a, short b, short c, byte d, byte e, byte f, byte g, byte h, byte i, byte j, byte k) { guid = new Guid(a, b, c, d, e, f, g, h, i, j, k); }
         public Guid ToGuid() => guid;
         public override string ToString() => "{" + guid.ToString().ToUpperInvariant() + "}";

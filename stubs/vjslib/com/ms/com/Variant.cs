@@ -8,18 +8,13 @@ namespace com.ms.com
     {
         public const short VariantEmpty = 0, VariantNull = 1, VariantShort = 2, VariantInt = 3, VariantFloat = 4, VariantDouble = 5,
             VariantCurrency = 6, VariantDate = 7, VariantString = 8, VariantDispatch = 9, VariantError = 10, VariantBoolean = 11,
-            VariantVariant = 12, VariantObject = 13, VariantByte = 17, VariantTypeMask = 0xfff, VariantArray = 0x2000, VariantByref = 0x4000;
+            VariantVariant = 12, VariantObject = 13, VariantByte = 17, VariantArray = 0x2000;
 
         private short vt;
         private object value;
 
         public Variant() { }
         public Variant(string s) { putString(s); }
-        public Variant(int i) { putInt(i); }
-        public Variant(short s) { vt = VariantShort; value = s; }
-        public Variant(bool b) { putBoolean(b); }
-        public Variant(double d) { putDouble(d); }
-        public Variant(float f) { vt = VariantFloat; value = f; }
         public Variant(object o) { putObject(o); }
 
         public void VariantClear() { vt = VariantEmpty; value = null; }
@@ -29,7 +24,6 @@ namespace com.ms.com
         public void putBoolean(bool b) { vt = VariantBoolean; value = b; }
         public void putDouble(double d) { vt = VariantDouble; value = d; }
         public void putNull() { vt = VariantNull; value = null; }
-        public void putEmpty() => VariantClear();
 
         public void putObject(object o)
         {
@@ -75,7 +69,6 @@ namespace com.ms.com
         public long getCurrency() => get<long>(VariantCurrency);
         public double getDate() => get<double>(VariantDate);
         public int getError() => get<int>(VariantError);
-        public sbyte getByte() => get<sbyte>(VariantByte);
         public object getObject() => value is SafeArray a ? a.ToArray() : value;
         public SafeArray toSafeArray() => value as SafeArray ?? throw new ClassCastException("Variant is not an array");
         public override string ToString() => value?.ToString() ?? "";
@@ -90,7 +83,6 @@ namespace com.ms.com
         private int lbound;
 
         public SafeArray(int vt) { this.vt = vt; }
-        public SafeArray(int vt, int count) { this.vt = vt; items = new object[count]; }
 
         public static SafeArray __getSafeArrayForCOMToJavaCalls(int vt) => new SafeArray(vt);
 
@@ -106,7 +98,6 @@ namespace com.ms.com
 
         public int getLBound() => lbound;
         public int getUBound() => lbound + items.Length - 1;
-        public int getNumDims() => 1;
         private object at(int i) { int k = i - lbound; if (k < 0 || k >= items.Length) throw new java.lang.ArrayIndexOutOfBoundsException(i); return items[k]; }
 
         public Variant getVariant(int i) => new Variant(at(i));

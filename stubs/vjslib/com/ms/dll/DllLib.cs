@@ -9,8 +9,6 @@ namespace com.ms.dll
     public static partial class DllLib
     {
         public static void copy(int src, int[] dst, int off, int len) => Marshal.Copy(new IntPtr((uint)src), dst, off, len);
-        public static void copy(int src, sbyte[] dst, int off, int len) { var b = new byte[len]; Marshal.Copy(new IntPtr((uint)src), b, 0, len); Buffer.BlockCopy(b, 0, dst, off, len); }
-        public static void copy(int src, char[] dst, int off, int len) => Marshal.Copy(new IntPtr((uint)src), dst, off, len);
 
         // Builds the Java wrapper object of a J# struct class from native memory, through its static toJavaStruct(object).
         public static object ptrToStruct(java.lang.Class cls, int ptr)
@@ -24,10 +22,5 @@ namespace com.ms.dll
             }
             return Marshal.PtrToStructure(new IntPtr((uint)ptr), t);
         }
-
-        public static int sizeOf(java.lang.Class cls) => Marshal.SizeOf(cls.ToType());
-        public static string ptrToStringAnsi(int ptr) => Marshal.PtrToStringAnsi(new IntPtr((uint)ptr));
-        public static string ptrToStringUni(int ptr) => Marshal.PtrToStringUni(new IntPtr((uint)ptr));
-        public static int getLastWin32Error() => Marshal.GetLastPInvokeError();
     }
 }

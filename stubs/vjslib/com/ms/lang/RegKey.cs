@@ -4,16 +4,14 @@ namespace com.ms.lang
     public partial class RegKeyException : java.lang.Exception { public RegKeyException() { } public RegKeyException(string s) : base(s) { } }
 
     // The Windows registry through J#'s RegKey, over the registry store (RegStore): opening a missing key
-    // throws RegKeyException unless KEYOPEN_CREATE makes it; enumKey/enumValue give null past the end.
+    // throws RegKeyException unless KEYOPEN_CREATE makes it; enumKey gives null past the end.
     public partial class RegKey
     {
-        public const int CLASSES_ROOT = 0, CURRENT_USER = 1, LOCAL_MACHINE = 2, USERS = 3, PERFORMANCE_DATA = 4, CURRENT_CONFIG = 5, DYN_DATA = 6;
-        public const int KEYOPEN_READ = 1, KEYOPEN_WRITE = 2, KEYOPEN_ALL = 3, KEYOPEN_CREATE = 4;
+        public const int KEYOPEN_CREATE = 4;
 
         private readonly string root, path;
 
         public RegKey(int root, string subkey, int access) : this(RegStore.RootName(root), subkey, access) { }
-        public RegKey(RegKey parent, string subkey, int access) : this(parent.root, parent.path + "\\" + subkey, access) { }
 
         private RegKey(string root, string path, int access)
         {
@@ -44,7 +42,6 @@ namespace com.ms.lang
         }
 
         public virtual string enumKey(int index) { var k = key(); return index >= 0 && index < k.kids.Count ? k.kids[index].name : null; }
-        public virtual string enumValue(int index) { var k = key(); return index >= 0 && index < k.values.Count ? k.values[index].name : null; }
         public virtual int getIntValue(string name)
         {
             RegStore.Value v = value(name);
@@ -59,17 +56,6 @@ namespace com.ms.lang
             return v.data;
         }
         public virtual string getStringValue(string name, string def) { try { return getStringValue(name); } catch (RegKeyException) { return def; } }
-        public virtual void setValue(string name, string value) => change(top => { key(top).Set(name, RegStore.REG_SZ, value); return true; });
-        public virtual void setValue(string name, int value) => change(top => { key(top).Set(name, RegStore.REG_DWORD, ((uint)value).ToString(System.Globalization.CultureInfo.InvariantCulture)); return true; });
-        public virtual void deleteValue(string name) => change(top => key(top).values.Remove(key(top).Val(name)));
-        public virtual void deleteSubKey(string name) => change(top =>
-        {
-            string sub = (path + "\\" + name).TrimEnd('\\');
-            int last = sub.LastIndexOf('\\');
-            RegStore.Key parent = RegStore.Walk(top, root, last < 0 ? "" : sub.Substring(0, last), false);
-            return parent != null && parent.kids.Remove(parent.Kid(sub.Substring(last + 1)));
-        });
-        public virtual void flush() { }
         public virtual void close() { }
     }
 }

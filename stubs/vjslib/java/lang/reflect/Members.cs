@@ -9,16 +9,6 @@ namespace java.lang.reflect
     {
         public const int PUBLIC = 1, PRIVATE = 2, PROTECTED = 4, STATIC = 8, FINAL = 16, SYNCHRONIZED = 32, VOLATILE = 64, TRANSIENT = 128, NATIVE = 256, INTERFACE = 512, ABSTRACT = 1024;
 
-        internal static int Of(Type t)
-        {
-            int m = t.IsPublic || t.IsNestedPublic ? PUBLIC : t.IsNestedPrivate ? PRIVATE : t.IsNestedFamily ? PROTECTED : 0;
-            if (t.IsInterface) m |= INTERFACE | ABSTRACT;
-            else if (t.IsAbstract && t.IsSealed) m |= STATIC | FINAL;
-            else if (t.IsAbstract) m |= ABSTRACT;
-            else if (t.IsSealed) m |= FINAL;
-            return m;
-        }
-
         internal static int Of(MethodBase b)
         {
             int m = b.IsPublic ? PUBLIC : b.IsPrivate ? PRIVATE : b.IsFamily || b.IsFamilyOrAssembly ? PROTECTED : 0;
@@ -62,11 +52,8 @@ namespace java.lang.reflect
     {
         private readonly ConstructorInfo ci;
         internal Constructor(ConstructorInfo ci) { this.ci = ci; }
-        public ConstructorInfo ToConstructorInfo() => ci;
-        public Class getDeclaringClass() => Class.FromType(ci.DeclaringType);
         public string getName() => Class.NameOf(ci.DeclaringType);
         public int getModifiers() => Modifier.Of(ci);
-        public Class[] getParameterTypes() => ci.GetParameters().Select(p => Class.FromType(p.ParameterType)).ToArray();
 
         public object newInstance(object[] args)
         {
@@ -84,21 +71,7 @@ namespace java.lang.reflect
     {
         private readonly MethodInfo mi;
         internal Method(MethodInfo mi) { this.mi = mi; }
-        public MethodInfo ToMethodInfo() => mi;
-        public Class getDeclaringClass() => Class.FromType(mi.DeclaringType);
-        public string getName() => mi.Name;
         public int getModifiers() => Modifier.Of(mi);
-        public Class getReturnType() => Class.FromType(mi.ReturnType);
-        public Class[] getParameterTypes() => mi.GetParameters().Select(p => Class.FromType(p.ParameterType)).ToArray();
-
-        public object invoke(object obj, object[] args)
-        {
-            if (!mi.IsStatic && obj == null) throw new NullPointerException();
-            try { return mi.Invoke(mi.IsStatic ? null : obj, args ?? new object[0]); }
-            catch (TargetInvocationException e) { throw new InvocationTargetException(e.InnerException); }
-            catch (ArgumentException e) { throw new IllegalArgumentException(e.Message); }
-            catch (TargetParameterCountException e) { throw new IllegalArgumentException(e.Message); }
-        }
 
         public override string ToString() => Modifier.Prefix(getModifiers()) + Class.TypeName(mi.ReturnType) + " " + Class.NameOf(mi.DeclaringType) + "." + mi.Name + Modifier.Params(mi);
     }
@@ -107,17 +80,7 @@ namespace java.lang.reflect
     {
         private readonly FieldInfo fi;
         internal Field(FieldInfo fi) { this.fi = fi; }
-        public FieldInfo ToFieldInfo() => fi;
-        public Class getDeclaringClass() => Class.FromType(fi.DeclaringType);
-        public string getName() => fi.Name;
         public int getModifiers() => Modifier.Of(fi);
-        public Class getType() => Class.FromType(fi.FieldType);
-        public object get(object obj) { if (!fi.IsStatic && obj == null) throw new NullPointerException(); return fi.GetValue(obj); }
-        public void set(object obj, object value)
-        {
-            if (!fi.IsStatic && obj == null) throw new NullPointerException();
-            try { fi.SetValue(obj, value); } catch (ArgumentException e) { throw new IllegalArgumentException(e.Message); }
-        }
         public override string ToString() => Modifier.Prefix(getModifiers()) + Class.TypeName(fi.FieldType) + " " + Class.NameOf(fi.DeclaringType) + "." + fi.Name;
     }
 }

@@ -6,15 +6,14 @@ using S = System.IO;
 
 namespace java.util.zip
 {
-    public partial class ZipException : java.io.IOException { public ZipException() { } public ZipException(string s) : base(s) { } }
+    public partial class ZipException : java.io.IOException { public ZipException(string s) : base(s) { } }
 
     public partial class ZipEntry
     {
         public const int STORED = 0, DEFLATED = 8;
         private readonly string name;
-        private long size = -1, csize = -1, time = -1;
+        private long size = -1, time = -1;
         private int method = -1;
-        private string comment;
 
         public ZipEntry(string name)
         {
@@ -24,7 +23,7 @@ namespace java.util.zip
 
         internal ZipEntry(ZipArchiveEntry e) : this(e.FullName)
         {
-            size = e.Length; csize = e.CompressedLength;
+            size = e.Length;
             time = e.LastWriteTime.ToUnixTimeMilliseconds();
             method = e.CompressedLength == e.Length ? STORED : DEFLATED;
             Entry = e;
@@ -34,15 +33,8 @@ namespace java.util.zip
 
         public string getName() => name;
         public long getSize() => size;
-        public void setSize(long s) { size = s; }
-        public long getCompressedSize() => csize;
         public long getTime() => time;
-        public void setTime(long t) { time = t; }
         public int getMethod() => method;
-        public void setMethod(int m) { method = m; }
-        public string getComment() => comment;
-        public void setComment(string c) { comment = c; }
-        public bool isDirectory() => name.EndsWith("/");
         public override string ToString() => name;
     }
 
@@ -84,7 +76,6 @@ namespace java.util.zip
         }
 
         public virtual Enumeration entries() => FuncEnumeration.Of(open().Entries.Select(e => (object)new ZipEntry(e)).ToList());
-        public virtual int size() => open().Entries.Count;
         public virtual string getName() => name;
 
         public virtual void close()
@@ -102,7 +93,7 @@ namespace java.util.zip
     // Writes an archive through System.IO.Compression (deflated entries).
     public partial class ZipOutputStream : DeflaterOutputStream
     {
-        public const int STORED = ZipEntry.STORED, DEFLATED = ZipEntry.DEFLATED;
+        public const int STORED = ZipEntry.STORED;
         private ZipArchive archive;
         private S.Stream current;
         private CompressionLevel level = CompressionLevel.Optimal;
@@ -111,10 +102,6 @@ namespace java.util.zip
         {
             archive = new ZipArchive(new OutputStreamAdapter(o), ZipArchiveMode.Create, true);
         }
-
-        public virtual void setLevel(int l) { level = l == 0 ? CompressionLevel.NoCompression : l < 0 || l > 5 ? CompressionLevel.Optimal : CompressionLevel.Fastest; }
-        public virtual void setMethod(int m) { if (m == STORED) level = CompressionLevel.NoCompression; }
-        public virtual void setComment(string c) { if (archive != null) archive.Comment = c; }
 
         public virtual void putNextEntry(ZipEntry e)
         {

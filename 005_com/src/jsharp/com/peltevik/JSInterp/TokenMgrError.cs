@@ -6,9 +6,6 @@ namespace com.peltevik.JSInterp
 	public class TokenMgrError : java.lang.Error
 	{
 		public const int LEXICAL_ERROR = 0;
-		public const int STATIC_LEXER_ERROR = 1;
-		public const int INVALID_LEXICAL_STATE = 2;
-		public const int LOOP_DETECTED = 3;
 
 		public int errorCode;
 
@@ -48,10 +45,6 @@ namespace com.peltevik.JSInterp
 			return "Lexical error at line " + errorLine + ", column " + errorColumn + ".  Encountered: "
 				+ (EOFSeen ? "<EOF> " : "\"" + addEscapes(curChar.ToString()) + "\"" + " (" + (int)curChar + "), ")
 				+ "after : \"" + addEscapes(errorAfter) + "\"";
-		}
-
-		public TokenMgrError()
-		{
 		}
 
 		public TokenMgrError(string message, int reason) : base(message)

@@ -4,8 +4,3 @@ namespace com.ms.vjsharp.io
     // The namespace is only imported by the code; nothing in it is used.
     internal static partial class Placeholder { }
 }
-
-namespace Microsoft.VisualJ
-{
-    internal static partial class Placeholder { }
-}

@@ -36,7 +36,6 @@ namespace com.ms.vjsharp.lang
         public static int hashCode(object o) => o == null ? throw new java.lang.NullPointerException() : o.GetHashCode();
 
         public static void notify(object o) { try { Monitor.Pulse(o); } catch (SynchronizationLockException) { throw new java.lang.IllegalMonitorStateException("current thread not owner"); } }
-        public static void notifyAll(object o) { try { Monitor.PulseAll(o); } catch (SynchronizationLockException) { throw new java.lang.IllegalMonitorStateException("current thread not owner"); } }
         public static void wait(object o) => wait(o, 0);
         public static void wait(object o, long millis)
         {

@@ -39,7 +39,6 @@ namespace com.ms.vjsharp.lang
         }
 
         public static int compareToIgnoreCase(string s, string o) => compareTo(toLowerCase(toUpperCase(s)), toLowerCase(toUpperCase(o)));
-        public static int compareTo(string s, object o) => compareTo(s, (string)o);
 
         public static int indexOf(string s, int ch) => indexOf(s, ch, 0);
         public static int indexOf(string s, int ch, int from)
@@ -94,7 +93,6 @@ namespace com.ms.vjsharp.lang
         public static string intern(string s) => string.Intern(nn(s));
         public static string concat(string s, string o) => nn(s) + nn(o);
         public static char[] toCharArray(string s) => nn(s).ToCharArray();
-        public static string toString(string s) => nn(s);
 
         public static int hashCode(string s)
         {
@@ -107,15 +105,7 @@ namespace com.ms.vjsharp.lang
         public static sbyte[] getBytes(string s, string enc) => Charsets.ToSBytes(Charsets.Get(enc).GetBytes(nn(s)));
 
         public static string valueOf(char c) => c.ToString();
-        public static string valueOf(int i) => i.ToString(System.Globalization.CultureInfo.InvariantCulture);
-        public static string valueOf(long l) => l.ToString(System.Globalization.CultureInfo.InvariantCulture);
-        public static string valueOf(bool b) => b ? "true" : "false";
-        public static string valueOf(double d) => java.lang.Double.toString(d);
-        public static string valueOf(float f) => java.lang.Float.toString(f);
-        public static string valueOf(char[] c) => new string(c);
-        public static string valueOf(object o) => ObjectImpl.toString(o);
 
-        public static string createString() => "";
         public static string createString(string s) => new string(nn(s).AsSpan());
         public static string createString(char[] c) => new string(c);
         public static string createString(char[] c, int off, int count)
@@ -123,7 +113,6 @@ namespace com.ms.vjsharp.lang
             if (off < 0 || count < 0 || off > c.Length - count) throw new java.lang.StringIndexOutOfBoundsException("String index out of range: " + (off + count));
             return new string(c, off, count);
         }
-        public static string createString(java.lang.StringBuffer sb) => sb.ToString();
         public static string createString(sbyte[] b) => createString(b, 0, b.Length);
         public static string createString(sbyte[] b, int off, int len) => decode(b, off, len, Charsets.Default);
         public static string createString(sbyte[] b, string enc) => decode(b, 0, b.Length, Charsets.Get(enc));

@@ -6,9 +6,5 @@ namespace com.ms.vjsharp.util
         public static void cleanupAfterMainReturns() { java.lang.System.@out.flush(); java.lang.System.err.flush(); }
     }
 
-    public partial class JavaException : java.lang.RuntimeException
-    {
-        public JavaException() { }
-        public JavaException(string s) : base(s) { }
-    }
+    public partial class JavaException : java.lang.RuntimeException { }
 }

@@ -5,7 +5,7 @@ using java.io;
 
 namespace com.peltevik.api {
     // The file operations of the "file utility" API: the security check, downloads, head/tail,
-    // append/prepend, CRC32, directory delete, and their DIRID forms (FileApi resolves DIRIDs).
+    // append/prepend, CRC32, directory delete; their DIRID forms are FileApi's (it resolves DIRIDs).
     public abstract partial class MapFileApi {
         /**
          * check a path against the security policy of the running engine (java.lang.System.getSecurityManager()).
@@ -41,41 +41,15 @@ namespace com.peltevik.api {
 
         /**
          * the full path of path relative to the directory DIRID, with the security check for typeAccess
-         * (attribute "path"); this class knows only DIRID 0 (path as given), FileApi knows them all.
+         * (attribute "path"); FileApi resolves the DIRIDs (GetFullPath), as it does in the DIRID forms below.
          */
-        public virtual XMLEntity resolvePath(int DIRID, String path, char typeAccess, String apiName) {
-            XMLEntity top = new XMLEntity(apiName != null ? apiName : "FullPath");
-            if (path == null || StringImpl.length(path) == 0)
-                return paramError(top, "path");
-            if (DIRID != 0) {
-                top.SetInteresting(DIRID_INVALID);
-                top.SetReturnCode(RETCODE_DIR_INVALID);
-                return top;
-            }
-            top.AddAttribute("path", path);
-            XMLEntity exclusion = IsPathExcluded(path, typeAccess, apiName);
-            if (exclusion.isInteresting) {
-                top.SetInteresting(exclusion.reason);
-                top.AddAttribute("accessRequested", exclusion.GetAttribute("accessRequested"));
-                top.SetReturnCode(exclusion.GetReturnCode());
-            }
-            return top;
-        }
+        public abstract XMLEntity resolvePath(int DIRID, String path, char typeAccess, String apiName);
 
-        public virtual bool IsPathExcluded(String path, int DIRID) {
-            return resolvePath(DIRID, path, 'r', null).IsInteresting();
-        }
+        public abstract bool IsPathExcluded(String path, int DIRID);
 
-        public virtual XMLEntity CopyFileFromUrl(String strURL, String dest, int DIRID) {
-            return CopyFileFromUrl(strURL, dest, DIRID, false);
-        }
+        public abstract XMLEntity CopyFileFromUrl(String strURL, String dest, int DIRID);
 
-        public virtual XMLEntity CopyFileFromUrl(String strURL, String dest, int DIRID, bool progress) {
-            XMLEntity full = resolvePath(DIRID, dest, 'w', "CopyFileFromUrl");
-            if (full.isInteresting)
-                return full;
-            return CopyFileFromUrl(strURL, full.GetAttribute("path"), progress);
-        }
+        public abstract XMLEntity CopyFileFromUrl(String strURL, String dest, int DIRID, bool progress);
 
         /**
          * download an http(s) URL into the file dest (attributes of top: "URL", "path", "size").
@@ -131,10 +105,7 @@ namespace com.peltevik.api {
             return top;
         }
 
-        public virtual XMLEntity DeleteFile(String src, int DIRID) {
-            XMLEntity full = resolvePath(DIRID, src, 'd', "DeleteFile");
-            return full.isInteresting ? full : DeleteFile(full.GetAttribute("path"));
-        }
+        public abstract XMLEntity DeleteFile(String src, int DIRID);
 
         /**
          * delete a directory and everything in it.
@@ -161,20 +132,11 @@ namespace com.peltevik.api {
             return top;
         }
 
-        public virtual XMLEntity DeleteDirectory(String directory, int DIRID) {
-            XMLEntity full = resolvePath(DIRID, directory, 'd', "DeleteDirectory");
-            return full.isInteresting ? full : DeleteDirectory(full.GetAttribute("path"));
-        }
+        public abstract XMLEntity DeleteDirectory(String directory, int DIRID);
 
-        public virtual XMLEntity MakeDirectory(String directory, int DIRID) {
-            XMLEntity full = resolvePath(DIRID, directory, 'w', "MakeDirectory");
-            return full.isInteresting ? full : MakeDirectory(full.GetAttribute("path"));
-        }
+        public abstract XMLEntity MakeDirectory(String directory, int DIRID);
 
-        public virtual XMLEntity FileExists(String filePath, int DIRID) {
-            XMLEntity full = resolvePath(DIRID, filePath, 'r', "FileExists");
-            return full.isInteresting ? full : FileExists(full.GetAttribute("path"));
-        }
+        public abstract XMLEntity FileExists(String filePath, int DIRID);
 
         /**
          * the last n lines of a text file as attributes line1..lineN ("lines" = their number).
@@ -183,10 +145,7 @@ namespace com.peltevik.api {
             return headTail(filename, n, false);
         }
 
-        public virtual XMLEntity Tail(String filename, int DIRID, int n) {
-            XMLEntity full = resolvePath(DIRID, filename, 'r', "Tail");
-            return full.isInteresting ? full : Tail(full.GetAttribute("path"), n);
-        }
+        public abstract XMLEntity Tail(String filename, int DIRID, int n);
 
         /**
          * the first n lines of a text file as attributes line1..lineN ("lines" = their number).
@@ -195,10 +154,7 @@ namespace com.peltevik.api {
             return headTail(filename, n, true);
         }
 
-        public virtual XMLEntity Head(String filename, int DIRID, int n) {
-            XMLEntity full = resolvePath(DIRID, filename, 'r', "Head");
-            return full.isInteresting ? full : Head(full.GetAttribute("path"), n);
-        }
+        public abstract XMLEntity Head(String filename, int DIRID, int n);
 
         private XMLEntity headTail(String filename, int n, bool head) {
             XMLEntity top = new XMLEntity(head ? "Head" : "Tail");
@@ -324,9 +280,6 @@ namespace com.peltevik.api {
             return top;
         }
 
-        public virtual XMLEntity ComputeCRC32(String filename, int DIRID) {
-            XMLEntity full = resolvePath(DIRID, filename, 'r', "ComputeCRC32");
-            return full.isInteresting ? full : ComputeCRC32(full.GetAttribute("path"));
-        }
+        public abstract XMLEntity ComputeCRC32(String filename, int DIRID);
     }
 }
