@@ -77,7 +77,7 @@ public class SapiTests
         Assert.Contains("custom start ran", custom.Out);
         Assert.Contains("<msg>custom stop ran</msg>", custom.Result());
 
-        var fallback = new Launcher().Sapi(map, "-sa", start, "-so", stop, "-safail", "startbad", "-sofail", "stopbad");
+        var fallback = new Launcher().Sapi(map, "-sa", start, "-so", stop, "-safail", "-sofail");
         Assert.Equal(0, fallback.ExitCode);
         Assert.DoesNotContain("custom start ran", fallback.Out);
         string xml = fallback.Result();

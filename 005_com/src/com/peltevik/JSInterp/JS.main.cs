@@ -96,8 +96,8 @@ namespace com.peltevik.JSInterp
                 else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-pchealth")) JS.is_pch = true;
                 else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-S")) JS.use_security = true;
                 else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-sapi")) JS.use_simple_api = true;
-                else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-safail")) JS.sapi_start_failure = JS.reasonArg(args, ref i, "sapi start failed to verify");
-                else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-sofail")) JS.sapi_stop_failure = JS.reasonArg(args, ref i, "sapi stop failed to verify");
+                else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-safail")) JS.sapi_start_failure = "sapi start failed to verify";
+                else if (com.ms.vjsharp.lang.StringImpl.equals(a, "-sofail")) JS.sapi_stop_failure = "sapi stop failed to verify";
                 else if (com.ms.vjsharp.lang.StringImpl.indexOf(JS.argOptions, new StringBuffer().append(" ").append(a).append(" ").ToString()) >= 0)
                 {
                     if (i + 1 >= args.Length)
@@ -170,16 +170,6 @@ namespace com.peltevik.JSInterp
             else if (com.ms.vjsharp.lang.StringImpl.equals(opt, "-so")) JS.sapi_stop_path = val;
             else if (com.ms.vjsharp.lang.StringImpl.equals(opt, "-mp")) JS.mappath = val;
             else if (com.ms.vjsharp.lang.StringImpl.equals(opt, "-maproot")) JS.maproot = val;
-        }
-
-        // -safail/-sofail: an optional reason (a following word that is neither an option nor the work dir).
-        static string reasonArg(string[] args, ref int i, string dflt)
-        {
-            if (i + 2 < args.Length && !com.ms.vjsharp.lang.StringImpl.startsWith(args[i + 1], "-"))
-            {
-                return args[++i];
-            }
-            return dflt;
         }
 
         // The logs (util.Log.log, the interpreter's four, the script APIs') share one writer chosen by the prefs' GlobalSettings.LOG_LEVEL
