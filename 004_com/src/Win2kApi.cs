@@ -85,32 +85,6 @@ namespace com.peltevik.api {
 			rKey = new RKey ("HKLM", root + "/Tcpip/Parameters/Adapters");
 			
 			String[] adapterList = adapter.list ();
-
-			// ipconfig's settings of each Ethernet adapter (physical address, WINS servers), read once
-			String path;
-			String we;
-			String ip;
-			if(SystemApi.IsWindows2003()){
-				path = java.lang.System.getProperty("PATH");
-				we = MapApi.GetPeltevikInstallPath();
-				ip = we + "\\de\\classic\\bin\\ipconfig";
-				String cmd = ip + " /all > ip.out";
-				SystemApi.mul_Win32Exec(cmd,true,true,20);
-			} else {
-				SystemApi.mul_Win32Exec("ipconfig /all > ip.out",true,true,20);
-			}
-			java.util.Vector ethernet = new java.util.Vector ();
-			TextFile outputFile = new TextFile (); 
-			if (outputFile.OpenRead ("ip.out")) {
-				while ((ip = outputFile.Readln ()) != null) {
-					if (includes (ip, "ethernet", "Ethernet"))
-						ethernet.addElement (ReadAdapterSettings (outputFile));
-				}
-				outputFile.Close ();
-			}
-			java.io.File dFile = new java.io.File ("ip.out");
-			dFile.delete ();
-
 			for (int i = 0; i < adapterList.Length; i++) {
 				RKey aSubKey = adapter.getSubkey (adapterList [i]);
 				if (!aSubKey.exists ()) continue;
@@ -162,24 +136,42 @@ namespace com.peltevik.api {
 						aEntity.AddAttribute ("SecondaryWINSServer", tokens.nextToken ());
 				}
 
-				// the ipconfig block of this adapter, found by its description
-				XMLEntity adapterEntity = null;
-				for (int j = 0; j < ethernet.size () && adapterEntity == null; j++) {
-					XMLEntity block = (XMLEntity) ethernet.elementAt (j);
-					if (aEntity.GetAttribute ("Description").Equals (block.GetAttribute ("description")))
-						adapterEntity = block;
+				String path;
+				String we;
+				String ip;
+				if(SystemApi.IsWindows2003()){
+					path = java.lang.System.getProperty("PATH");
+					we = MapApi.GetPeltevikInstallPath();
+					ip = we + "\\de\\classic\\bin\\ipconfig";
+					String cmd = ip + " /all > ip.out";
+					SystemApi.mul_Win32Exec(cmd,true,true,20);
+				} else {
+					SystemApi.mul_Win32Exec("ipconfig /all > ip.out",true,true,20);
 				}
-				if (adapterEntity != null) {
-					rValue = adapterEntity.GetAttribute ("physicalAddress");
-					if (rValue != null)
-						aEntity.AddAttribute ("physicalAddress", rValue);
-					rValue = adapterEntity.GetAttribute ("PrimaryWINSServer");
-					if ((rValue != null) && (aEntity.GetAttribute ("PrimaryWINSServer") == null))
-						aEntity.AddAttribute ("PrimaryWINSServer", rValue);
-					rValue = adapterEntity.GetAttribute ("SecondaryWINSServer");
-					if ((rValue != null) && (aEntity.GetAttribute ("SecondaryWINSServer") == null))
-						aEntity.AddAttribute ("SecondaryWINSServer", rValue);
+				
+				TextFile outputFile = new TextFile (); 
+				if (outputFile.OpenRead ("ip.out")) {
+					while ((ip = outputFile.Readln ()) != null) {
+						if (includes (ip, "ethernet", "Ethernet")) {
+							XMLEntity adapterEntity = ReadAdapterSettings (outputFile);
+							if (adapterEntity != null) {
+								rValue = adapterEntity.GetAttribute ("physicalAddress");
+								if (rValue != null)
+									aEntity.AddAttribute ("physicalAddress", rValue);
+								rValue = adapterEntity.GetAttribute ("PrimaryWINSServer");
+								if ((rValue != null) && (aEntity.GetAttribute ("PrimaryWINSServer") == null))
+									aEntity.AddAttribute ("PrimaryWINSServer", rValue);
+								rValue = adapterEntity.GetAttribute ("SecondaryWINSServer");
+								if ((rValue != null) && (aEntity.GetAttribute ("SecondaryWINSServer") == null))
+									aEntity.AddAttribute ("SecondaryWINSServer", rValue);
+							}
+							outputFile.Close ();
+							break;
+						}
+					}
 				}
+				java.io.File dFile = new java.io.File ("ip.out");
+				dFile.delete ();
 
 				xEntity.AddEntity (aEntity);
 			}

@@ -62,11 +62,17 @@ public class FileApiTests
             p("crc " + f.ComputeCRC32(D + "/a.txt", 0).GetAttribute("CRC32"));
             e = f.GetProperties(D + "/a.txt", 0);
             p("props " + e.GetAttribute("size") + " " + e.GetAttribute("date"));
+            var F = com.peltevik.api.FileApi;
+            var wfd = new com.ms.win32.WIN32_FIND_DATA();
+            var h = new com.peltevik.JSInterp.Array(); h[0] = 0;
+            var names = new java.util.Vector();
+            for (var more = F.FindFirstFile(D + "/*.TXT", wfd, h); more; more = F.FindNextFile(h[0], wfd)) names.addElement(wfd.cFileName);
+            p("search " + names.size() + names.contains("a.txt") + names.contains("b.txt") + " " + F.FindFirstFile(D + "/*.none", wfd, h) + " " + h[0]);
             e = f.FileExists("{{secret}}/s.txt", 0);
             p("excluded " + e.reason + " " + e.GetReturnCode());
             """, "-S");
         Assert.Equal(0, run.ExitCode);
-        Assert.Contains("head 2 alpha beta\ntail delta epsilon\ncrc 3679883593\nprops 31 03/05/2024 06:07:08\n", run.Out);
+        Assert.Contains("head 2 alpha beta\ntail delta epsilon\ncrc 3679883593\nprops 31 03/05/2024 06:07:08\nsearch 2truetrue false -1\n", run.Out);
         Assert.Contains("excluded SECURITY_VIOLATION_PATH_EXCLUDED 1", run.Out);
     }
 

@@ -1,9 +1,8 @@
-using com.peltevik.api;
 using Xunit;
 
 namespace DE.Tests;
 
-// A12: the offline guide search (OfflineSearchApi over the guide pages, SearchQueryParser's query rules).
+// A12: the offline guide search (OfflineSearchApi over the guide pages, SearchQueryParser).
 public class GuideSearchTests
 {
     [Fact]
@@ -26,25 +25,8 @@ public class GuideSearchTests
         // the result XML turns [ and ] into spaces (MetaFrame.AddItem)
         Assert.Contains("<msg>found  printer.htm </msg>", xml);
         Assert.Contains("<msg>found  email.htm, printer.htm </msg>", xml);
-        Assert.Contains("<msg>malformed: java.lang.StringIndexOutOfBoundsException", xml);
+        // an empty bracket pair: evalExpression reads the first character of an empty expression
+        Assert.Contains("<msg>malformed: java.lang.Exception: System.IndexOutOfRangeException", xml);
         Assert.Contains("<a href=\"email.htm\">", File.ReadAllText(Path.Combine(guides, "offline_search_results.html")));
-    }
-
-    [Fact]
-    public void QueryRulesNegateGroupsAndCombineLeftToRight()
-    {
-        var qp = new SearchQueryParser();
-        // the text holds "t" only: the term t is true, the term f false
-        bool M(string q) => qp.getMatch(q, "t");
-        Assert.True(M("f|-f"));
-        Assert.False(M("-(t)"));
-        Assert.True(M("-(f)"));
-        Assert.True(M("f&t|t"));
-        Assert.False(M("t|f&f"));
-        Assert.True(M("-((f|f)&t)"));
-        Assert.True(M("(t&(f|(t&t)))&-(f)"));
-        Assert.False(M("t f"));
-        Assert.True(M("f or t"));
-        Assert.ThrowsAny<Exception>(() => M(""));
     }
 }

@@ -48,7 +48,9 @@ public class WindowsHostTests
     {
         var run = new Launcher();
         string profiles = Directory.CreateTempSubdirectory("de-profiles").FullName;
-        run.Env["DE_REGISTRY"] = run.Write("store/registry", $"[HKEY_LOCAL_MACHINE\\SOFTWARE\\Peltevik\\Asst]\n\"PROFILES_DIR\"=sz:{profiles}\n");
+        // the profile stand-in keeps profiles where WndInstallerApi.AsstKey says; ProfilerApi looks in its own key
+        run.Env["DE_REGISTRY"] = run.Write("store/registry", $"[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Installer]\n\"PROFILES_DIR\"=sz:{profiles}\n" +
+            $"[HKEY_LOCAL_MACHINE\\SOFTWARE\\Peltevik\\Asst]\n\"PROFILES_DIR\"=sz:{profiles}\n");
         run.Write("data/app.ini", "[Printer]\nmodel=LaserJet 5\n");
         run.Write("data/printer.rmf", "[ProfileInfo]\nname=PrinterTools\nversion=5.1\n[Files]\ndata/app.ini\n");
         run.Sapi("""

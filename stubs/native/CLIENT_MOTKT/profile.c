@@ -1,6 +1,7 @@
 /* Stands in for client_motkt.dll's profile entries (ProfilerApi): generate a profile from a manifest,
  * check or compare it against the machine, check all profiles, restore or roll back, delete.
- * A profile is the folder <PROFILES_DIR>\<name>: PROFILES_DIR is the value of HKLM\SOFTWARE\Peltevik\Asst
+ * A profile is the folder <PROFILES_DIR>\<name>: PROFILES_DIR is the value of
+ * HKLM\Software\Microsoft\Windows\CurrentVersion\Installer (WndInstallerApi.AsstKey)
  * in the registry stand-in (mdl_GetRegistryEntry of libMOTIVEDE.so beside this library), <name> the
  * manifest's [ProfileInfo] name. The manifest is a map-args file ([Section] lines, then entries,
  * %XX-encoded as MapArgs reads them); its [Files] entries, one path a line, are the files profiled.
@@ -121,7 +122,7 @@ static char *profiles_dir(void)
         void *h = dlopen(path, RTLD_NOW | RTLD_LOCAL);
         if (!h || !(get = (get_entry_fn)dlsym(h, "mdl_GetRegistryEntry"))) return NULL;
     }
-    uint32_t p = (uint32_t)get("HKLM", "SOFTWARE\\Peltevik\\Asst", "PROFILES_DIR");
+    uint32_t p = (uint32_t)get("HKLM", "Software\\Microsoft\\Windows\\CurrentVersion\\Installer", "PROFILES_DIR");
     NativeEntity *e = (NativeEntity *)(uintptr_t)p;
     if (!e || e->isInteresting || !e->attributes) return NULL;
     for (uint32_t *a = (uint32_t *)(uintptr_t)e->attributes; *a; a++) {

@@ -156,8 +156,9 @@ static void find_end(int h)
     search[h].d = NULL;
 }
 
-/* A search handle (1..64), or -1 (INVALID_HANDLE_VALUE) when nothing matches. */
-EXPORT int FindFirstFile(const char *pattern, find_data *fd)
+/* Non-zero with the first match in fd and the search handle (1..64) in *pSearchHandle; 0 when nothing
+ * matches (the handle then -1, INVALID_HANDLE_VALUE). */
+EXPORT int FindFirstFile(const char *pattern, find_data *fd, int32_t *pSearchHandle)
 {
     const char *p = pattern ? pattern : "";
     if (isalpha((unsigned char)p[0]) && p[1] == ':') p += 2;
@@ -176,10 +177,12 @@ EXPORT int FindFirstFile(const char *pattern, find_data *fd)
     if (h < 0) {
         if (d) closedir(d);
         free(dir); free(mask);
-        return -1;
+    } else if (!find_next(h, fd)) {
+        find_end(h);
+        h = -1;
     }
-    if (!find_next(h, fd)) { find_end(h); return -1; }
-    return h;
+    if (pSearchHandle) *pSearchHandle = h;
+    return h > 0;
 }
 
 /* Non-zero with the next match in fd; 0 at the end (the search is then over). */

@@ -37,7 +37,7 @@ namespace com.peltevik.api
 		[DllImport("KERNEL32", EntryPoint="FindFirstFile", CharSet=CharSet.Ansi, SetLastError=true)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
-		private static extern int FindFirstFileNative(string wsSearchFile, [In] [Out] WIN32_FIND_DATA.WIN32_FIND_DATAHelper wfd);
+		private static extern bool FindFirstFileNative(string wsSearchFile, [In] [Out] WIN32_FIND_DATA.WIN32_FIND_DATAHelper wfd, [In] [Out] int[] pSearchHandle);
 
 		[DllImport("KERNEL32", EntryPoint="FindNextFile", CharSet=CharSet.Ansi, SetLastError=true)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
@@ -369,7 +369,7 @@ namespace com.peltevik.api
 
 		[com.ms.vjsharp.cor.PInvokeHelperNameAttribute("FindFirstFile<PInvokeHelper>KERNEL32")]
 		[com.ms.vjsharp.cor.JavaFlags(264)]
-		public static int FindFirstFile(string wsSearchFile, WIN32_FIND_DATA wfd)
+		public static bool FindFirstFile(string wsSearchFile, WIN32_FIND_DATA wfd, [In] [Out] int[] pSearchHandle)
 		{
 			string searchFile = JavaStructMarshalHelper.marshalToSystemString(wsSearchFile);
 			WIN32_FIND_DATA.WIN32_FIND_DATAHelper helper;
@@ -381,7 +381,7 @@ namespace com.peltevik.api
 			{
 				helper = (WIN32_FIND_DATA.WIN32_FIND_DATAHelper)wfd.getUrtStruct();
 			}
-			int result = FileApi.FindFirstFileNative(searchFile, helper);
+			bool result = FileApi.FindFirstFileNative(searchFile, helper, pSearchHandle);
 			if (wfd != null)
 			{
 				wfd.copyToJavaStruct(helper);

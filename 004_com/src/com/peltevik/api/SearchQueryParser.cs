@@ -24,10 +24,6 @@ public partial class SearchQueryParser
     }
 
 
-    // Evaluates an expression of T and F joined by & and |, strictly left to right (no precedence):
-    // the first operand sets the result, each & or | combines it with the next operand. An operand is
-    // T, F or a bracketed expression (brackets nest; an unclosed one runs to the end); - before an
-    // operand negates it. An empty expression (or empty brackets) fails on its first character.
     private bool evalExpression(string text)
     {
         bool or = false;
@@ -44,72 +40,116 @@ public partial class SearchQueryParser
         int len = text.Length;
 
         int j = 0;
-        // the first character is read as the code always did: an empty expression has none
-        // (java.lang.StringIndexOutOfBoundsException)
-        StringImpl.charAt(text, j);
+        if (text[j] == '(')
+            j++;
 
         for (; j < len; j++)
         {
-            char c = StringImpl.charAt(text, j);
             if (DEBUG)
-                System.@out.println("current char = " + c + " thisResult = " + thisResult + "; mainResult = " + mainResult + "; prohibited = " + prohibited + "; and = " + and + "; or = " + or);
-            if (c == '(')
+                System.@out.println("current char = " + text[j] + " thisResult = " + thisResult + "; mainResult = " + mainResult + "; prohibited = " + prohibited + "; and = " + and + "; or = " + or);
+            if (text[j] == '(')
             {
                 int k = j + 1;
-                int depth = 1;
                 java.lang.StringBuffer innerExpression = new java.lang.StringBuffer("");
-                while (k < len)
+                while (k < len && text[k] != ')')
                 {
-                    if (StringImpl.charAt(text, k) == '(')
-                        depth++;
-                    else if (StringImpl.charAt(text, k) == ')' && --depth == 0)
-                        break;
-                    innerExpression.append(StringImpl.charAt(text, k));
+                    innerExpression.append(text[k]);
                     k++;
                 }
                 if (DEBUG)
                     System.@out.println("\n\n Inner Evaluating =" + innerExpression.ToString());
-                thisResult = evalExpression(innerExpression.ToString());
+                bool innerResult = evalExpression(innerExpression.ToString());
                 if (DEBUG)
-                    System.@out.println("Inner Result  = " + thisResult + "; resetting j to " + k + " from " + j);
-                j = k;
+                    System.@out.println("Inner Result  = " + innerResult);
+                if (k < len)
+                {
+                    if (prohibited)
+                    {
+                        innerResult = flipBoolean(innerResult);
+                    }
+                    if (and)
+                        mainResult = (mainResult && innerResult);
+                    else if (or)
+                        mainResult = (mainResult || innerResult);
+
+                    if (DEBUG)
+                        System.@out.println("Resetting i to " + k + " from " + j);
+                    j = k;
+                    or = false;
+                    and = false;
+                    prohibited = false;
+                    done = false;
+                    thisResult = false;
+                }
             }
-            else if (c == '-')
-            {
+            else if (text[j] == '-')
                 prohibited = true;
-                continue;
-            }
-            else if (c == '|')
+            else if (text[j] == '|')
             {
-                or = true;
-                and = false;
-                continue;
+                if (and == true && mainResult != false)
+                {
+                    or = true;
+                    and = false;
+                }
+                else if (and == false)
+                {
+                    or = true;
+                    and = false;
+                }
+                else
+                {
+                    or = false;
+                }
             }
-            else if (c == '&')
+            else if (text[j] == '&')
             {
                 and = true;
                 or = false;
-                continue;
             }
-            else if (c == 'T')
+            else if (text[j] == 'T')
+            {
                 thisResult = true;
-            else if (c == 'F')
-                thisResult = false;
-            else
-                continue;
+                if (prohibited)
+                    thisResult = flipBoolean(thisResult);
+                if (!mainResult)
+                {
+                    if (and)
+                        mainResult = false;
+                }
+                if (thisResult == false && and != false)
+                    mainResult = false;
+                else if (mainResult && and != false && thisResult != false)
+                    mainResult = true;
+                else
+                {
+                    if (or || !and)
+                    {
+                        if (thisResult)
+                        {
+                            mainResult = true;
+                            continue;
+                        }
+                    }
 
-            if (prohibited)
-                thisResult = flipBoolean(thisResult);
-            if (!done)
-                mainResult = thisResult;
-            else if (and)
-                mainResult = (mainResult && thisResult);
-            else if (or)
-                mainResult = (mainResult || thisResult);
-            done = true;
-            or = false;
-            and = false;
-            prohibited = false;
+                    mainResult = false;
+                }
+            }
+            else if (text[j] == 'F')
+            {
+                thisResult = false;
+                if (prohibited)
+                    thisResult = flipBoolean(thisResult);
+                if (thisResult == false && and != false)
+                    mainResult = false;
+                else if (mainResult && or != false)
+                    mainResult = true;
+                else if (thisResult && and != false && mainResult != false)
+                    mainResult = true;
+                else if (thisResult && !or && !and)
+                    mainResult = true;
+                else
+                    mainResult = false;
+            }
         }
         return mainResult;
     }

@@ -489,6 +489,14 @@ namespace com.peltevik.JSInterp
 			{
 				JS.dispatchCheck(java.lang.Class.FromType(type), m is ConstructorInfo ? "<init>" : m.Name, pcls, JS.map_name, current_line);
 				object r = m is ConstructorInfo ? ((ConstructorInfo)m).Invoke(conv) : m.Invoke(obj, conv);
+				// arrays are passed by reference: what the method wrote into a copy goes back to the script Array
+				for (int i = 0; i < ps.Length; i++)
+				{
+					for (int j = 0; args[i] is Array && conv[i] is global::System.Array && j < ((Array)args[i]).length; j++)
+					{
+						((Array)args[i]).set(j, ((global::System.Array)conv[i]).GetValue(j));
+					}
+				}
 				return m is MethodInfo && ((MethodInfo)m).ReturnType == typeof(void) ? null : r;
 			}
 			catch (TargetInvocationException e)

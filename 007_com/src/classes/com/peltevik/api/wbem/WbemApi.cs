@@ -166,7 +166,7 @@ namespace com.peltevik.api.wbem
         }
 
         /// <returns>true if WBEM is supported on this platform.</returns>
-        public bool HasWBEMSupport(string @namespace){
+        public virtual bool HasWBEMSupport(string @namespace){
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
 	    }
@@ -196,7 +196,7 @@ namespace com.peltevik.api.wbem
         /// <param name="path">class of the objects to be retrieved. Can use any
         ///                    wbem wildcarding syntax (ie. "Win32_Service").</param>
         /// <returns>the entity holding the objects and the return code.</returns>
-        public XMLEntity GetObjects(string @namespace, string path){
+        public virtual XMLEntity GetObjects(string @namespace, string path){
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
 	    }
@@ -211,12 +211,12 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
+	    SetToImpersonate(wbemService, IWbemServices.iid);
+
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
 	        return current;
 	    }
-
-	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    IEnumWbemClassObject[] isiteEnum = new IEnumWbemClassObject[1];
 	    try {
@@ -332,7 +332,7 @@ namespace com.peltevik.api.wbem
         }
 
         // handle embedded object
-        public void addSubObject(string attrName, XMLEntity parent, Variant v){
+        public virtual void addSubObject(string attrName, XMLEntity parent, Variant v){
 	    if(v == null) {
 	       WbemLog.log.println("Variant for attribute " + attrName + " is null");
 	       return;
@@ -413,7 +413,7 @@ namespace com.peltevik.api.wbem
         /// <summary>
         /// Return a handle to a WBEM object, or null if it cannot be retrieved.
         /// </summary>
-        public IWbemClassObject GetObjecthandle(string @namespace, string relpath) {
+        public virtual IWbemClassObject GetObjecthandle(string @namespace, string relpath) {
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
 	    }
@@ -424,10 +424,11 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
+	    SetToImpersonate(wbemService, IWbemServices.iid);
+
+
 	    if(wbemService == null)
 	        return null;
-
-	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    IWbemClassObject[] iSite = new IWbemClassObject[1];
 	    try {
@@ -449,7 +450,7 @@ namespace com.peltevik.api.wbem
         /// <param name="relpath">object path of the desired object to retrieve.
         ///                       Example: "PhysicalMedia.Tag='\\\\.\\PHYSICALDRIVE0'"</param>
         /// <returns>result of the wbem object.</returns>
-        public XMLEntity GetObject(string @namespace, string relpath) {
+        public virtual XMLEntity GetObject(string @namespace, string relpath) {
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
 	    }
@@ -463,12 +464,12 @@ namespace com.peltevik.api.wbem
 	    current.AddAttribute("Description", "Wbem Object");
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
 	        return current;
 	    }
-	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    IWbemClassObject[] psiteObj = new IWbemClassObject[1];
 	    try {
@@ -516,7 +517,7 @@ namespace com.peltevik.api.wbem
         /// <param name="prop">property whose value is desired.</param>
         /// <returns>entity holding the value of the property. If a List is returned, the
         ///          items are separated by a '/'.</returns>
-        public XMLEntity GetObjectProperty(string @namespace, string relpath,
+        public virtual XMLEntity GetObjectProperty(string @namespace, string relpath,
 	        string prop) {
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
@@ -533,12 +534,12 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
+	    SetToImpersonate(wbemService, IWbemServices.iid);
+
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
 	        return current;
 	    }
-
-	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    IWbemClassObject[] iSite = new IWbemClassObject[1];
 	    try {
@@ -578,7 +579,7 @@ namespace com.peltevik.api.wbem
         /// <param name="prop">property whose value is to be changed.</param>
         /// <param name="val">value to place in the property</param>
         /// <returns>0 if success</returns>
-        public int putWbemObjectProperty(string @namespace, string relpath, string prop, string val) {
+        public virtual int putWbemObjectProperty(string @namespace, string relpath, string prop, string val) {
 	    if (@namespace == null){
 	        @namespace = CIM_ROOT;
 	    }
@@ -588,11 +589,11 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
+	    SetToImpersonate(wbemService, IWbemServices.iid);
+
 	    if(wbemService == null) {
 	        return 1;
 	    }
-
-	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 
 	    IWbemClassObject[] iSite = new IWbemClassObject[1];

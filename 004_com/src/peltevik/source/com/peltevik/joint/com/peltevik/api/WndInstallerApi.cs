@@ -49,7 +49,7 @@ namespace com.peltevik.api
 		public static string shellVer = "5.0";
 
 		[JavaFlags(8)]
-		public static string AsstKey = "HKLM\\SOFTWARE\\Peltevik\\Asst";
+		public static string AsstKey = "HKLM\\Software\\Microsoft\\Windows\\CurrentVersion\\Installer";
 
 		[DllImport("CLIENT_MOTKT", EntryPoint="GetProductName", CharSet=CharSet.Ansi)]
 		[JavaFlags(33034)]
