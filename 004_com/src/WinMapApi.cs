@@ -1385,7 +1385,7 @@ public class WinMapApi : MapApi
      * Equivalent to GetRegistryValue(pathToKey, null).
      */
 	public virtual bool GetDefaultRegistryValue(string pathToKey) {
-		return GetRegistryValue(pathToKey, null);
+		return GetRegistryValue(pathToKey, "");
 	}
 
     /**

@@ -73,6 +73,10 @@ public class InterpreterTests
         var run = new Launcher().Run(null, "-h");
         Assert.Contains("-sapi Use Simple Apis to initialize DE", run.Out);
         Assert.Contains("-mp Map Path", run.Out);
+        Assert.Equal(0, run.ExitCode);
+        var unknown = new Launcher().Run(null, "-zz");
+        Assert.Contains("Unknown option: -zz", unknown.Out);
+        Assert.Equal(2, unknown.ExitCode);
     }
 
     [Fact]

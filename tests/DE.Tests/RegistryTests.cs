@@ -25,16 +25,18 @@ public class RegistryTests
             out.println("read " + reg.ReadValue(K, "Name") + "|" + reg.ReadValue(K, "Count") + "|" + reg.ReadValue(K, "List").replace('\n', ','));
             out.println("lists " + mapi.GetRegistrySubkeys(K) + mapi.GetRegistrySubtree(K) + mapi.GetAllRegistryKeyValues(K));
             out.println("check " + mapi.CheckRegistryValue(K, "Count", "17") + mapi.CheckRegistryValue(K, "Name", "goodbye"));
+            out.println("default " + mapi.AddRegistryValue(K, "", "the default") + mapi.GetDefaultRegistryValue(K));
             out.println("missing " + mapi.GetRegistryValue(K + "\\Nope", "Name"));
             out.println("delete " + mapi.DeleteRegistryValue(K, "Name") + " " + reg.ReadValue(K, "Name") + " " + mapi.DeleteRegistryKey(K) + " " + reg.KeyExists(K));
             """);
         Assert.Equal(0, run.ExitCode);
-        Assert.Contains("add truetruetruetruetrue\nread hello world|17|one,two\nlists truetruetrue\ncheck 01\nmissing false\ndelete true null true false\n", run.Out);
+        Assert.Contains("add truetruetruetruetrue\nread hello world|17|one,two\nlists truetruetrue\ncheck 01\ndefault truetrue\nmissing false\ndelete true null true false\n", run.Out);
         string xml = run.Result();
         Assert.Contains("<key>Sub1</key>", xml);
         Assert.Contains("<key>Sub2</key>", xml);
         Assert.Contains("ANNOTATION=\"REG_VALUE_DIFFERENCES_FOUND\"", xml);
         Assert.Contains("<actualValue>hello world</actualValue>", xml);
+        Assert.Contains("<value>the default</value>", xml);
         Assert.Contains("ANNOTATION=\"REG_VALUE_NOT_FOUND\"", xml);
         Assert.DoesNotContain("DETest", File.ReadAllText(run.Env["DE_REGISTRY"]));
     }

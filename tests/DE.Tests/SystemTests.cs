@@ -83,4 +83,14 @@ public class SystemTests
         Assert.Contains("The Spooler service failed to start.", xml);
         Assert.Contains("<PrinterTools.Document.1>", xml);
     }
+
+    [Fact]
+    public void MapTakesAScreenSnapshotIntoTheResult()
+    {
+        var run = new Launcher().Sapi("""mapi.LogMessage("snapshot " + mapi.GetScreenSnapshot(), false);""");
+        string xml = run.Result();
+        Assert.Contains("<msg>snapshot true</msg>", xml);
+        Assert.Contains("<bmp>MF100 1 snapshot.bmp</bmp>", xml);
+        Assert.StartsWith("BM", run.Result("snapshot.bmp"));
+    }
 }

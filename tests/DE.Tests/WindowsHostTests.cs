@@ -21,6 +21,36 @@ public class WindowsHostTests
     }
 
     [Fact]
+    public void MapBuildsAndInstallsThePackageOfAProfile()
+    {
+        var run = new Launcher();
+        string profiles = Directory.CreateTempSubdirectory("de-profiles").FullName;
+        Directory.CreateDirectory(Path.Combine(profiles, "PrinterTools"));
+        run.Env["DE_REGISTRY"] = run.Write("store/registry", $"[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Installer]\n\"PROFILES_DIR\"=sz:{profiles}\n");
+        run.Env["DE_MSI_DATA"] = run.Write("data/msi.tsv", $"package\t{profiles}/MotMSIDB.msi\t{{11111111-2222-3333-4444-555555555555}}\n" +
+            "property\tProductName\tDefault\nproperty\tManufacturer\tPeltevik\n");
+        // Windows Installer is there: msi.dll of version 2.0 and msiexec.exe in the System folder, the msiexec stand-in on PATH
+        var msiDll = new byte[96];
+        msiDll[0] = (byte)'M'; msiDll[1] = (byte)'Z';
+        System.Text.Encoding.Unicode.GetBytes("VS_VERSION_INFO").CopyTo(msiDll, 6);
+        BitConverter.GetBytes(0xFEEF04BD).CopyTo(msiDll, 40);
+        BitConverter.GetBytes(2 << 16).CopyTo(msiDll, 48);
+        run.Env["DE_DIRID_11"] = run.Write("system/msiexec.exe", "").Replace("/msiexec.exe", "");
+        File.WriteAllBytes(Path.Combine(run.Env["DE_DIRID_11"], "msi.dll"), msiDll);
+        run.Env["PATH"] = Path.Combine(AppContext.BaseDirectory, "msiexec") + ":" + Environment.GetEnvironmentVariable("PATH");
+        run.Sapi("""
+            var wi = mapi.GetApi("wndinstallerapi");
+            mapi.LogXMLEntity(wi.CreateWndInstallerPackage("PrinterTools"));
+            mapi.LogXMLEntity(wi.GetProductInformation(wi.GetProductIDFromMSIFile(wi.profilerDir + "PrinterTools\\PrinterTools.msi")));
+            """);
+        string xml = run.Result();
+        Assert.Contains("WINDOWS INSTALLER INSTALL COMPLETED SUCCESSFULLY", xml);
+        Assert.Contains("<ProductName>PrinterTools</ProductName>", xml);
+        Assert.Contains("<Manufacturer>Peltevik</Manufacturer>", xml);
+        Assert.True(File.Exists(Path.Combine(profiles, "PrinterTools", "PrinterTools.msi")));
+    }
+
+    [Fact]
     public void MapMatchesAnApplicationWindowByARegularExpression()
     {
         var run = new Launcher();
@@ -72,10 +102,13 @@ public class WindowsHostTests
             var b = mapi.GetApi("browserapi");
             var h = b.StartBrowser("http://printers.example/status", 10, 20, 800, 600);
             mapi.LogMessage("browser " + h + " " + b.ShowUrl("http://printers.example/help") + " " + b.StopBrowser(h) + " " + b.StopBrowser(h), false);
+            mapi.LogMessage("page " + mapi.mul_ShowPeltevikURL("http://peltevik.example/support.htm"), false);
             """);
         Assert.Contains("<msg>browser 1 1 1 0</msg>", run.Result());
+        Assert.Contains("<msg>page 1</msg>", run.Result());
         string log = run.Result("browser.log");
         Assert.Contains("ShowUrl\thttp://printers.example/help", log);
         Assert.Contains("StopBrowser\t1\tstopped", log);
+        Assert.Contains("ShowPeltevikURL\thttp://peltevik.example/support.htm", log);
     }
 }

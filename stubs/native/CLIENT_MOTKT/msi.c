@@ -17,6 +17,7 @@
 #include <string.h>
 #include <strings.h>
 #include <sys/mman.h>
+#include <sys/random.h>
 #include <sys/stat.h>
 #include <unistd.h>
 
@@ -174,11 +175,37 @@ EXPORT int mkt_MSICheckDifference(const char *msiPathOrCode)
     return ent_done(e);
 }
 
-/* Building an .msi database needs msi.dll: always 1, "failed to update the MSI file". */
+/* Builds the package msiPath of a profile from the default package defaultMsiDb: writes the file
+ * msiPath (a line naming the package; the data file holds what it is) and adds the package to the
+ * data file, with the default's properties, ProductName the profile's name and a new ProductCode.
+ * 0 when done; 1 when the default is no package of the data file or a file cannot be written. */
 EXPORT int mkt_CreateMSIDB(const char *defaultMsiDb, const char *msiPath, const char *profileName)
 {
-    (void)defaultMsiDb; (void)msiPath; (void)profileName;
-    return 1;
+    packages d;
+    load(&d);
+    package *def = by_path(&d, defaultMsiDb);
+    unsigned char r[16];
+    char code[40], *file = msiPath ? strdup(msiPath + (isalpha((unsigned char)msiPath[0]) && msiPath[1] == ':' ? 2 : 0)) : NULL;
+    int rc = 1;
+    if (def && file && *file && profileName && getrandom(r, sizeof r, 0) == sizeof r) {
+        snprintf(code, sizeof code, "{%02X%02X%02X%02X-%02X%02X-%02X%02X-%02X%02X-%02X%02X%02X%02X%02X%02X}", r[0], r[1],
+                 r[2], r[3], r[4], r[5], r[6], r[7], r[8], r[9], r[10], r[11], r[12], r[13], r[14], r[15]);
+        for (char *q = file; *q; q++) if (*q == '\\') *q = '/';
+        FILE *m = fopen(file, "w"), *f = m ? fopen(getenv("DE_MSI_DATA"), "a+") : NULL;
+        if (f) {
+            if (fseek(f, -1, SEEK_END) == 0 && fgetc(f) != '\n') fputc('\n', f);
+            fprintf(m, "Windows Installer package %s of profile %s\n", code, profileName);
+            fprintf(f, "package\t%s\t%s\nproperty\tProductName\t%s\n", msiPath, code, profileName);
+            for (int i = 0; i < def->np; i++)
+                if (strcasecmp(def->p[i].name, "ProductName"))
+                    fprintf(f, "property\t%s\t%s\n", def->p[i].name, strcasecmp(def->p[i].name, "ProductCode") ? def->p[i].value : code);
+            rc = fclose(f) != 0;
+        }
+        if (m && fclose(m) != 0) rc = 1;
+    }
+    free(file);
+    unload(&d);
+    return rc;
 }
 
 /* ---- GetProductName: the ProductName string of the version resource (StringFileInfo) of a PE file:

@@ -1,9 +1,11 @@
 /* Stands in for motivede.dll's browser entries (BrowserApi: mul_StartBrowser, mul_ShowUrl,
- * mul_StopBrowser): no browser is opened; each request is recorded as one line appended to the file
+ * mul_StopBrowser) and the Peltevik page of WinMapApi (mul_ShowPeltevikURL): no browser is opened; each
+ * request is recorded as one line appended to the file
  * $DE_BROWSER_LOG names, else browser.log in the current directory (the work directory of a run).
  * Lines, fields separated by tabs:
  *   StartBrowser  <handle>  <url>  [<x>  <y>  <width>  <height>, when the size and place were given]
  *   ShowUrl       <url>
+ *   ShowPeltevikURL  <page>
  *   StopBrowser   <handle>  <"stopped", or "unknown" for a handle not started (or already stopped)>
  * Handles are 1, 2, ... in the order the browsers were started in this process. */
 #include "native.h"
@@ -45,6 +47,14 @@ EXPORT int mul_ShowUrl(const char *url)
 {
     pthread_mutex_lock(&browser_lock);
     int ok = record("ShowUrl\t%s\n", url ? url : "");
+    pthread_mutex_unlock(&browser_lock);
+    return ok;
+}
+
+EXPORT int mul_ShowPeltevikURL(const char *page)
+{
+    pthread_mutex_lock(&browser_lock);
+    int ok = record("ShowPeltevikURL\t%s\n", page ? page : "");
     pthread_mutex_unlock(&browser_lock);
     return ok;
 }

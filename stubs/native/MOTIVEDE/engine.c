@@ -1,5 +1,5 @@
 /* Stands in for motivede.dll's engine entries (WinMapApi): start/stop of the engine, status
- * messages to the host, cancel, attribute-string compare, opening a Peltevik page, freeing results.
+ * messages to the host, cancel, attribute-string compare, freeing results.
  * Nothing of this stand-in runs in the background, so a cancel has nothing to stop.
  * The host is the process reading stdout: status lines go there as "\x1e" "100: <text>\n",
  * the protocol of MapApi.sendStatus. Strings arrive as UTF-8 (CharSet.Ansi); bools as 4-byte BOOL. */
@@ -11,7 +11,6 @@
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
-#include <sys/wait.h>
 #include <unistd.h>
 
 static int messages;
@@ -83,39 +82,6 @@ unsigned mot_attr_set(const char *s)
 }
 
 EXPORT int mdl_FileAttribCmp(const char *a, const char *b) { return mot_attr_set(a) != mot_attr_set(b); }
-
-/* Opens a Peltevik page: hands it to the desktop's opener (xdg-open), if there is one.
- * Non-zero when handed on. */
-static int on_path(const char *prog)
-{
-    const char *path = getenv("PATH");
-    char buf[4096];
-    for (const char *p = path ? path : "/usr/bin:/bin"; *p; p += *p == ':') {
-        size_t n = strcspn(p, ":");
-        snprintf(buf, sizeof buf, "%.*s/%s", (int)n, p, prog);
-        if (access(buf, X_OK) == 0) return 1;
-        p += n;
-    }
-    return 0;
-}
-
-EXPORT int mul_ShowPeltevikURL(const char *page)
-{
-    if (!page || !*page || !on_path("xdg-open")) return 0;
-    pid_t pid = fork();
-    if (pid < 0) return 0;
-    if (pid == 0) {
-        if (fork() == 0) { /* detached grandchild, so no zombie is left behind */
-            freopen("/dev/null", "w", stdout);
-            freopen("/dev/null", "w", stderr);
-            execlp("xdg-open", "xdg-open", page, (char *)NULL);
-        }
-        _exit(0);
-    }
-    int st;
-    waitpid(pid, &st, 0);
-    return 1;
-}
 
 /* Frees a result tree (apiSet names the DLL that made it; this one frees its own). */
 EXPORT void mdl_FreeEntity(int ptr, const char *apiSet) { (void)apiSet; low_free_tree(ptr); }

@@ -7,7 +7,7 @@
  * IP address; the Win9x device manager views: devices (/sys/bus/pci, /proc/bus/input/devices),
  * resources (/proc/interrupts, /proc/dma, /proc/ioports, /proc/iomem), modems (serial lines with a
  * device behind them), keyboards and mice (input devices with a kbd or mouse handler). The screen
- * snapshot needs a desktop, which these hosts lack: it fails with 1. */
+ * snapshot needs a desktop, which these hosts lack: a blank placeholder picture stands for it. */
 #define _GNU_SOURCE
 #include "native.h"
 #include <arpa/inet.h>
@@ -448,9 +448,22 @@ EXPORT int mdl_GetMouseInfo(void)
     return ent_done(e);
 }
 
-/* No desktop to take a picture of. */
+/* No desktop to take a picture of: a blank (white) 64x48 24-bit BMP at destPath stands for it.
+ * 0, or 1 when the file cannot be written. */
 EXPORT int mdl_GetScreenSnapshot(const char *destPath)
 {
-    (void)destPath;
-    return 1;
+    enum { W = 64, H = 48, ROW = W * 3, DATA = ROW * H };
+    unsigned char hdr[54] = { 'B', 'M' }, row[ROW];
+    /* little-endian: file size, pixel offset, info header size, width, height, pixel data size */
+    const int at[] = { 2, 10, 14, 18, 22, 34 }, val[] = { 54 + DATA, 54, 40, W, H, DATA };
+    for (int i = 0; i < 6; i++)
+        for (int b = 0; b < 4; b++) hdr[at[i] + b] = (unsigned char)(val[i] >> (8 * b));
+    hdr[26] = 1;  /* planes */
+    hdr[28] = 24; /* bits per pixel */
+    memset(row, 0xff, sizeof row);
+    FILE *f = destPath ? fopen(destPath, "wb") : NULL;
+    if (!f) return 1;
+    int ok = fwrite(hdr, 1, sizeof hdr, f) == sizeof hdr;
+    for (int y = 0; ok && y < H; y++) ok = fwrite(row, 1, sizeof row, f) == sizeof row;
+    return fclose(f) == 0 && ok ? 0 : 1;
 }
