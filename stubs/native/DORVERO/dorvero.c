@@ -16,7 +16,6 @@
 #define NOT_REGISTERED 3
 #define MISSING_COMPONENTS 4
 #define MISSING_GROUPS 5
-#define MISSING_ATTRIBUTES 6
 
 /* ---- the database: fields point into the file's text ---- */
 typedef struct { char *id, *name, *desc, *type, *access, *storage, *value, *pragma; } attr;
@@ -119,7 +118,6 @@ static int is_id(const char *s, int id) { char *end; long v = strtol(s, &end, 10
 
 static comp *find_comp(db *d, int id) { for (int i = 0; i < d->nc; i++) if (is_id(d->c[i].id, id)) return &d->c[i]; return NULL; }
 static group *find_group(comp *c, int id) { for (int i = 0; i < c->ng; i++) if (is_id(c->g[i].id, id)) return &c->g[i]; return NULL; }
-static int find_attr(group *g, int id) { for (int i = 0; i < g->na; i++) if (is_id(g->a[i].id, id)) return i; return -1; }
 
 /* ---- the result trees ---- */
 static ent *put_comp(ent *p, comp *c)
@@ -177,21 +175,14 @@ static void put_all_groups(ent *e, comp *c)
     }
 }
 
-/* What a query reaches: a component alone or with all below it, a group alone or with its
- * attributes, or one attribute. */
-enum depth { COMPONENT, ALL_COMPONENT, GROUP, ALL_GROUP, ATTRIBUTE };
-
-static int error(int code, const char *reason, int c, int g, int a, enum depth depth)
+static int error(int code, const char *reason, int c, int g)
 {
     ent *e = ent_new("ERROR_INFO");
     ent_flag(e, reason);
     ent_attrf(e, "ERROR_CODE", "%d", code);
-    if (depth == ATTRIBUTE) ent_attrf(e, "DESCRIPTION", "Component Id: %d Group Id: %d Attribute Id: %d", c, g, a);
-    else if (depth >= GROUP) ent_attrf(e, "DESCRIPTION", "Component Id: %d Group Id: %d", c, g);
-    else ent_attrf(e, "DESCRIPTION", "Component Id: %d", c);
+    ent_attrf(e, "DESCRIPTION", "Component Id: %d Group Id: %d", c, g);
     ent_attrf(e, "COMPONENT_ID", "%d", c);
-    if (depth >= GROUP) ent_attrf(e, "GROUP_ID", "%d", g);
-    if (depth == ATTRIBUTE) ent_attrf(e, "ATTRIBUTE_ID", "%d", a);
+    ent_attrf(e, "GROUP_ID", "%d", g);
     return ent_done(e);
 }
 
@@ -204,47 +195,39 @@ static int not_registered(void)
     return ent_done(e);
 }
 
-static int query(enum depth depth, int cid, int gid, int aid)
+/* one group of a component, with its attributes */
+static int query_group(int cid, int gid)
 {
     db d;
     if (!load(&d)) { unload(&d); return not_registered(); }
     int r;
     comp *c = find_comp(&d, cid);
-    group *g = c && depth >= GROUP ? find_group(c, gid) : NULL;
-    int a = g && depth == ATTRIBUTE ? find_attr(g, aid) : -1;
-    if (!c) r = error(MISSING_COMPONENTS, "ERROR RETRIEVING COMPONENTS", cid, gid, aid, depth);
-    else if (depth >= GROUP && !g) r = error(MISSING_GROUPS, "ERROR RETRIEVING GROUPS", cid, gid, aid, depth);
-    else if (depth == ATTRIBUTE && a < 0) r = error(MISSING_ATTRIBUTES, "ERROR RETRIEVING ATTRIBUTES", cid, gid, aid, depth);
+    group *g = c ? find_group(c, gid) : NULL;
+    if (!c) r = error(MISSING_COMPONENTS, "ERROR RETRIEVING COMPONENTS", cid, gid);
+    else if (!g) r = error(MISSING_GROUPS, "ERROR RETRIEVING GROUPS", cid, gid);
     else {
-        ent *root = ent_new("DMI_INFO"), *ce;
-        if (depth == ATTRIBUTE) ent_attrf(root, "DESCRIPTION", "Component Id: %d Group Id: %d Attribute Id: %d", cid, gid, aid);
-        else if (depth >= GROUP) ent_attrf(root, "DESCRIPTION", "Component Id: %d Group Id: %d", cid, gid);
-        else ent_attrf(root, "DESCRIPTION", "Component Id: %d", cid);
-        ce = put_comp(root, c);
-        if (depth == ALL_COMPONENT) put_all_groups(ce, c);
-        else if (depth >= GROUP) {
-            ent *ge = put_group(ce, g);
-            if (depth == ALL_GROUP) for (int k = 0; k < g->na; k++) put_attr(ge, g, k);
-            else if (depth == ATTRIBUTE) put_attr(ge, g, a);
-        }
+        ent *root = ent_new("DMI_INFO");
+        ent_attrf(root, "DESCRIPTION", "Component Id: %d Group Id: %d", cid, gid);
+        ent *ge = put_group(put_comp(root, c), g);
+        for (int k = 0; k < g->na; k++) put_attr(ge, g, k);
         r = ent_done(root);
     }
     unload(&d);
     return r;
 }
 
-/* all components: one DMI_INFO a component, each as its component query gives it */
-static int query_all(enum depth depth)
+/* all components: one DMI_INFO a component, with all below it when all is set */
+static int query_all(int all)
 {
     db d;
     if (!load(&d)) { unload(&d); return not_registered(); }
     ent *root = ent_new("DMI_INFO");
-    ent_attr(root, "DESCRIPTION", depth == ALL_COMPONENT ? "All information for all DMI Components" : "All DMI Components");
+    ent_attr(root, "DESCRIPTION", all ? "All information for all DMI Components" : "All DMI Components");
     for (int i = 0; i < d.nc; i++) {
         ent *info = ent_add(root, "DMI_INFO");
         ent_attrf(info, "DESCRIPTION", "Component Id: %s", d.c[i].id);
         ent *ce = put_comp(info, &d.c[i]);
-        if (depth == ALL_COMPONENT) put_all_groups(ce, &d.c[i]);
+        if (all) put_all_groups(ce, &d.c[i]);
     }
     unload(&d);
     return ent_done(root);
@@ -259,10 +242,6 @@ EXPORT int mdl_RegisteredWithDMI_SP(void)
     return registered;
 }
 
-EXPORT int mdl_GetAllInfoForAllDmiComponents(void) { return query_all(ALL_COMPONENT); }
-EXPORT int mdl_GetAllDmiComponents(void) { return query_all(COMPONENT); }
-EXPORT int mdl_GetComponentInfo(int iCompId) { return query(COMPONENT, iCompId, 0, 0); }
-EXPORT int mdl_GetAllComponentInfo(int iCompId) { return query(ALL_COMPONENT, iCompId, 0, 0); }
-EXPORT int mdl_GetGroupInfo(int iCompId, int iGroupId) { return query(GROUP, iCompId, iGroupId, 0); }
-EXPORT int mdl_GetAllGroupInfo(int iCompId, int iGroupId) { return query(ALL_GROUP, iCompId, iGroupId, 0); }
-EXPORT int mdl_GetAttributeInfo(int iCompId, int iGroupId, int iAttrId) { return query(ATTRIBUTE, iCompId, iGroupId, iAttrId); }
+EXPORT int mdl_GetAllInfoForAllDmiComponents(void) { return query_all(1); }
+EXPORT int mdl_GetAllDmiComponents(void) { return query_all(0); }
+EXPORT int mdl_GetAllGroupInfo(int iCompId, int iGroupId) { return query_group(iCompId, iGroupId); }

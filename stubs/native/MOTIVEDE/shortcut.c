@@ -1,8 +1,7 @@
 /* Stands in for motivede.dll's shortcut entries (FileApi): the properties of a Windows shortcut
- * (.lnk, read in the MS-SHLLINK format), and the check of the start menu and desktop links. On
- * Linux the start menu is the freedesktop menu (.desktop files in /usr/share/applications and
- * ~/.local/share/applications, or $DE_STARTMENU) and the desktop ~/Desktop (or $DE_DESKTOP); a
- * link is broken when its target (.lnk target, or a .desktop TryExec/Exec program) is missing. */
+ * (.lnk, read in the MS-SHLLINK format), and the check of the start menu links. On Linux the start
+ * menu is the freedesktop menu (.desktop files in /usr/share/applications and
+ * ~/.local/share/applications, or $DE_STARTMENU); a link is broken when its target (.lnk target, or a .desktop TryExec/Exec program) is missing. */
 #define _GNU_SOURCE
 #include "native.h"
 #include <dirent.h>
@@ -206,14 +205,6 @@ EXPORT int mdl_CheckStartMenuLinks(void)
 {
     char *d = folders("DE_STARTMENU", "/usr/share/applications:%s/.local/share/applications");
     int r = check_links("StartMenuLinks", d);
-    free(d);
-    return r;
-}
-
-EXPORT int mdl_CheckDesktopShortcuts(void)
-{
-    char *d = folders("DE_DESKTOP", "%s/Desktop");
-    int r = check_links("DesktopShortcuts", d);
     free(d);
     return r;
 }

@@ -1,73 +1,10 @@
 using System;
 
 namespace com.peltevik.api.dmi{
-  // The other half of DmiApi: one component, one group, and a whole group with its attribute
-  // values (for a table group, the row the key values choose), the table helpers of
-  // _extractTableRow, and the log of the service provider's errors.
+  // The other half of DmiApi: a whole group with its attribute values (for a table group, the row
+  // the key values choose), the table helpers of _extractTableRow, and the log of the service
+  // provider's errors.
   public partial class DmiApi {
-    
-    public virtual XMLEntity GetComponentInfo(String strCompId) {
-      XMLEntity compInfo = new XMLEntity("GetComponentInfo");
-      int iCompId = _parseId(strCompId);
-      if (iCompId < 0)
-	return paramError(compInfo, "strCompId");
-      
-      int ptr = mdl_GetComponentInfo(iCompId);
-      
-      AuditLog.write(mc.bind("getDmiCompInfo",
-			     "Retrieved information for DMI component {0}",
-			     strCompId));
-      
-      XMLEntity rootEntity = MotEntity.Create(ptr);
-      
-      if (rootEntity.IsInteresting())
-	_logDmiError(rootEntity);
-      
-      return rootEntity;
-    }
-    
-    public virtual XMLEntity GetAllComponentInfo(String strCompId) {
-      XMLEntity compInfo = new XMLEntity("GetAllComponentInfo");
-      int iCompId = _parseId(strCompId);
-      if (iCompId < 0)
-	return paramError(compInfo, "strCompId");
-      
-      int ptr = mdl_GetAllComponentInfo(iCompId);
-      
-      AuditLog.write(mc.bind("getAllDmiCompInfo",
-			     "Retrieved all information for DMI component {0}",
-			     strCompId));
-      
-      XMLEntity rootEntity = MotEntity.Create(ptr);
-      
-      if (rootEntity.IsInteresting())
-	_logDmiError(rootEntity);
-      
-      return rootEntity;
-    }
-    
-    public virtual XMLEntity GetGroupInfo(String strCompId, String strGroupId) {
-      XMLEntity groupInfo = new XMLEntity("GetGroupInfo");
-      int iCompId = _parseId(strCompId);
-      if (iCompId < 0)
-	return paramError(groupInfo, "strCompId");
-      int iGroupId = _parseId(strGroupId);
-      if (iGroupId < 0)
-	return paramError(groupInfo, "strGroupId");
-      
-      int ptr = mdl_GetGroupInfo(iCompId, iGroupId);
-      
-      AuditLog.write(mc.bind("getDmiGroupInfo",
-			     "Retrieved information for DMI group {0} of component {1}",
-			     strGroupId, strCompId));
-      
-      XMLEntity rootEntity = MotEntity.Create(ptr);
-      
-      if (rootEntity.IsInteresting())
-	_logDmiError(rootEntity);
-      
-      return rootEntity;
-    }
     
     public virtual XMLEntity GetAllGroupInfo(String strCompId, String strGroupId,
 					     com.peltevik.JSInterp.Array arrjsKeyValues) {

@@ -38,7 +38,6 @@ namespace com.ms.vjsharp.lang
             return s.Length - o.Length;
         }
 
-        public static int compareToIgnoreCase(string s, string o) => compareTo(toLowerCase(toUpperCase(s)), toLowerCase(toUpperCase(o)));
 
         public static int indexOf(string s, int ch) => indexOf(s, ch, 0);
         public static int indexOf(string s, int ch, int from)
@@ -91,8 +90,6 @@ namespace com.ms.vjsharp.lang
         }
 
         public static string intern(string s) => string.Intern(nn(s));
-        public static string concat(string s, string o) => nn(s) + nn(o);
-        public static char[] toCharArray(string s) => nn(s).ToCharArray();
 
         public static int hashCode(string s)
         {
