@@ -29,15 +29,10 @@ public class WindowsHostTests
         run.Env["DE_REGISTRY"] = run.Write("store/registry", $"[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Installer]\n\"PROFILES_DIR\"=sz:{profiles}\n");
         run.Env["DE_MSI_DATA"] = run.Write("data/msi.tsv", $"package\t{profiles}/MotMSIDB.msi\t{{11111111-2222-3333-4444-555555555555}}\n" +
             "property\tProductName\tDefault\nproperty\tManufacturer\tPeltevik\n");
-        // Windows Installer is there: msi.dll of version 2.0 and msiexec.exe in the System folder, the msiexec stand-in on PATH
-        var msiDll = new byte[96];
-        msiDll[0] = (byte)'M'; msiDll[1] = (byte)'Z';
-        System.Text.Encoding.Unicode.GetBytes("VS_VERSION_INFO").CopyTo(msiDll, 6);
-        BitConverter.GetBytes(0xFEEF04BD).CopyTo(msiDll, 40);
-        BitConverter.GetBytes(2 << 16).CopyTo(msiDll, 48);
-        run.Env["DE_DIRID_11"] = run.Write("system/msiexec.exe", "").Replace("/msiexec.exe", "");
-        File.WriteAllBytes(Path.Combine(run.Env["DE_DIRID_11"], "msi.dll"), msiDll);
-        run.Env["PATH"] = Path.Combine(AppContext.BaseDirectory, "msiexec") + ":" + Environment.GetEnvironmentVariable("PATH");
+        // Windows Installer is there, as README says: its stand-in folder on PATH and as the System folder (msi.dll, msiexec.exe)
+        string msiexec = Path.Combine(AppContext.BaseDirectory, "msiexec");
+        run.Env["DE_DIRID_11"] = msiexec;
+        run.Env["PATH"] = msiexec + ":" + Environment.GetEnvironmentVariable("PATH");
         run.Sapi("""
             var wi = mapi.GetApi("wndinstallerapi");
             mapi.LogXMLEntity(wi.CreateWndInstallerPackage("PrinterTools"));
@@ -81,17 +76,24 @@ public class WindowsHostTests
         // the profile stand-in keeps profiles where WndInstallerApi.AsstKey says; ProfilerApi looks in its own key
         run.Env["DE_REGISTRY"] = run.Write("store/registry", $"[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Installer]\n\"PROFILES_DIR\"=sz:{profiles}\n" +
             $"[HKEY_LOCAL_MACHINE\\SOFTWARE\\Peltevik\\Asst]\n\"PROFILES_DIR\"=sz:{profiles}\n");
-        run.Write("data/app.ini", "[Printer]\nmodel=LaserJet 5\n");
+        File.SetLastWriteTimeUtc(run.Write("data/app.ini", "[Printer]\nmodel=LaserJet 5\n"), new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc));
         run.Write("data/printer.rmf", "[ProfileInfo]\nname=PrinterTools\nversion=5.1\n[Files]\ndata/app.ini\n");
+        // profiled, changed, restored: the file is back as it was profiled, its last-write time too
         run.Sapi("""
             var p = mapi.GetApi("profilerapi");
             mapi.LogXMLEntity(p.GenProfile("data/printer.rmf"));
             mapi.LogMessage("profile " + p.GetName() + " " + p.GetVersion() + " " + p.IsProfiled(p.GetName()), false);
+            var w = new java.io.FileWriter("data/app.ini");
+            w.write("[Printer]\nmodel=none\n");
+            w.close();
+            mapi.LogXMLEntity(p.RestoreProfile());
             mapi.LogXMLEntity(p.CheckProfile());
             """);
         string xml = run.Result();
         Assert.Contains("<msg>profile PrinterTools 5.1 true</msg>", xml);
-        Assert.Contains("no differences found", xml);
+        Assert.Contains("<restored>1</restored>", xml);
+        Assert.Matches(@"<CheckProfile_PrinterTools>\s*<profileDir>[^<]*</profileDir>\s*<Annotation>no differences found</Annotation>", xml);
+        Assert.Equal("[Printer]\nmodel=LaserJet 5\n", File.ReadAllText(Path.Combine(run.WorkDir, "data/app.ini")));
         Assert.True(File.Exists(Path.Combine(profiles, "PrinterTools", "kt.pmf")));
     }
 

@@ -18,6 +18,7 @@
 #include <dirent.h>
 #include <dlfcn.h>
 #include <errno.h>
+#include <fcntl.h>
 #include <ftw.h>
 #include <limits.h>
 #include <libgen.h>
@@ -165,6 +166,12 @@ static int copy_file(const char *src, const char *dst)
     if (in && ferror(in)) ok = 0;
     if (in) fclose(in);
     if (out && fclose(out) != 0) ok = 0;
+    /* as CopyFile, the copy keeps its source's last-write time */
+    struct stat st;
+    if (ok && stat(src, &st) == 0) {
+        struct timespec t[2] = { st.st_atim, st.st_mtim };
+        ok = utimensat(AT_FDCWD, dst, t, 0) == 0;
+    }
     return ok;
 }
 
