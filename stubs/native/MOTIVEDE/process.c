@@ -133,10 +133,30 @@ static void reap_later(pid_t pid)
     pthread_attr_destroy(&a);
 }
 
+/* Whether the shell started for cmd has handed on to the program, as CreateProcess returns once the
+ * program's own process exists: it has exec'd it (its command line is no longer the shell's), has a
+ * child of its own (a compound command), or has ended. */
+static int handed_on(pid_t pid, const char *cmd)
+{
+    char shell[8192], now[8192];
+    snprintf(shell, sizeof shell, "sh -c %s", cmd);
+    pstat s;
+    if (!proc_stat(pid, &s) || s.state == 'Z' || s.state == 'X') return 1;
+    cmdline(pid, now, sizeof now); /* empty while an exec is under way */
+    if (*now && strcmp(now, shell)) return 1;
+    DIR *d = opendir("/proc");
+    struct dirent *de;
+    int child = 0;
+    while (d && !child && (de = readdir(d)))
+        child = isdigit((unsigned char)de->d_name[0]) && proc_stat(atoi(de->d_name), &s) && s.ppid == pid;
+    if (d) closedir(d);
+    return child;
+}
+
 /* Runs cmd through /bin/sh in the current directory, with no input; a hidden window means its
  * output goes nowhere (else to ours). With wait, waits up to secondsToWait (0: no limit) and gives
  * the exit code (128 + the signal when killed), or EXEC_TIMED_OUT leaving it running; without, 0
- * once started. EXEC_FAILED when it cannot be started. */
+ * once the program runs (handed_on). EXEC_FAILED when it cannot be started. */
 EXPORT int mul_Win32Exec(const char *cmd, int hideWindow, int wait, int secondsToWait)
 {
     if (!cmd) return EXEC_FAILED;
@@ -162,7 +182,7 @@ EXPORT int mul_Win32Exec(const char *cmd, int hideWindow, int wait, int secondsT
     int e, started = read(err[0], &e, sizeof e) != sizeof e;
     close(err[0]);
     if (!started) { waitpid(pid, NULL, 0); return EXEC_FAILED; }
-    if (!wait) { reap_later(pid); return 0; }
+    if (!wait) { while (!handed_on(pid, cmd)) usleep(1000); reap_later(pid); return 0; }
     struct timespec t0, now;
     clock_gettime(CLOCK_MONOTONIC, &t0);
     for (;;) {
