@@ -43,7 +43,7 @@ namespace com.peltevik.util
 			string p = normalize(path);
 			int lastsep = com.ms.vjsharp.lang.StringImpl.lastIndexOf(p, java.io.File.separator);
 			int lastdot = com.ms.vjsharp.lang.StringImpl.lastIndexOf(p, ".");
-			if (lastsep > 0 && lastdot > lastsep)
+			if (lastdot > lastsep)
 				return com.ms.vjsharp.lang.StringImpl.substring(p, lastdot + 1);
 			else
 				return null;
