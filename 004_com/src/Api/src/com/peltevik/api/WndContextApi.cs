@@ -596,7 +596,11 @@ public static Vector GetProcessInfoNT () {
 	bool pidRes,moduleRes;
 
 	//enum processes
-	pidRes=WndContextApi.EnumProcesses(pidProcess,400,cbNeeded);
+	pidRes=WndContextApi.EnumProcesses(pidProcess,pidProcess.Length*4,cbNeeded);
+	while(pidRes && cbNeeded[0]>=pidProcess.Length*4) {
+		pidProcess=new int[pidProcess.Length*2];
+		pidRes=WndContextApi.EnumProcesses(pidProcess,pidProcess.Length*4,cbNeeded);
+	}
 
 	//enum modules of processes
 	for(int i=1;i<(cbNeeded[0]/4);i++) {
