@@ -403,6 +403,9 @@ namespace com.peltevik.api
 				if (xrx_restore.reason != (String)null && xrx_restore.reason.StartsWith("Not Enough disk space", StringComparison.Ordinal)) {
 					xrx_restore.SetReturnCode(3);
 				}
+				else if (xrx_restore.reason == (String)null) {
+					xrx_restore.SetReturnCode(1);
+				}
 				else if ((xrx_restore.reason.StartsWith("remoteDir", StringComparison.Ordinal))) {
 					xrx_restore.SetReturnCode(4);
 				}
@@ -440,7 +443,10 @@ namespace com.peltevik.api
 					xrx_restore.SetReturnCode(3);
 				}
 				else {
-					if ((xrx_restore.reason.StartsWith("remoteDir", StringComparison.Ordinal))) {
+					if (xrx_restore.reason == (String)null) {
+						xrx_restore.SetReturnCode(1);
+					}
+					else if ((xrx_restore.reason.StartsWith("remoteDir", StringComparison.Ordinal))) {
 						xrx_restore.SetReturnCode(4);
 					}
 					else if ((xrx_restore.reason.StartsWith("FILES_IN_USE", StringComparison.Ordinal))) {
