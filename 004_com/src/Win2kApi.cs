@@ -154,6 +154,8 @@ namespace com.peltevik.api {
 					while ((ip = outputFile.Readln ()) != null) {
 						if (includes (ip, "ethernet", "Ethernet")) {
 							XMLEntity adapterEntity = ReadAdapterSettings (outputFile);
+							if (adapterEntity != null && !aEntity.GetAttribute ("Description").Equals (adapterEntity.GetAttribute ("description")))
+								continue;
 							if (adapterEntity != null) {
 								rValue = adapterEntity.GetAttribute ("physicalAddress");
 								if (rValue != null)

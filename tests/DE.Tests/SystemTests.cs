@@ -11,6 +11,16 @@ public class SystemTests
     {
         var run = new Launcher();
         run.Env["DE_TEST_MARK"] = "hello-sys";
+        string bin = Directory.CreateTempSubdirectory("de-bin").FullName;
+        File.WriteAllText(bin + "/ipconfig", "#!/bin/sh\nprintf 'Windows IP Configuration\\n\\nEthernet adapter LAN:\\n\\n   Description . . : Intel PRO/100\\n   Physical Address. . : 00-11-22-33-44-55\\n\\n" +
+            "Ethernet adapter LAN 2:\\n\\n   Description . . : Realtek 8139\\n   Physical Address. . : 66-77-88-99-AA-BB\\n'\n");
+        File.SetUnixFileMode(bin + "/ipconfig", UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        run.Env["PATH"] = bin + ":" + Environment.GetEnvironmentVariable("PATH");
+        const string Services = "[HKEY_LOCAL_MACHINE\\System\\CurrentControlSet\\Services\\Tcpip\\Parameters";
+        const string Cards = "[HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\NetworkCards\\";
+        run.Env["DE_REGISTRY"] = run.Write("store/registry", Services + "]\n\"Hostname\"=sz:host42\n" +
+            Cards + "1]\n\"Description\"=sz:Realtek 8139\n\"ServiceName\"=sz:B\n" + Cards + "2]\n\"Description\"=sz:Intel PRO/100\n\"ServiceName\"=sz:A\n" +
+            Services + "\\Interfaces\\A]\n\"IPAddress\"=sz:10.0.0.1\n" + Services + "\\Interfaces\\B]\n\"IPAddress\"=sz:10.0.0.2\n");
         run.Sapi("""
             mapi.GetGeneralSystemInfo();
             mapi.GetEnvironmentVariableInfo();
@@ -19,6 +29,7 @@ public class SystemTests
             var nt = mapi.GetApi("winntapi");
             mapi.LogXMLEntity(nt.GetUsers());
             mapi.LogXMLEntity(nt.GetGroups());
+            mapi.LogXMLEntity(mapi.GetApi("win2kapi").GetTCPIPSettings());
             """);
         Assert.Equal(0, run.ExitCode);
         string xml = run.Result();
@@ -28,6 +39,9 @@ public class SystemTests
         Assert.Contains("<IPAddress>127.0.0.1</IPAddress>", xml);
         Assert.Matches("<GetUsers>[\\s\\S]*root[\\s\\S]*</GetUsers>", xml);
         Assert.Matches("<GetGroups>[\\s\\S]*root[\\s\\S]*</GetGroups>", xml);
+        // each adapter's section is the one with its description, whatever the order
+        Assert.Matches(@"<Description>Realtek 8139</Description>(?:(?!</EthernetAdapter>)[\s\S])*<physicalAddress>66-77-88-99-AA-BB<", xml);
+        Assert.Matches(@"<Description>Intel PRO 100</Description>(?:(?!</EthernetAdapter>)[\s\S])*<physicalAddress>00-11-22-33-44-55<", xml);
     }
 
     [Fact]
