@@ -156,9 +156,8 @@ static void find_end(int h)
     search[h].d = NULL;
 }
 
-/* Non-zero with the first match in fd and the search handle (1..64) in *pSearchHandle; 0 when nothing
- * matches (the handle then -1, INVALID_HANDLE_VALUE). */
-EXPORT int FindFirstFile(const char *pattern, find_data *fd, int32_t *pSearchHandle)
+/* The search handle (1..64) with the first match in fd; -1 (INVALID_HANDLE_VALUE) when nothing matches. */
+EXPORT int FindFirstFile(const char *pattern, find_data *fd)
 {
     const char *p = pattern ? pattern : "";
     if (isalpha((unsigned char)p[0]) && p[1] == ':') p += 2;
@@ -181,8 +180,7 @@ EXPORT int FindFirstFile(const char *pattern, find_data *fd, int32_t *pSearchHan
         find_end(h);
         h = -1;
     }
-    if (pSearchHandle) *pSearchHandle = h;
-    return h > 0;
+    return h;
 }
 
 /* Non-zero with the next match in fd; 0 at the end (the search is then over). */

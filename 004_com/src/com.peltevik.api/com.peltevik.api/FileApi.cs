@@ -37,7 +37,7 @@ namespace com.peltevik.api
 		[DllImport("KERNEL32", EntryPoint="FindFirstFile", CharSet=CharSet.Ansi, SetLastError=true)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
-		private static extern bool FindFirstFileNative(string wsSearchFile, [In] [Out] WIN32_FIND_DATA.WIN32_FIND_DATAHelper wfd, [In] [Out] int[] pSearchHandle);
+		private static extern int FindFirstFileNative(string wsSearchFile, [In] [Out] WIN32_FIND_DATA.WIN32_FIND_DATAHelper wfd);
 
 		[DllImport("KERNEL32", EntryPoint="FindNextFile", CharSet=CharSet.Ansi, SetLastError=true)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
@@ -381,7 +381,12 @@ namespace com.peltevik.api
 			{
 				helper = (WIN32_FIND_DATA.WIN32_FIND_DATAHelper)wfd.getUrtStruct();
 			}
-			bool result = FileApi.FindFirstFileNative(searchFile, helper, pSearchHandle);
+			int searchHandle = FileApi.FindFirstFileNative(searchFile, helper);
+			if (pSearchHandle != null)
+			{
+				pSearchHandle[0] = searchHandle;
+			}
+			bool result = searchHandle != -1;
 			if (wfd != null)
 			{
 				wfd.copyToJavaStruct(helper);
