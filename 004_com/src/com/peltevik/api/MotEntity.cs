@@ -173,6 +173,7 @@ namespace com.peltevik.api
 		[com.ms.vjsharp.cor.JavaFlags(8)]
 		public static void  free(int nativeEntityPtr, System.String apiSet)
 		{
+			mdl_FreeEntity(nativeEntityPtr, apiSet);
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
