@@ -70,7 +70,7 @@ public class SystemTests
         var run = new Launcher();
         string data = Directory.CreateTempSubdirectory("de-sys").FullName;
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        File.WriteAllText(data + "/apps.log", $"{now - 90 * 86400} 01/01/2020 10:00:00,INSTALLED,Old Tool|0.9|C:\\Old\n{now} 03/02/2024 10:00:00,INSTALLED,Printer Tools|1.2|C:\\Printer Tools\n");
+        File.WriteAllText(data + "/apps.log", $"{now - 90 * 86400} 01/01/2020 10:00:00,INSTALLED,Old Tool|0.9|C:\\Old\n\n{now} 03/02/2024 10:00:00,INSTALLED,Printer Tools|1.2|C:\\Printer Tools\n");
         File.WriteAllText(data + "/dlls.log", "");
         File.AppendAllText(Path.Combine(run.OwnInstall(), "etc/motprefs"), $"[Motmon]\nAppsLog={data}/apps.log\nDllsLog={data}/dlls.log\n");
         run.Env["DE_EVENTLOG"] = data + "/eventlog";
@@ -91,7 +91,8 @@ public class SystemTests
             """);
         Assert.Equal(0, run.ExitCode);
         string xml = run.Result();
-        Assert.Contains("Printer Tools", xml);
+        // past a blank line in the log
+        Assert.Contains("<path>C:\\Printer Tools</path>", xml);
         Assert.DoesNotContain("Old Tool", xml);
         Assert.Contains("Print Spooler", xml);
         Assert.Contains("The Spooler service failed to start.", xml);

@@ -39,6 +39,23 @@ namespace com.peltevik.api
 			return com.ms.vjsharp.lang.StringImpl.replace(path, '/', java.io.File.separatorChar);
 		}
 
+		// the seconds in the first field of a log line; -1 (older than any day asked for) when it has none
+		private static long lineSeconds(java.util.StringTokenizer t)
+		{
+			try
+			{
+				return java.lang.Long.parseLong(t.nextToken());
+			}
+			catch (java.util.NoSuchElementException)
+			{
+				return -1;
+			}
+			catch (java.lang.NumberFormatException)
+			{
+				return -1;
+			}
+		}
+
 		/*
 		** Returns a list of application install/remove summaries
 		** up to the input of numdays and from logs file.
@@ -79,8 +96,7 @@ namespace com.peltevik.api
 				while ((line = inFile.readLine()) != null)
 				{
 					java.util.StringTokenizer t = new java.util.StringTokenizer(line, " ,|");
-					System.String seconds = t.nextToken();
-					long secs = java.lang.Long.parseLong(seconds);
+					long secs = lineSeconds(t);
 					if (secs < then)
 						continue;
 					
@@ -185,8 +201,7 @@ namespace com.peltevik.api
 				{
 					lineCount++;
 					java.util.StringTokenizer t = new java.util.StringTokenizer(line, " ,");
-					System.String seconds = t.nextToken();
-					long secs = java.lang.Long.parseLong(seconds);
+					long secs = lineSeconds(t);
 					if (secs < then)
 						continue;
 					
