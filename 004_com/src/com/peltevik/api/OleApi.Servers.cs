@@ -18,6 +18,8 @@ namespace com.peltevik.api
 				return top;
 			}
 			System.String[] keys = clsid.list();
+			try
+			{
 			for (int i = 0; i < keys.Length; i++)
 			{
 				RKey handle = clsid.getSubkey(keys[i]);
@@ -33,7 +35,11 @@ namespace com.peltevik.api
 				if (server.isInteresting)
 					top.SetInteresting(server.GetInterestingMessage());
 			}
-			RegApi.SecurityOn();
+			}
+			finally
+			{
+				RegApi.SecurityOn();
+			}
 			AuditLog.write(mc.bind("getOLEServers", "Retrieved registered OLE servers"));
 			return top;
 		}
