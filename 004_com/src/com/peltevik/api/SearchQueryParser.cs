@@ -51,8 +51,13 @@ public partial class SearchQueryParser
             {
                 int k = j + 1;
                 java.lang.StringBuffer innerExpression = new java.lang.StringBuffer("");
-                while (k < len && text[k] != ')')
+                int depth = 0;
+                while (k < len && (text[k] != ')' || depth > 0))
                 {
+                    if (text[k] == '(')
+                        depth++;
+                    else if (text[k] == ')')
+                        depth--;
                     innerExpression.append(text[k]);
                     k++;
                 }
@@ -71,6 +76,8 @@ public partial class SearchQueryParser
                         mainResult = (mainResult && innerResult);
                     else if (or)
                         mainResult = (mainResult || innerResult);
+                    else
+                        mainResult = innerResult;
 
                     if (DEBUG)
                         System.@out.println("Resetting i to " + k + " from " + j);
@@ -111,6 +118,7 @@ public partial class SearchQueryParser
                 thisResult = true;
                 if (prohibited)
                     thisResult = flipBoolean(thisResult);
+                prohibited = false;
                 if (!mainResult)
                 {
                     if (and)
@@ -139,6 +147,7 @@ public partial class SearchQueryParser
                 thisResult = false;
                 if (prohibited)
                     thisResult = flipBoolean(thisResult);
+                prohibited = false;
                 if (thisResult == false && and != false)
                     mainResult = false;
                 else if (mainResult && or != false)
