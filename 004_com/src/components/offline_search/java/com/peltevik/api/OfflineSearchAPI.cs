@@ -142,7 +142,7 @@ public class OfflineSearchApi {
 		try {
 			java.io.PrintWriter w = new java.io.PrintWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(pageDir + RESULTS_PAGE), CHAR_ENC));
 			w.println("<html><head><title>Offline search results</title></head><body>");
-			w.println("<p>" + query + " : " + pages.size() + "</p>");
+			w.println("<p>" + System.Net.WebUtility.HtmlEncode(query) + " : " + pages.size() + "</p>");
 			for(int i = 0; i < pages.size(); i++)
 				w.println("<a href=\"" + pages.elementAt(i) + "\">" + pages.elementAt(i) + "</a><br>");
 			w.println("</body></html>");
