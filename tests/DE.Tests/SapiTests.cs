@@ -14,6 +14,14 @@ public class SapiTests
             var e = mapi.CreateXMLEntity("PrinterCheck");
             e.AddAttribute("printer", printer);
             e.SetInteresting("PRINTER_OFFLINE");
+            var queues = mapi.CreateXMLEntity("Printers");
+            queues.AddEntity(mapi.CreateXMLEntity("Driver"));
+            queues.AddEntity(mapi.CreateXMLEntity("Queue"));
+            queues.AddEntity(mapi.CreateXMLEntity("Queue"));
+            e.AddEntity(queues);
+            var found = e.GetEntities("Printers/Queue"), n = 0;
+            while (found.hasMoreElements()) { found.nextElement(); n++; }
+            mapi.LogMessage("queues=" + n, false);
             mapi.LogXMLEntity(e);
             mapi.AddAuditLogEntry("checked printer " + printer);
             mapi.LogMessage("prop=" + mapi.GetProperty("product.name", "none") + " cat=" + mapi.bind("getGeneralInfo", "dflt"), false);
@@ -30,6 +38,7 @@ public class SapiTests
         string xml = run.Result();
         Assert.Contains("<PrinterCheck ISINTERESTING=\"YES\" ANNOTATION=\"PRINTER_OFFLINE\">", xml);
         Assert.Contains("<printer>LaserJet 5</printer>", xml);
+        Assert.Contains("<msg>queues=2</msg>", xml);
         Assert.Contains("<msg>prop=Peltevik DE cat=Retrieved general system information</msg>", xml);
         Assert.Contains("<msg>read back: printer LaserJet 5</msg>", xml);
         string audit = File.ReadAllText(Path.Combine(run.WorkDir, "audit.log"));

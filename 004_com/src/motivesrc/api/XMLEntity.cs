@@ -629,18 +629,17 @@ namespace com.peltevik.api
             Enumeration e = start.entities.elements();
             while (e.hasMoreElements()) {
                 XMLEntity tmp = (XMLEntity) e.nextElement();
+                string prefix = tmpPath;
                 tmpPath = tmpPath + tmp.name;
 
                 if (!path.Equals(tmpPath, StringComparison.OrdinalIgnoreCase)) {
                     tmpPath =  tmpPath + "/";
                     traverseEntity(path, tmp, tmpPath, results);
-                    tmpPath = "";
+                    tmpPath = prefix;
                 }
                 else {
                     results.addElement(tmp);
-                    int idx = tmpPath.IndexOf(tmp.name, StringComparison.Ordinal);
-                    if (idx != -1)
-                        tmpPath = tmpPath.Substring(0, idx);
+                    tmpPath = prefix;
                 }
             }
         }
