@@ -12,12 +12,20 @@ public class WindowsHostTests
         var run = new Launcher();
         run.Env["DE_MSI_DATA"] = run.Write("data/msi.tsv",
             "package\tC:\\setup\\printer.msi\t{8A2F5C1E-3B4D-4E6F-9A0B-1C2D3E4F5A6B}\nproperty\tProductName\tLaserJet Printer Tools\n");
+        const string Uninstall = "[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\";
+        run.Env["DE_REGISTRY"] = run.Write("store/registry", Uninstall + "OtherApp]\n\"DisplayName\"=sz:Other App\n" + Uninstall + "PrinterTools]\n\"DisplayName\"=sz:Printer Tools\n");
         run.Sapi("""
             var wi = mapi.GetApi("wndinstallerapi");
             var code = wi.GetProductIDFromMSIFile("C:\\setup\\printer.msi");
             mapi.LogMessage("msi " + code + " name " + wi.GetProperty(code, "ProductName") + " unknown " + wi.GetProductIDFromMSIFile("C:\\setup\\none.msi"), false);
+            mapi.LogMessage("uninstall key deleted " + wi.DeleteUnInstallKey("C:\\Apps\\PrinterTools.exe"), false);
             """);
         Assert.Contains("<msg>msi {8A2F5C1E-3B4D-4E6F-9A0B-1C2D3E4F5A6B} name LaserJet Printer Tools unknown </msg>", run.Result());
+        Assert.Contains("<msg>uninstall key deleted true</msg>", run.Result());
+        // the executable has no product name: only its own key goes
+        string store = File.ReadAllText(run.Env["DE_REGISTRY"]);
+        Assert.Contains("Uninstall\\OtherApp]", store);
+        Assert.DoesNotContain("Uninstall\\PrinterTools]", store);
     }
 
     [Fact]

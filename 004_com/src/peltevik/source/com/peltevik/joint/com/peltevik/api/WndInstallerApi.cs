@@ -315,7 +315,7 @@ namespace com.peltevik.api
 				StringImpl.lastIndexOf(exePath, "."));
 			exeName = StringImpl.toLowerCase(exeName);
 
-			GetProductName(exePath, prodName);
+			bool gotProdName = GetProductName(exePath, prodName);
 
 			// if the variable is initialized
 			if (prodName != null)
@@ -337,7 +337,7 @@ namespace com.peltevik.api
 						string lsubkeyName = StringImpl.toLowerCase(subkeyName);
 
 						// if they equal
-						if (StringImpl.indexOf(lsubkeyName, lprodName) == 0 ||
+						if ((gotProdName && StringImpl.indexOf(lsubkeyName, lprodName) == 0) ||
 							StringImpl.indexOf(lsubkeyName, exeName) == 0 ||
 							StringImpl.indexOf(exeName, lsubkeyName) == 0)
 						{
