@@ -111,18 +111,21 @@ namespace com.peltevik.api
 			XMLEntity top = new XMLEntity("DecodedURL");
 			XMLEntity hnext;
 			
-			java.util.StringTokenizer t = new java.util.StringTokenizer(urlEncodedStr, "&=");
+			java.util.StringTokenizer t = new java.util.StringTokenizer(urlEncodedStr, "&");
 
 			while (t.hasMoreTokens())
 			{
 				hnext = new XMLEntity("URLKeyValuePair");
 
 				System.String k = t.nextToken();
+				int eq = k.IndexOf('=');
+				System.String v = (eq >= 0) ? k.Substring(eq + 1) : null;
+				if (eq >= 0)
+					k = k.Substring(0, eq);
 				hnext.AddAttribute(/*NOXLATE*/"key", k);
 
-				if (t.hasMoreTokens())
+				if (v != null)
 				{
-					System.String v = t.nextToken();
 					System.String decv = URLDecoder.decode(v, /*NOXLATE*/"UTF8");
 
 					hnext.AddAttribute(/*NOXLATE*/"value", decv);
