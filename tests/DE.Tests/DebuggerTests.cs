@@ -38,5 +38,8 @@ public class DebuggerTests
         Assert.Contains("hello from f.txt", run.Out);
         Assert.Contains(run.WorkDir + "/sub/nosuch: not a directory", run.Out);
         Assert.EndsWith("shell done\n", run.Out);
+        // the input ends without exit: the shell ends too
+        run.Converse("sh> ", new[] { "dir\n" }, "-mp", map);
+        Assert.EndsWith("shell done\n", run.Out);
     }
 }

@@ -95,7 +95,7 @@ namespace com.peltevik.JSInterp {
         public static System.String readln(java.io.InputStream @is)
         {
             sbyte[] b;
-            int len, k;
+            int len, k = -1;
 
             // create buffer with desired size
             b = new sbyte[1024];
@@ -105,7 +105,12 @@ namespace com.peltevik.JSInterp {
             for (; len < b.Length; len++)
             {
                 k = @is.read();
-                if (k == - 1|| k == 10 || k == 13)
+                if (k == 13)
+                {
+                    len--;
+                    continue;
+                }
+                if (k == - 1|| k == 10)
                 {
                     break;
                 }
@@ -113,7 +118,7 @@ namespace com.peltevik.JSInterp {
                     k = 32;
                 b[len] = (sbyte) k;
             }
-            if (len == 0)
+            if (len == 0 && k == -1)
                 return null;
             return com.ms.vjsharp.lang.StringImpl.createString(b, 0, len);
         }
@@ -145,6 +150,8 @@ namespace com.peltevik.JSInterp {
 
                     // read bytes
                     len = java.lang.System.@in.read(b);
+                    if (len == -1)
+                        break;
 
                     // tokenize and read arguments into the string pointer array
                     st = new java.util.StringTokenizer(com.ms.vjsharp.lang.StringImpl.createString(b, 0, len));
