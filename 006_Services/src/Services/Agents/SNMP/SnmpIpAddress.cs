@@ -14,6 +14,7 @@ namespace com.peltevik.api.snmp
             }
             catch (java.net.UnknownHostException)
             {
+                throw new SnmpException(SnmpErrors.INVALID_HOST, 0);
             }
         }
         public SnmpIpAddress(sbyte [] ip)
@@ -25,6 +26,7 @@ namespace com.peltevik.api.snmp
             }
             catch (java.net.UnknownHostException) 
             {
+                throw new SnmpException(SnmpErrors.INVALID_HOST, 0);
             }
         }
         
