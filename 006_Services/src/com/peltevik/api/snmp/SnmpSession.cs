@@ -260,7 +260,10 @@ namespace com.peltevik.api.snmp
 				for (i = 0; i < nextOids.Length; i++)
 				{
 					if (nextOids[i].IndexOf((System.String) (".")) == 0)
+					{
+						socket.close();
 						return null;
+					}
 					pdu.addVarBind(new SnmpOID(nextOids[i]), new SnmpNull());
 				}
 				
@@ -276,13 +279,19 @@ namespace com.peltevik.api.snmp
 					return result;
 				}
 				if (response == null)
+				{
+					socket.close();
 					return null;
+				}
 				Vector v = response.getVarBinds();
 				SnmpVarBind vb;
-				if (v != null)
+				if (v != null && v.size() > 0)
 					vb = (SnmpVarBind) v.firstElement();
 				else
+				{
+					socket.close();
 					return null;
+				}
 				string oidVal = vb.getName();
 				if (nextOids[0].Equals(oidVal) || !StringImpl.startsWith(oidVal, oidT + "."))
 				{
