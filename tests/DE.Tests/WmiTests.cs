@@ -33,9 +33,7 @@ public class WmiTests
             out.println("badns " + w.GetObjects("root\\nothere", "Win32_Service").GetReturnCode() + " missing " + w.GetObject(null, "Win32_Service.Name='Nope'").GetReturnCode());
             """);
         Assert.Equal(0, run.ExitCode);
-        Assert.Contains("support true false\nobjects 0 0\npid 1234 depends RPCSS/http\nput 0 Paused\n" +
-            // the code sets the proxy blanket before it checks the connection: the stand-in refuses no proxy
-            "CoSetProxyBlanket() : The parameter is incorrect.\nbadns 3 missing 7\n", run.Out);
+        Assert.Contains("support true false\nobjects 0 0\npid 1234 depends RPCSS/http\nput 0 Paused\nbadns 3 missing 7\n", run.Out);
         string xml = run.Result();
         Assert.Contains("<Name>Spooler</Name>", xml);
         Assert.Contains("<Name>W32Time</Name>", xml);

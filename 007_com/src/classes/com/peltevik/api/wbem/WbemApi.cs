@@ -211,7 +211,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
-	    SetToImpersonate(wbemService, IWbemServices.iid);
+	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -424,7 +424,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
-	    SetToImpersonate(wbemService, IWbemServices.iid);
+	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
 
 
 	    if(wbemService == null)
@@ -464,7 +464,7 @@ namespace com.peltevik.api.wbem
 	    current.AddAttribute("Description", "Wbem Object");
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
-	    SetToImpersonate(wbemService, IWbemServices.iid);
+	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -534,7 +534,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
-	    SetToImpersonate(wbemService, IWbemServices.iid);
+	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -589,7 +589,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
-	    SetToImpersonate(wbemService, IWbemServices.iid);
+	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        return 1;
