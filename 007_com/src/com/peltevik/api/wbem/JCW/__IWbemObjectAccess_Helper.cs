@@ -593,10 +593,10 @@ public class __IWbemObjectAccess_Helper :
             }
             else
                 plNumBytes_cccsr = plNumBytes;
-            byte aData_cccsr = (byte)(aData != null ? aData[0] : 0);
-            __obj.ReadPropertyValue(lHandle, lBufferSize, ref plNumBytes_cccsr[0], ref aData_cccsr);
+            byte[] aData_cccsr = new byte[System.Math.Max(lBufferSize, 1)];
+            __obj.ReadPropertyValue(lHandle, lBufferSize, ref plNumBytes_cccsr[0], ref aData_cccsr[0]);
             if (aData != null)
-                aData[0] = (sbyte)aData_cccsr;
+                System.Buffer.BlockCopy(aData_cccsr, 0, aData, 0, System.Math.Min(aData.Length, aData_cccsr.Length));
         }
         catch (System.Exception exc)
         {
@@ -692,8 +692,10 @@ public class __IWbemObjectAccess_Helper :
     {
         try
         {
-            byte aData_cccsr = (byte)(aData != null ? aData[0] : 0);
-            __obj.WritePropertyValue(lHandle, lNumBytes, ref aData_cccsr);
+            byte[] aData_cccsr = new byte[System.Math.Max(lNumBytes, 1)];
+            if (aData != null)
+                System.Buffer.BlockCopy(aData, 0, aData_cccsr, 0, System.Math.Min(aData.Length, aData_cccsr.Length));
+            __obj.WritePropertyValue(lHandle, lNumBytes, ref aData_cccsr[0]);
         }
         catch (System.Exception exc)
         {
