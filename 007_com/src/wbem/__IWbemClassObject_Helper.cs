@@ -172,7 +172,9 @@ namespace com.peltevik.api.wbem.JCW
 			// Use AttemptQI to check if QI is successful.
 			//
 			object targetObject = classObject.getCOMObject();
-			wbemtlb.IWbemClassObject target = (wbemtlb.IWbemClassObject)targetObject;
+			wbemtlb.IWbemClassObject target = targetObject as wbemtlb.IWbemClassObject;
+			if (target == null)
+				return null;
 			
 			__IWbemClassObject_Helper javaInterface = 
 				(__IWbemClassObject_Helper)classObject.getInterfaceWrapper("com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper");
