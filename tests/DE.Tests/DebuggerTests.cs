@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// E7 and E8: the debugger (-debug) and the os mini shell, driven through stdin.
+// The debugger (-debug) and the os mini shell, driven through stdin.
 public class DebuggerTests
 {
     [Fact]

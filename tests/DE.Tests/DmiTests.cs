@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A14: the DMI jobs of a -sapi map (DmiApi), served by the DMI stand-in from a data file (DE_DMI_DATA).
+// The DMI jobs of a -sapi map (DmiApi), served by the DMI stand-in from a data file (DE_DMI_DATA).
 public class DmiTests
 {
     const string Data =

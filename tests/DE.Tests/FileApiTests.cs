@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A2 and A3: the file and INI jobs of a -sapi map, through the WinMapApi facade and through GetApi.
+// The file and INI jobs of a -sapi map, through the WinMapApi facade and through GetApi.
 public class FileApiTests
 {
     // files the maps work on, in a subfolder of the work directory (EndMap bundles the loose files)

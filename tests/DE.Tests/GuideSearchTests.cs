@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A12: the offline guide search (OfflineSearchApi over the guide pages, SearchQueryParser).
+// The offline guide search (OfflineSearchApi over the guide pages, SearchQueryParser).
 public class GuideSearchTests
 {
     [Fact]

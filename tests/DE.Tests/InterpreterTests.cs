@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// E1 and E6: DELauncher runs plain script maps (.mcm) and its options.
+// DELauncher runs plain script maps (.mcm) and its options.
 public class InterpreterTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// E2: DELauncher runs a map archive (.mzp) with its toc, dependency, scrambled map and attachment.
+// DELauncher runs a map archive (.mzp) with its toc, dependency, scrambled map and attachment.
 public class MapArchiveTests
 {
     internal static void Mzp(string path, (string, string)[] toc, params (string Name, byte[] Data)[] entries)

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A1, A16 and A17: the map services on mapi (nested maps, eval and assertions, archive map info and
+// The map services on mapi (nested maps, eval and assertions, archive map info and
 // attachments), text files and status threads, and the deprecated-method checks.
 public class MapServicesTests
 {

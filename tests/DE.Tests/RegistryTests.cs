@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A4: the registry jobs of a -sapi map (RegApi, RKey, MapUtil), over the registry stand-in's store (DE_REGISTRY).
+// The registry jobs of a -sapi map (RegApi, RKey, MapUtil), over the registry stand-in's store (DE_REGISTRY).
 public class RegistryTests
 {
     static Launcher WithStore(string seed)

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// E3, E4 and A1: the simple-API run (-sapi): MapApi's start and end, the result XML and the audit log.
+// The simple-API run (-sapi): MapApi's start and end, the result XML and the audit log.
 public class SapiTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// E5: the security policy (-S) from motprefs, enforced on file access.
+// The security policy (-S) from motprefs, enforced on file access.
 public class SecurityTests
 {
     static string Attempts(Launcher run, string install, string outside, string motprefs)

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A13: the SNMP jobs of a -sapi map (SnmpApi, SnmpSession), against the snmpd agent .ci/run starts on 127.0.0.1
+// The SNMP jobs of a -sapi map (SnmpApi, SnmpSession), against the snmpd agent .ci/run starts on 127.0.0.1
 // (tests/snmpd.conf: read community public, write community private).
 public class SnmpTests
 {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A5 and A6: system inventory, processes and the Windows-only views (services, event log, OLE servers)
+// System inventory, processes and the Windows-only views (services, event log, OLE servers)
 // of a -sapi map, answered from this machine or from the stand-ins' data.
 public class SystemTests
 {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A8-A11: Windows Installer, windows, profiles and the browser, from a -sapi map over their stand-ins
+// Windows Installer, windows, profiles and the browser, from a -sapi map over their stand-ins
 // (DE_MSI_DATA, DE_WINDOWS_DATA, the registry store DE_REGISTRY, the browser log in the work directory).
 public class WindowsHostTests
 {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// A15: the WMI jobs of a -sapi map (WbemApi), over the WMI stand-in's store (motprefs [Wbem] DataFile=).
+// The WMI jobs of a -sapi map (WbemApi), over the WMI stand-in's store (motprefs [Wbem] DataFile=).
 public class WmiTests
 {
     const string Data = """
