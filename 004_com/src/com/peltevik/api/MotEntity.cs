@@ -14,13 +14,13 @@ namespace com.peltevik.api
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mdl_FreeEntity", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
-		private static extern void  ab(int entityPtr, System.String apiSet);
+		private static extern void  NativeFreeEntity(int entityPtr, System.String apiSet);
 		
 		[com.ms.vjsharp.cor.JavaFlags(264)]
 		[com.ms.vjsharp.cor.PInvokeHelperName("mdl_FreeEntity<PInvokeHelper>MOTIVEDE")]
 		public static void  mdl_FreeEntity(int entityPtr, System.String apiSet)
 		{
-			ab(entityPtr, com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(apiSet));
+			NativeFreeEntity(entityPtr, com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(apiSet));
 		}
 		
 		/*

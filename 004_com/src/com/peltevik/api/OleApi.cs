@@ -19,13 +19,13 @@ namespace com.peltevik.api
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mdl_getWinIniOLEServers", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(33034)]
-		private static extern int ac(System.String key, System.String path);
+		private static extern int NativeGetWinIniOLEServers(System.String key, System.String path);
 		
 		[com.ms.vjsharp.cor.PInvokeHelperName("mdl_getWinIniOLEServers<PInvokeHelper>MOTIVEDE")]
 		[com.ms.vjsharp.cor.JavaFlags(264)]
 		public static int mdl_getWinIniOLEServers(System.String key, System.String path)
 		{
-			return ac(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(path));
+			return NativeGetWinIniOLEServers(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(path));
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]

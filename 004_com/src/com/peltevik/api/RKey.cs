@@ -177,48 +177,48 @@ namespace com.peltevik.api
         //----------------------------------------------------------
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), DllImport("MOTIVEDE", EntryPoint = "mul_RegKeyExists", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-        private static extern int dx(int hkeyRoot, string path);
+        private static extern int NativeRegKeyExists(int hkeyRoot, string path);
 
         [com.ms.vjsharp.cor.PInvokeHelperName("mul_RegKeyExists<PInvokeHelper>MOTIVEDE")]
         public static int mul_RegKeyExists(int hkeyRoot, string path)
         {
-            return dx(hkeyRoot, com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(path));
+            return NativeRegKeyExists(hkeyRoot, com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(path));
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), DllImport("MOTIVEDE", EntryPoint = "mdl_GetRegistryEntry", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-        private static extern int dv(string root, string key, string val);
+        private static extern int NativeGetRegistryEntry(string root, string key, string val);
 
         [com.ms.vjsharp.cor.PInvokeHelperName("mdl_GetRegistryEntry<PInvokeHelper>MOTIVEDE")]
         public static int mdl_GetRegistryEntry(string root, string key, string val)
         {
-            return dv(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(val));
+            return NativeGetRegistryEntry(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(val));
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), DllImport("MOTIVEDE", EntryPoint = "mdl_GetRegistryEntryEx", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-        private static extern int dw(string root, string key, string val);
+        private static extern int NativeGetRegistryEntryEx(string root, string key, string val);
 
         [com.ms.vjsharp.cor.PInvokeHelperName("mdl_GetRegistryEntryEx<PInvokeHelper>MOTIVEDE")]
         public static int mdl_GetRegistryEntryEx(string root, string key, string val)
         {
-            return dw(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(val));
+            return NativeGetRegistryEntryEx(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(val));
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), DllImport("MOTIVEDE", EntryPoint = "mdl_GetRegSubKeyList", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-        private static extern int du(string root, string key);
+        private static extern int NativeGetRegSubKeyList(string root, string key);
 
         [com.ms.vjsharp.cor.PInvokeHelperName("mdl_GetRegSubKeyList<PInvokeHelper>MOTIVEDE")]
         public static int mdl_GetRegSubKeyList(string root, string key)
         {
-            return du(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key));
+            return NativeGetRegSubKeyList(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root), com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(key));
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), DllImport("MOTIVEDE", EntryPoint = "mdl_ConvertStrToHKey", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-        private static extern int dt(string root);
+        private static extern int NativeConvertStrToHKey(string root);
 
         [com.ms.vjsharp.cor.PInvokeHelperName("mdl_ConvertStrToHKey<PInvokeHelper>MOTIVEDE")]
         public static int mdl_ConvertStrToHKey(string root)
         {
-            return dt(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root));
+            return NativeConvertStrToHKey(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(root));
         }
     } //RKey
 }

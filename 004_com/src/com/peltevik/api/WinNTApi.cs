@@ -50,22 +50,22 @@ namespace com.peltevik.api
 		[JavaFlags(33034)]
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mdl_GetDiagnosticsReport", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		private static extern int bh(System.String destPath, int timeout);
+		private static extern int NativeGetDiagnosticsReport(System.String destPath, int timeout);
 		[JavaFlags(264)]
 		[PInvokeHelperName("mdl_GetDiagnosticsReport<PInvokeHelper>MOTIVEDE")]
 		public static int mdl_GetDiagnosticsReport(System.String destPath, int timeout)
 		{
-			return WinNTApi.bh(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(destPath), timeout);
+			return WinNTApi.NativeGetDiagnosticsReport(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(destPath), timeout);
 		}
 		[JavaFlags(33034)]
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mul_GetIpAddress", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		private static extern int bj(System.Text.StringBuilder address);
+		private static extern int NativeGetIpAddress(System.Text.StringBuilder address);
 		[JavaFlags(264)]
 		[PInvokeHelperName("mul_GetIpAddress<PInvokeHelper>MOTIVEDE")]
 		public static int mul_GetIpAddress(StringBuffer address)
 		{
-			return WinNTApi.bj(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemStringBuilder(address));
+			return WinNTApi.NativeGetIpAddress(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemStringBuilder(address));
 		}
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mdl_GetUsers", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[JavaFlags(264)]
@@ -82,12 +82,12 @@ namespace com.peltevik.api
 		[JavaFlags(33034)]
 		[System.Runtime.InteropServices.DllImport("MOTIVEDE", EntryPoint = "mdl_GetEventLogEntries", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		private static extern int bi(System.String source, int direction, int startIdx, int count);
+		private static extern int NativeGetEventLogEntries(System.String source, int direction, int startIdx, int count);
 		[JavaFlags(264)]
 		[PInvokeHelperName("mdl_GetEventLogEntries<PInvokeHelper>MOTIVEDE")]
 		public static int mdl_GetEventLogEntries(System.String source, int direction, int startIdx, int count)
 		{
-			return WinNTApi.bi(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(source), direction, startIdx, count);
+			return WinNTApi.NativeGetEventLogEntries(com.ms.vjsharp.@struct.JavaStructMarshalHelper.marshalToSystemString(source), direction, startIdx, count);
 		}
 		public virtual XMLEntity GetEventLogEntries(System.String source, int count)
 		{
