@@ -19,24 +19,23 @@ namespace com.peltevik.JSInterp
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
         public virtual MotSecPolicy read()
         {
-            MotSecPrefs self = this;
-            secpol.GlobalWrite = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_write"), false);
-            secpol.GlobalRead = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_read"), false);
-            secpol.GlobalDelete = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_delete"), false);
-            secpol.GlobalExec = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_exec"), false);
-            secpol.RegGlobalWrite = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_write"), false);
-            secpol.RegGlobalRead = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_read"), false);
-            secpol.RegGlobalDelete = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_delete"), false);
-            secpol.GlobalNet = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_net"), false);
-            secpol.GlobalUI = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_UI"), false);
-            secpol.GlobalDialog = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_Dialog"), false);
-            secpol.JDirect = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_jdirect"), false);
-            secpol.ActiveXScripting = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_activex"), false);
-            secpol.ExternalClasses = self.cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.external_classes"), false);
+            secpol.GlobalWrite = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_write"), false);
+            secpol.GlobalRead = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_read"), false);
+            secpol.GlobalDelete = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_delete"), false);
+            secpol.GlobalExec = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_exec"), false);
+            secpol.RegGlobalWrite = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_write"), false);
+            secpol.RegGlobalRead = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_read"), false);
+            secpol.RegGlobalDelete = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.reg_global_delete"), false);
+            secpol.GlobalNet = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_net"), false);
+            secpol.GlobalUI = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_UI"), false);
+            secpol.GlobalDialog = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_Dialog"), false);
+            secpol.JDirect = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_jdirect"), false);
+            secpol.ActiveXScripting = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.global_activex"), false);
+            secpol.ExternalClasses = cvt(com.peltevik.util.PeltevikPrefs.getProperty("Security.external_classes"), false);
             string[] filePaths = com.peltevik.util.PeltevikPrefs.list("ExcludePaths");
             string[] regPaths = com.peltevik.util.PeltevikPrefs.list("RegExcludePaths");
-            secpol.FileExcludePath = self.getExPaths(filePaths);
-            secpol.RegExcludePath = self.getRegExPaths(regPaths);
+            secpol.FileExcludePath = getExPaths(filePaths);
+            secpol.RegExcludePath = getRegExPaths(regPaths);
             return secpol;
         }
 

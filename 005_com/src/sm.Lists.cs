@@ -69,8 +69,7 @@ namespace com.peltevik.JSInterp
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public virtual void checkXlist(string @file)
         {
-            sm self = this;
-            string valid = self.canonical(@file);
+            string valid = canonical(@file);
             if ((object)valid == null)
                 return;
             for (int i = 0; i < xlist.Length; i++)
@@ -88,8 +87,7 @@ namespace com.peltevik.JSInterp
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public virtual bool tstAlist(string @file)
         {
-            sm self = this;
-            string valid = self.canonical(@file);
+            string valid = canonical(@file);
             if ((object)valid == null)
                 return false;
             for (int i = 0; i < alist.Length; i++)
@@ -97,7 +95,7 @@ namespace com.peltevik.JSInterp
                 Path allowed = new Path(alist[i], isWindows, isWindows);
                 if (allowed.isSubdir(valid))
                 {
-                    self.checkXlist(@file);
+                    checkXlist(@file);
                     return true;
                 }
             }
@@ -108,14 +106,13 @@ namespace com.peltevik.JSInterp
         // nested file checks passing (internalCheck); null if there is none.
         private string canonical(string @file)
         {
-            sm self = this;
             if ((object)@file == null)
                 return null;
             bool wasInternal = internalCheck;
             internalCheck = true;
             try
             {
-                return self.getValidPath(new java.io.File(@file).getAbsolutePath());
+                return getValidPath(new java.io.File(@file).getAbsolutePath());
             }
             catch (java.io.IOException)
             {

@@ -40,14 +40,13 @@ namespace com.peltevik.JSInterp
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
         private string getValidPath(string filename)
         {
-            sm self = this;
             java.io.File file = new java.io.File(filename);
             if (!file.exists())
             {
                 string parent = file.getParent();
                 if ((object)parent == null)
                     return null;
-                return self.getValidPath(parent);
+                return getValidPath(parent);
             }
             return file.getCanonicalPath();
         }
@@ -64,7 +63,6 @@ namespace com.peltevik.JSInterp
 
         public override void checkExec(string cmd)
         {
-            sm self = this;
             SMLog.log.println(new java.lang.StringBuffer().append("checkExec: ").append(cmd).ToString());
             if (mPath.isSubdir(cmd))
                 return;
@@ -73,7 +71,7 @@ namespace com.peltevik.JSInterp
                 SMLog.log.println(new java.lang.StringBuffer().append("no global exec access: ").append(cmd).ToString());
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("no global exec access: ").append(cmd).ToString());
             }
-            self.checkXlist(cmd);
+            checkXlist(cmd);
         }
 
         public override void checkLink(string lib) => SMLog.log.println(new java.lang.StringBuffer().append("checkLink: ").append(lib).ToString());
@@ -90,7 +88,6 @@ namespace com.peltevik.JSInterp
 
         public override void checkRead(string @file)
         {
-            sm self = this;
             if (internalCheck)
             {
                 SMLog.log.println(new java.lang.StringBuffer().append("resolving path name ").append(@file).ToString());
@@ -99,7 +96,7 @@ namespace com.peltevik.JSInterp
             if (JS.is_debug)
                 SMLog.log.println(new java.lang.StringBuffer().append("SM: reading file: ").append(@file).ToString());
             SMLog.log.println(new java.lang.StringBuffer().append("checkRead: ").append(@file).ToString());
-            if (self.tstAlist(@file))
+            if (tstAlist(@file))
                 return;
             if (mPath.isSubdir(@file))
                 return;
@@ -108,7 +105,7 @@ namespace com.peltevik.JSInterp
                 SMLog.log.println(new java.lang.StringBuffer().append("no global read access: ").append(@file).ToString());
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("no global read access: ").append(@file).ToString());
             }
-            self.checkXlist(@file);
+            checkXlist(@file);
         }
 
         public override void checkRead(string @file, object context) => checkRead(@file);
@@ -125,11 +122,10 @@ namespace com.peltevik.JSInterp
 
         public override void checkWrite(string @file)
         {
-            sm self = this;
             SMLog.log.println(new java.lang.StringBuffer().append("checkWrite: ").append(@file).ToString());
             if (JS.is_debug)
                 SMLog.log.println(new java.lang.StringBuffer().append("checkWrite: ").append(@file).ToString());
-            if (self.tstAlist(@file))
+            if (tstAlist(@file))
                 return;
             if (mPath.canWrite(@file))
                 return;
@@ -143,14 +139,13 @@ namespace com.peltevik.JSInterp
                 SMLog.log.println(new java.lang.StringBuffer().append("no global write access: ").append(@file).ToString());
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("no global write access: ").append(@file).ToString());
             }
-            self.checkXlist(@file);
+            checkXlist(@file);
         }
 
         public override void checkDelete(string @file)
         {
-            sm self = this;
             SMLog.log.println(new java.lang.StringBuffer().append("checkDelete: ").append(@file).ToString());
-            if (self.tstAlist(@file))
+            if (tstAlist(@file))
                 return;
             if (mPath.canDelete(@file))
                 return;
@@ -164,7 +159,7 @@ namespace com.peltevik.JSInterp
                 SMLog.log.println(new java.lang.StringBuffer().append("no global delete access: ").append(@file).ToString());
                 throw new java.lang.SecurityException(new java.lang.StringBuffer().append("no global delete access: ").append(@file).ToString());
             }
-            self.checkXlist(@file);
+            checkXlist(@file);
         }
 
         public override void checkConnect(string host, int port)

@@ -38,7 +38,6 @@ namespace com.peltevik.api
 		
 		private XMLEntity AddOleServer(RKey handle, System.String key, System.String progID, RKey inProc, RKey inProc32, RKey outProc, RKey outProc32)
 		{
-			OleApi t = this;
 			
 			XMLEntity oleServerEntity = new XMLEntity("OLEServer");
             
@@ -148,7 +147,7 @@ namespace com.peltevik.api
 			if (inProc != null)
 			{
 				XMLEntity os = new XMLEntity("In-Process 16 bit server");
-				t.GetServerInfo(os, handle, inProc);
+				GetServerInfo(os, handle, inProc);
 				oleServerEntity.AddEntity(os);
 				if (os.isInteresting)
 					oleServerEntity.SetInteresting(os.GetInterestingMessage());
@@ -157,7 +156,7 @@ namespace com.peltevik.api
 			if (inProc32 != null)
 			{
 				XMLEntity os = new XMLEntity("In-Process 32 bit server");
-				t.GetServerInfo(os, handle, inProc32);
+				GetServerInfo(os, handle, inProc32);
 				oleServerEntity.AddEntity(os);
 				if (os.isInteresting)
 					oleServerEntity.SetInteresting(os.GetInterestingMessage());
@@ -166,7 +165,7 @@ namespace com.peltevik.api
 			if (outProc != null)
 			{
 				XMLEntity os = new XMLEntity("Out-of-Process 16 bit server");
-				t.GetServerInfo(os, handle, outProc);
+				GetServerInfo(os, handle, outProc);
 				oleServerEntity.AddEntity(os);
 				if (os.isInteresting)
 					oleServerEntity.SetInteresting(os.GetInterestingMessage());
@@ -175,7 +174,7 @@ namespace com.peltevik.api
 			if (outProc32 != null)
 			{
 				XMLEntity os = new XMLEntity("Out-of-Process 32 bit server");
-				t.GetServerInfo(os, handle, outProc32);
+				GetServerInfo(os, handle, outProc32);
 				oleServerEntity.AddEntity(os);
 				if (os.isInteresting)
 					oleServerEntity.SetInteresting(os.GetInterestingMessage());
@@ -190,7 +189,6 @@ namespace com.peltevik.api
 		*/
 		public virtual XMLEntity GetWinIniOLEServers()
 		{
-			OleApi t = this;
 
 			XMLEntity st;
 			
@@ -203,7 +201,7 @@ namespace com.peltevik.api
 			if (!SystemApi.IsWindows())
 			{
 				RegApi.SecurityOff();
-				st = t.oleGetWinIniOLEServers();
+				st = oleGetWinIniOLEServers();
 				st.AddAttribute("Description", "OLE Servers from Win.ini");
 				RegApi.SecurityOn();
 				return st;
