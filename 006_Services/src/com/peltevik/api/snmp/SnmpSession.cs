@@ -259,7 +259,7 @@ namespace com.peltevik.api.snmp
 				int i;
 				for (i = 0; i < nextOids.Length; i++)
 				{
-					if (nextOids[i].IndexOf((System.String) (".")) == 0)
+					if (nextOids[i].IndexOf(".") == 0)
 					{
 						socket.close();
 						return null;
@@ -323,14 +323,14 @@ namespace com.peltevik.api.snmp
 			sbyte[] encodedPDU = pdu.encode();
 			if (encodedPDU == null)
 				throw new SnmpException(EncodingError, 0);
-			java.net.DatagramPacket packet = new java.net.DatagramPacket((System.SByte[]) encodedPDU, ((System.SByte[]) encodedPDU).Length, agentAddress, remotePort);
+			java.net.DatagramPacket packet = new java.net.DatagramPacket(encodedPDU, encodedPDU.Length, agentAddress, remotePort);
 			
 			// Now we send the packet and get a response.
 			
 			// Allocate a datagram packet to use for the response.
 			int maximumPacketLength = 4000;
 			sbyte[] buffer = new sbyte[maximumPacketLength];
-			java.net.DatagramPacket resp = new java.net.DatagramPacket((System.SByte[]) buffer, ((System.SByte[]) buffer).Length);
+			java.net.DatagramPacket resp = new java.net.DatagramPacket(buffer, buffer.Length);
 			
 			for (int retryCount = 0; retryCount <= retries; retryCount++)
 			{
@@ -356,7 +356,7 @@ namespace com.peltevik.api.snmp
 		private  SnmpPDU handlePDU(java.net.DatagramPacket packet)
 		{
 			SnmpPDU pdu = new SnmpPDU();
-			pdu.decode((System.SByte[]) packet.getData());
+			pdu.decode(packet.getData());
 			
 			// Check if the community is valid
 			if (community != null && !authenticate(pdu, community))

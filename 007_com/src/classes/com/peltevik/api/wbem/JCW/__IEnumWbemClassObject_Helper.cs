@@ -59,7 +59,7 @@ namespace com.peltevik.api.wbem.JCW
 			//////////////////  Get the JCW helper object from the JCCW.
 			//We only use one helper object per JCCW. So check to see if we already have one.
 
-			__IEnumWbemClassObject_Helper newVar_helperObj = (__IEnumWbemClassObject_Helper)(object)jccw.getInterfaceWrapper("com.peltevik.api.wbem.JCW.__IEnumWbemClassObject_Helper");
+			__IEnumWbemClassObject_Helper newVar_helperObj = (__IEnumWbemClassObject_Helper)jccw.getInterfaceWrapper("com.peltevik.api.wbem.JCW.__IEnumWbemClassObject_Helper");
 
 			if ( newVar_helperObj == null) {
 				newVar_helperObj = new __IEnumWbemClassObject_Helper(sysObj, jccw);

@@ -54,7 +54,7 @@ namespace com.peltevik.api.wbem.JCW {
             com.ms.vjsharp.com.IJavaCOMClassWrapper tempjccw = (com.ms.vjsharp.com.IJavaCOMClassWrapper) obj;
             object _temp_obj = tempjccw.getCOMObject();
             wbemtlb.IWbemServices _temp_obj_ = (wbemtlb.IWbemServices) _temp_obj;
-            __IWbemServices_Helper _temp_interface_wrapper = (__IWbemServices_Helper) (object) tempjccw.getInterfaceWrapper("com.peltevik.api.wbem.JCW.__IWbemServices_Helper");
+            __IWbemServices_Helper _temp_interface_wrapper = (__IWbemServices_Helper)tempjccw.getInterfaceWrapper("com.peltevik.api.wbem.JCW.__IWbemServices_Helper");
             if (_temp_interface_wrapper == null) {
                 _temp_interface_wrapper = new __IWbemServices_Helper(_temp_obj_, tempjccw);
                 tempjccw.setInterfaceWrapper("com.peltevik.api.wbem.JCW.__IWbemServices_Helper", _temp_interface_wrapper);

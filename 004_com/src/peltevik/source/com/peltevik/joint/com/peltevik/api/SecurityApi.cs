@@ -75,7 +75,7 @@ namespace com.peltevik.api
 
 			ApiLog.log.println("BEFORE GETSECMANAGER");
 
-			secManager = (MotSecInterface)(object)java.lang.System.getSecurityManager();
+			secManager = (MotSecInterface)java.lang.System.getSecurityManager();
 
 			ApiLog.log.println("AFTER GETSECMANAGER");
 

@@ -327,7 +327,7 @@ namespace com.peltevik.api
 				// Go through all the subkeys of the Uninstall key
 				while (enu.hasMoreElements())
 				{
-					XMLEntity ent2 = (XMLEntity)(object) enu.nextElement();
+					XMLEntity ent2 = (XMLEntity)enu.nextElement();
 					string subkeyName = ent2.GetAttribute("key");
 					
 					// Go through the uninstall keys that are not named by a GUID
@@ -390,7 +390,7 @@ namespace com.peltevik.api
 				// Go through all the subkeys of the Uninstall key
 				while (enu.hasMoreElements())
 				{
-					XMLEntity ent2 = (XMLEntity)(object) enu.nextElement();
+					XMLEntity ent2 = (XMLEntity)enu.nextElement();
 					string subkeyName = ent2.GetAttribute("key");
 					// Go through the uninstall keys named by a GUID
 					if (StringImpl.startsWith(subkeyName, "{"))
