@@ -1,5 +1,5 @@
 // Stands in for the wbemtlb interop assembly (tlbimp of the WMI type library, wbemcli): the interfaces
-// and coclass interfaces the 007_com helpers call, with the parameter passing tlbimp gives them.
+// and coclass interfaces the WMI helpers (com.peltevik.api.wbem.JCW) call, with the parameter passing tlbimp gives them.
 // Behind them is the in-memory WMI host of this folder (WmiStore).
 
 namespace wbemtlb
