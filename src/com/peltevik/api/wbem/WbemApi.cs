@@ -144,6 +144,8 @@ namespace com.peltevik.api.wbem
 
         // set who we are
         private static void SetToImpersonate(object comIntf, _Guid guid) {
+	    if (comIntf == null)
+	        return;
 	    int pServices = ComLib.unknownToPtr(comIntf, guid);
 	    int errCode = CoSetProxyBlanket(pServices, 10/*RPC_C_AUTHN_WINNT*/,
 					    0/*RPC_C_AUTHZ_NONE*/, null/*princ*/,
@@ -211,7 +213,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
-	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -424,7 +426,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
-	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 
 	    if(wbemService == null)
@@ -464,7 +466,7 @@ namespace com.peltevik.api.wbem
 	    current.AddAttribute("Description", "Wbem Object");
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
-	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -534,7 +536,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, current);
 
-	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        current.SetReturnCode(RETCODE_WBEM_INVALID_NAMESPACE);
@@ -589,7 +591,7 @@ namespace com.peltevik.api.wbem
 
 	    IWbemServices wbemService = ConnectToServer(@namespace, null);
 
-	    if(wbemService != null) SetToImpersonate(wbemService, IWbemServices.iid);
+	    SetToImpersonate(wbemService, IWbemServices.iid);
 
 	    if(wbemService == null) {
 	        return 1;
