@@ -2,7 +2,7 @@ using Xunit;
 
 namespace DE.Tests;
 
-// The security policy (-S) from motprefs, enforced on file access.
+// The security policy (-S) from motprefs, enforced on file and registry access.
 public class SecurityTests
 {
     static string Attempts(Launcher run, string install, string outside, string motprefs)
@@ -56,5 +56,24 @@ public class SecurityTests
             """, "-S");
         Assert.Equal(0, run.ExitCode);
         Assert.Contains("flags truetruefalsetrue truefalsefalse falsetruefalsetrue false", run.Out);
+    }
+
+    [Fact]
+    public void RegistryKeysFollowTheRegPolicyOnceRegistrySecurityIsOn()
+    {
+        var run = new Launcher();
+        run.Env["DE_REGISTRY"] = run.Write("store/registry", "[HKLM\\SOFTWARE\\Secret\\App]\n\"Pin\"=sz:1234\n[HKLM\\SOFTWARE\\Open]\n\"Name\"=sz:open\n");
+        File.WriteAllText(Path.Combine(run.OwnInstall(), "etc/motprefs"),
+            "[GlobalSettings]\nLOG_LEVEL=DISCARD\n[Security]\nglobal_read=y\nglobal_write=y\nreg_global_read=y\nreg_global_write=n\nreg_global_delete=y\n[RegExcludePaths]\nHKLM\\SOFTWARE\\Secret\n");
+        run.Sapi("""
+            var out = java.lang.System.out;
+            var reg = mapi.GetApi("regapi");
+            com.peltevik.api.RegApi.SecurityOn();
+            out.println("read " + reg.ReadValue("HKLM\\SOFTWARE\\Open", "Name") + " " + reg.GetValue("HKLM\\SOFTWARE\\Secret\\App", "Pin").getInterestingMessage());
+            out.println("write " + reg.AddKey("HKLM\\SOFTWARE\\Open\\New").getInterestingMessage() + " " + reg.AddKey("HKLM\\SOFTWARE\\Peltevik\\Asst\\New").IsInteresting());
+            out.println("delete " + reg.DeleteKey("HKLM\\SOFTWARE\\Secret").getInterestingMessage() + " " + reg.KeyExists("HKLM\\SOFTWARE\\Secret\\App"));
+            """, "-S");
+        Assert.Contains("read open SECURITY_VIOLATION_REG_KEY_EXCLUDED\nwrite SECURITY_VIOLATION_REG_KEY_EXCLUDED false\ndelete SECURITY_VIOLATION_REG_KEY_EXCLUDED true\n", run.Out);
+        Assert.DoesNotContain("Open\\New", File.ReadAllText(run.Env["DE_REGISTRY"]));
     }
 }

@@ -647,6 +647,21 @@ return DeleteRegKeyNative(param0, JavaStructMarshalHelper.marshalToSystemString(
 			
 		ApiLog.log.println("checking sec for " + regPath);
 
+		//The policy of the security manager (-S): the global access for op, then the excluded keys
+		com.peltevik.JSInterp.sm secman = java.lang.System.getSecurityManager() as com.peltevik.JSInterp.sm;
+		if (secman == null)
+			return result;
+		com.peltevik.JSInterp.MotSecPolicy policy = secman.crtpolicy;
+		bool excluded = !(op == 'w' ? policy.RegGlobalWrite : op == 'd' ? policy.RegGlobalDelete : policy.RegGlobalRead);
+		for (int i = 0; i < policy.RegExcludePath.Length && !excluded; i++) {
+			String exPath = policy.RegExcludePath[i];
+			excluded = exPath != null && (string.Equals(regPath, exPath, StringComparison.OrdinalIgnoreCase) ||
+				regPath.StartsWith(exPath + "\\", StringComparison.OrdinalIgnoreCase));
+		}
+		if (excluded) {
+			result.SetReturnCode(KEY_EXCLUDED);
+			result.SetInteresting(sREG_KEY_EXCLUDED);
+		}
 		return result;	
 	}
 
