@@ -3,7 +3,7 @@ using Xunit;
 namespace DE.Tests;
 
 // The SNMP jobs of a -sapi map (SnmpApi, SnmpSession), against the snmpd agent .ci/run starts on 127.0.0.1
-// (tests/snmpd.conf: read community public, write community private).
+// (tests/snmpd.conf: read community public, write community private), or a test's own agent on 127.0.0.3.
 public class SnmpTests
 {
     [Fact]
@@ -49,5 +49,30 @@ public class SnmpTests
             out.println("silent " + x.getInterestingMessage() + " rc=" + x.retcode);
             """);
         Assert.Contains("missing There is no such variable name in this MIB. rc=12\nsilent OPERATION_TIMED_OUT rc=16\n", run.Out);
+    }
+
+    [Fact]
+    public void AReplyThatComesAfterTheTimeoutIsNotTakenForTheNextOid()
+    {
+        // an agent on 127.0.0.3 that answers the first request only once the second has come (the session
+        // gave up on the first), each reply naming the oid asked
+        using var agent = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.3"), 161));
+        var replies = Task.Factory.StartNew(() =>
+        {
+            System.Net.IPEndPoint from = null;
+            byte[] first = agent.Receive(ref from), second = agent.Receive(ref from);
+            foreach (byte[] req in new[] { first, second })
+            {
+                req[Array.IndexOf(req, (byte)0xA0)] = 0xA2;
+                agent.Send(req, req.Length, from);
+            }
+        }, TaskCreationOptions.LongRunning);
+        var run = new Launcher().Map("""
+            var oids = new Array(); oids[0] = "1.3.6.1.2.1.1.5.0"; oids[1] = "1.3.6.1.2.1.1.6.0";
+            var r = new com.peltevik.api.snmp.SnmpSession("public", 0, 1000).get("127.0.0.3", oids, true);
+            java.lang.System.out.println("second " + r[1].getName());
+            """);
+        replies.Wait();
+        Assert.Contains("second 1.3.6.1.2.1.1.6.0\n", run.Out);
     }
 }

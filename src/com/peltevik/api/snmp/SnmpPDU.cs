@@ -39,6 +39,11 @@ namespace com.peltevik.api.snmp
             varBinds.addElement(vb);
         }
 
+        public virtual int getRequestID()
+        {
+            return requestID;
+        }
+
         public virtual int getErrorStatus()
         {
             return errorStatus;

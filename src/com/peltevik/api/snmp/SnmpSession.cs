@@ -331,6 +331,7 @@ namespace com.peltevik.api.snmp
 			int maximumPacketLength = 4000;
 			sbyte[] buffer = new sbyte[maximumPacketLength];
 			java.net.DatagramPacket resp = new java.net.DatagramPacket(buffer, buffer.Length);
+			SnmpPDU reply = null;
 			
 			for (int retryCount = 0; retryCount <= retries; retryCount++)
 			{
@@ -338,7 +339,13 @@ namespace com.peltevik.api.snmp
 				try
 				{
 					socket.send(packet);
-					socket.receive(resp);
+					// a late reply to an earlier request is passed over
+					do
+					{
+						socket.receive(resp);
+						reply = handlePDU(resp);
+					}
+					while (reply.getRequestID() != pdu.getRequestID());
 				}
 				catch (java.io.InterruptedIOException)
 				{
@@ -348,7 +355,7 @@ namespace com.peltevik.api.snmp
 				{
 					throw new SnmpException(SocketError, 0);
 				}
-				return handlePDU(resp);
+				return reply;
 			}
 			throw new SnmpException(TimeoutError, 0);
 		}
