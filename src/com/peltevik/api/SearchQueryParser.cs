@@ -105,7 +105,8 @@ public partial class SearchQueryParser
                 }
                 else
                 {
-                    or = false;
+                    or = true;
+                    and = false;
                 }
             }
             else if (text[j] == '&')
