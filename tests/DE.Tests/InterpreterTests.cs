@@ -46,8 +46,9 @@ public class InterpreterTests
             out.println((-17 >>> 28) + " " + (1 << 4) + " " + (5 & 3 | 8) + " " + (2147483647 + 1));
             var x = 10; x -= 3; x *= 2; x <<= 1; var y = x++ + ++x;
             out.println(x + " " + y + " " + (x > 3 && !(y < 0) ? "yes" : "no") + " " + typeof x + " " + typeof "s");
+            out.println(10000000.0 + " " + 12345678.5 + " " + 0.0001 + " " + 0.001);
             """);
-        Assert.Equal("7 9 3 1 3.0\n3x12\n15 16 9 -2147483648\n30 58 yes number string\n", run.Out);
+        Assert.Equal("7 9 3 1 3.0\n3x12\n15 16 9 -2147483648\n30 58 yes number string\n1.0E7 1.23456785E7 1.0E-4 0.001\n", run.Out);
     }
 
     [Fact]

@@ -104,6 +104,11 @@ namespace com.peltevik.JSInterp
 				return ((long)d).ToString() + ".0";
 			}
 			string s = d.ToString("R", global::System.Globalization.CultureInfo.InvariantCulture);
+			if ((global::System.Math.Abs(d) >= 1e7 || global::System.Math.Abs(d) < 1e-3) && s.IndexOf('E') < 0)
+			{
+				// outside 10^-3 .. 10^7 Java writes the same shortest digits as d.dddE<n>
+				s = d.ToString("E" + (s.Replace("-", "").Replace(".", "").Trim('0').Length - 1), global::System.Globalization.CultureInfo.InvariantCulture);
+			}
 			int e = s.IndexOf('E');
 			if (e < 0)
 			{
