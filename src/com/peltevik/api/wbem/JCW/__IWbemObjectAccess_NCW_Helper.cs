@@ -885,7 +885,7 @@ namespace com.peltevik.api.wbem.JCW
             {
                 int[] plNumBytes_tempArray = new int[1];
                 plNumBytes_tempArray[0] = 0;
-                sbyte[] aData_tempArray = new sbyte[1];
+                sbyte[] aData_tempArray = new sbyte[System.Math.Max(lBufferSize, 1)];
                 aData_tempArray[0] = 0;
                 try  
                 {
@@ -904,7 +904,7 @@ namespace com.peltevik.api.wbem.JCW
                 {}
                 try 
                 {
-                    aData = (byte) aData_tempArray[0];
+                    MemoryMarshal.Cast<sbyte, byte>(aData_tempArray).CopyTo(MemoryMarshal.CreateSpan(ref aData, aData_tempArray.Length));
                 }
                 catch (NullReferenceException ex3) 
                 {}
@@ -1082,8 +1082,8 @@ namespace com.peltevik.api.wbem.JCW
             Exception exception = (Exception) null;
             try  
             {
-                sbyte[] aData_tempArray = new sbyte[1];
-                aData_tempArray[0] = (sbyte) aData;
+                sbyte[] aData_tempArray = new sbyte[System.Math.Max(lNumBytes, 1)];
+                MemoryMarshal.CreateReadOnlySpan(ref aData, aData_tempArray.Length).CopyTo(MemoryMarshal.Cast<sbyte, byte>(aData_tempArray.AsSpan()));
                 try  
                 {
                     _java_obj.WritePropertyValue(lHandle, lNumBytes, aData_tempArray); 
