@@ -56,8 +56,12 @@ namespace com.peltevik.api.wbem.JCW
         {
             try
             {
-                global::wbemtlb.WbemClassObject apObjArrayConv = (global::wbemtlb.WbemClassObject)global::com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getCOMInterface(apObjArray != null ? apObjArray[0] : null);
-                __obj.Indicate(lObjectCount, ref apObjArrayConv);
+                // the COM signature carries one object, so each object of the array goes in a call of its own
+                for (int i = 0; i < lObjectCount; i++)
+                {
+                    global::wbemtlb.WbemClassObject apObjArrayConv = (global::wbemtlb.WbemClassObject)global::com.peltevik.api.wbem.JCW.__IWbemClassObject_Helper.getCOMInterface(apObjArray != null ? apObjArray[i] : null);
+                    __obj.Indicate(1, ref apObjArrayConv);
+                }
             }
             catch (global::System.Exception __ex)
             {
