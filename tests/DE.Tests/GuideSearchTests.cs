@@ -20,6 +20,7 @@ public class GuideSearchTests
             mapi.LogMessage("found " + os.Search("(printer | network) & -(cable & card)"), false);
             mapi.LogMessage("found " + os.Search("-mail driver"), false);
             mapi.LogMessage("or after a false and: " + os.Search("cable & card | printer"), false);
+            mapi.LogMessage("or not: " + os.Search("mail | -driver") + os.Search("cable | -mail"), false);
             mapi.LogMessage("found " + os.Search("mail | printer & -network"), false);
             try { os.Search("printer & ()"); } catch (e) { mapi.LogMessage("malformed: " + e, false); }
             """);
@@ -30,6 +31,7 @@ public class GuideSearchTests
         // a minus takes only the term after it
         Assert.Contains("<msg>found  network.html, printer.htm </msg>", xml);
         Assert.Contains("<msg>or after a false and:  network.html, printer.htm </msg>", xml);
+        Assert.Contains("<msg>or not:  email.htm  network.html, printer.htm </msg>", xml);
         // an empty bracket pair: evalExpression reads the first character of an empty expression
         Assert.Contains("<msg>malformed: java.lang.Exception: System.IndexOutOfRangeException", xml);
         Assert.Contains("<a href=\"email.htm\">", File.ReadAllText(Path.Combine(guides, "offline_search_results.html")));

@@ -133,7 +133,7 @@ public partial class SearchQueryParser
                 {
                     if (or || !and)
                     {
-                        if (thisResult)
+                        if (thisResult || mainResult && or)
                         {
                             mainResult = true;
                             continue;
@@ -155,7 +155,7 @@ public partial class SearchQueryParser
                     mainResult = true;
                 else if (thisResult && and != false && mainResult != false)
                     mainResult = true;
-                else if (thisResult && !or && !and)
+                else if (thisResult && !and)
                     mainResult = true;
                 else
                     mainResult = false;
