@@ -93,21 +93,8 @@ public partial class SearchQueryParser
                 prohibited = true;
             else if (text[j] == '|')
             {
-                if (and == true && mainResult != false)
-                {
-                    or = true;
-                    and = false;
-                }
-                else if (and == false)
-                {
-                    or = true;
-                    and = false;
-                }
-                else
-                {
-                    or = true;
-                    and = false;
-                }
+                or = true;
+                and = false;
             }
             else if (text[j] == '&')
             {
