@@ -651,10 +651,9 @@ return DeleteRegKeyNative(param0, JavaStructMarshalHelper.marshalToSystemString(
 		com.peltevik.JSInterp.sm secman = java.lang.System.getSecurityManager() as com.peltevik.JSInterp.sm;
 		if (secman == null)
 			return result;
-		com.peltevik.JSInterp.MotSecPolicy policy = secman.crtpolicy;
-		bool excluded = !(op == 'w' ? policy.RegGlobalWrite : op == 'd' ? policy.RegGlobalDelete : policy.RegGlobalRead);
-		for (int i = 0; i < policy.RegExcludePath.Length && !excluded; i++) {
-			String exPath = policy.RegExcludePath[i];
+		bool excluded = !(op == 'w' ? secman.checkRegGlobalWrite() : op == 'd' ? secman.checkRegGlobalDelete() : secman.checkRegGlobalRead());
+		for (int i = 0; i < secman.crtpolicy.RegExcludePath.Length && !excluded; i++) {
+			String exPath = secman.crtpolicy.RegExcludePath[i];
 			excluded = exPath != null && (string.Equals(regPath, exPath, StringComparison.OrdinalIgnoreCase) ||
 				regPath.StartsWith(exPath + "\\", StringComparison.OrdinalIgnoreCase));
 		}
