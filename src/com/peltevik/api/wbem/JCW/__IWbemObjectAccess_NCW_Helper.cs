@@ -1083,7 +1083,7 @@ namespace com.peltevik.api.wbem.JCW
             try  
             {
                 sbyte[] aData_tempArray = new sbyte[System.Math.Max(lNumBytes, 1)];
-                MemoryMarshal.CreateReadOnlySpan(ref aData, aData_tempArray.Length).CopyTo(MemoryMarshal.Cast<sbyte, byte>(aData_tempArray.AsSpan()));
+                MemoryMarshal.Cast<byte, sbyte>(MemoryMarshal.CreateReadOnlySpan(ref aData, aData_tempArray.Length)).CopyTo(aData_tempArray);
                 try  
                 {
                     _java_obj.WritePropertyValue(lHandle, lNumBytes, aData_tempArray); 
